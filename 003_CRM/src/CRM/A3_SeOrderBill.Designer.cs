@@ -1,0 +1,1454 @@
+namespace CRM
+{
+    partial class A3_SeOrderBill
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(A3_SeOrderBill));
+            this.Tool = new System.Windows.Forms.ToolStrip();
+            this.yl = new System.Windows.Forms.ToolStripButton();
+            this.dy = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.xz = new System.Windows.Forms.ToolStripButton();
+            this.xg = new System.Windows.Forms.ToolStripButton();
+            this.sc = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
+            this.AddRow = new System.Windows.Forms.ToolStripButton();
+            this.DelRow = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.bc = new System.Windows.Forms.ToolStripButton();
+            this.fq = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+            this.sh = new System.Windows.Forms.ToolStripButton();
+            this.qsh = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.gb = new System.Windows.Forms.ToolStripButton();
+            this.hf = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
+            this.zf = new System.Windows.Forms.ToolStripButton();
+            this.zc = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+            this.sz = new System.Windows.Forms.ToolStripButton();
+            this.syz = new System.Windows.Forms.ToolStripButton();
+            this.xyz = new System.Windows.Forms.ToolStripButton();
+            this.mz = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.fz = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
+            this.tc = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator12 = new System.Windows.Forms.ToolStripSeparator();
+            this.mrlk = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator11 = new System.Windows.Forms.ToolStripSeparator();
+            this.bclk = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator10 = new System.Windows.Forms.ToolStripSeparator();
+            this.lblCaption = new System.Windows.Forms.Label();
+            this.P1 = new System.Windows.Forms.Panel();
+            this.pic1 = new System.Windows.Forms.PictureBox();
+            this.gbUp = new System.Windows.Forms.GroupBox();
+            this.cmdHCusID = new System.Windows.Forms.Button();
+            this.label18 = new System.Windows.Forms.Label();
+            this.txtHCusID = new System.Windows.Forms.TextBox();
+            this.cmdHEmpID = new System.Windows.Forms.Button();
+            this.txtHEmpID = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.txtHExRate = new System.Windows.Forms.TextBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.txtHAddress = new System.Windows.Forms.TextBox();
+            this.label16 = new System.Windows.Forms.Label();
+            this.cmdHSSID = new System.Windows.Forms.Button();
+            this.txtHSSID = new System.Windows.Forms.TextBox();
+            this.label12 = new System.Windows.Forms.Label();
+            this.cmdHCurID = new System.Windows.Forms.Button();
+            this.cmdHDeptID = new System.Windows.Forms.Button();
+            this.dtpHDate = new System.Windows.Forms.DateTimePicker();
+            this.label9 = new System.Windows.Forms.Label();
+            this.txtHExplanation = new System.Windows.Forms.TextBox();
+            this.label7 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.txtHBillNo = new System.Windows.Forms.TextBox();
+            this.txtHCurID = new System.Windows.Forms.TextBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.txtHDeptID = new System.Windows.Forms.TextBox();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.txtHLstManagerNote = new System.Windows.Forms.Label();
+            this.label33 = new System.Windows.Forms.Label();
+            this.txtHLstRequesterNote = new System.Windows.Forms.Label();
+            this.label24 = new System.Windows.Forms.Label();
+            this.txtHProdManNote = new System.Windows.Forms.Label();
+            this.label26 = new System.Windows.Forms.Label();
+            this.txtHFstManagerNote = new System.Windows.Forms.Label();
+            this.label20 = new System.Windows.Forms.Label();
+            this.txtHManagerNote = new System.Windows.Forms.Label();
+            this.label10 = new System.Windows.Forms.Label();
+            this.txtHLstRequester = new System.Windows.Forms.Label();
+            this.label27 = new System.Windows.Forms.Label();
+            this.txtHLstManager = new System.Windows.Forms.Label();
+            this.label23 = new System.Windows.Forms.Label();
+            this.txtHProdMan = new System.Windows.Forms.Label();
+            this.label21 = new System.Windows.Forms.Label();
+            this.txtHRequesterSign = new System.Windows.Forms.Label();
+            this.label19 = new System.Windows.Forms.Label();
+            this.txtHFstManager = new System.Windows.Forms.Label();
+            this.label17 = new System.Windows.Forms.Label();
+            this.txtHProdManSign = new System.Windows.Forms.Label();
+            this.label15 = new System.Windows.Forms.Label();
+            this.txtHManager = new System.Windows.Forms.Label();
+            this.label13 = new System.Windows.Forms.Label();
+            this.txtHMakeDate = new System.Windows.Forms.Label();
+            this.label11 = new System.Windows.Forms.Label();
+            this.txtHMaker = new System.Windows.Forms.Label();
+            this.label8 = new System.Windows.Forms.Label();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.grdMain = new System.Windows.Forms.DataGridView();
+            this.grdSum = new System.Windows.Forms.DataGridView();
+            this.grdPrint = new System.Windows.Forms.DataGridView();
+            this.label6 = new System.Windows.Forms.Label();
+            this.txtHInnerBillNo = new System.Windows.Forms.TextBox();
+            this.Tool.SuspendLayout();
+            this.P1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pic1)).BeginInit();
+            this.gbUp.SuspendLayout();
+            this.panel2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grdMain)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdSum)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdPrint)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // Tool
+            // 
+            this.Tool.AutoSize = false;
+            this.Tool.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("Tool.BackgroundImage")));
+            this.Tool.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.Tool.ImageScalingSize = new System.Drawing.Size(22, 22);
+            this.Tool.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.yl,
+            this.dy,
+            this.toolStripSeparator2,
+            this.xz,
+            this.xg,
+            this.sc,
+            this.toolStripSeparator8,
+            this.AddRow,
+            this.DelRow,
+            this.toolStripSeparator4,
+            this.bc,
+            this.fq,
+            this.toolStripSeparator5,
+            this.sh,
+            this.qsh,
+            this.toolStripSeparator1,
+            this.gb,
+            this.hf,
+            this.toolStripSeparator7,
+            this.zf,
+            this.zc,
+            this.toolStripSeparator6,
+            this.sz,
+            this.syz,
+            this.xyz,
+            this.mz,
+            this.toolStripSeparator3,
+            this.fz,
+            this.toolStripSeparator9,
+            this.tc,
+            this.toolStripSeparator12,
+            this.mrlk,
+            this.toolStripSeparator11,
+            this.bclk,
+            this.toolStripSeparator10});
+            this.Tool.Location = new System.Drawing.Point(0, 0);
+            this.Tool.Name = "Tool";
+            this.Tool.Padding = new System.Windows.Forms.Padding(0);
+            this.Tool.Size = new System.Drawing.Size(1017, 50);
+            this.Tool.Stretch = true;
+            this.Tool.TabIndex = 17;
+            this.Tool.Text = "toolStrip1";
+            // 
+            // yl
+            // 
+            this.yl.AutoSize = false;
+            this.yl.Image = ((System.Drawing.Image)(resources.GetObject("yl.Image")));
+            this.yl.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.yl.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.yl.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.yl.Name = "yl";
+            this.yl.Size = new System.Drawing.Size(35, 47);
+            this.yl.Text = "预览";
+            this.yl.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.yl.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.yl.Click += new System.EventHandler(this.yl_Click);
+            // 
+            // dy
+            // 
+            this.dy.AutoSize = false;
+            this.dy.Image = ((System.Drawing.Image)(resources.GetObject("dy.Image")));
+            this.dy.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dy.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.dy.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.dy.Name = "dy";
+            this.dy.Size = new System.Drawing.Size(35, 47);
+            this.dy.Text = "打印";
+            this.dy.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dy.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(6, 50);
+            // 
+            // xz
+            // 
+            this.xz.AutoSize = false;
+            this.xz.Image = ((System.Drawing.Image)(resources.GetObject("xz.Image")));
+            this.xz.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.xz.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.xz.ImageTransparentColor = System.Drawing.Color.White;
+            this.xz.Name = "xz";
+            this.xz.Size = new System.Drawing.Size(35, 47);
+            this.xz.Text = "新增";
+            this.xz.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.xz.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.xz.Click += new System.EventHandler(this.xz_Click);
+            // 
+            // xg
+            // 
+            this.xg.AutoSize = false;
+            this.xg.Image = ((System.Drawing.Image)(resources.GetObject("xg.Image")));
+            this.xg.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.xg.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.xg.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.xg.Name = "xg";
+            this.xg.Size = new System.Drawing.Size(35, 47);
+            this.xg.Text = "修改";
+            this.xg.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.xg.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.xg.Click += new System.EventHandler(this.xg_Click);
+            // 
+            // sc
+            // 
+            this.sc.AutoSize = false;
+            this.sc.Image = ((System.Drawing.Image)(resources.GetObject("sc.Image")));
+            this.sc.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.sc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.sc.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.sc.Name = "sc";
+            this.sc.Size = new System.Drawing.Size(35, 47);
+            this.sc.Text = "删除";
+            this.sc.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.sc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.sc.Visible = false;
+            this.sc.Click += new System.EventHandler(this.sc_Click);
+            // 
+            // toolStripSeparator8
+            // 
+            this.toolStripSeparator8.Name = "toolStripSeparator8";
+            this.toolStripSeparator8.Size = new System.Drawing.Size(6, 50);
+            this.toolStripSeparator8.Visible = false;
+            // 
+            // AddRow
+            // 
+            this.AddRow.AutoSize = false;
+            this.AddRow.Image = ((System.Drawing.Image)(resources.GetObject("AddRow.Image")));
+            this.AddRow.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.AddRow.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.AddRow.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.AddRow.Name = "AddRow";
+            this.AddRow.Size = new System.Drawing.Size(35, 47);
+            this.AddRow.Text = "增行";
+            this.AddRow.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.AddRow.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.AddRow.Visible = false;
+            this.AddRow.Click += new System.EventHandler(this.AddRow_Click);
+            // 
+            // DelRow
+            // 
+            this.DelRow.AutoSize = false;
+            this.DelRow.Image = ((System.Drawing.Image)(resources.GetObject("DelRow.Image")));
+            this.DelRow.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.DelRow.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.DelRow.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.DelRow.Name = "DelRow";
+            this.DelRow.Size = new System.Drawing.Size(35, 47);
+            this.DelRow.Text = "删行";
+            this.DelRow.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.DelRow.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.DelRow.Visible = false;
+            this.DelRow.Click += new System.EventHandler(this.DelRow_Click);
+            // 
+            // toolStripSeparator4
+            // 
+            this.toolStripSeparator4.Name = "toolStripSeparator4";
+            this.toolStripSeparator4.Size = new System.Drawing.Size(6, 50);
+            // 
+            // bc
+            // 
+            this.bc.AutoSize = false;
+            this.bc.Image = ((System.Drawing.Image)(resources.GetObject("bc.Image")));
+            this.bc.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.bc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.bc.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.bc.Name = "bc";
+            this.bc.Size = new System.Drawing.Size(35, 47);
+            this.bc.Text = "保存";
+            this.bc.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.bc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.bc.Click += new System.EventHandler(this.bc_Click);
+            // 
+            // fq
+            // 
+            this.fq.AutoSize = false;
+            this.fq.Image = ((System.Drawing.Image)(resources.GetObject("fq.Image")));
+            this.fq.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.fq.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.fq.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.fq.Name = "fq";
+            this.fq.Size = new System.Drawing.Size(35, 47);
+            this.fq.Text = "放弃";
+            this.fq.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.fq.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.fq.Click += new System.EventHandler(this.fq_Click);
+            // 
+            // toolStripSeparator5
+            // 
+            this.toolStripSeparator5.Name = "toolStripSeparator5";
+            this.toolStripSeparator5.Size = new System.Drawing.Size(6, 50);
+            // 
+            // sh
+            // 
+            this.sh.AutoSize = false;
+            this.sh.Image = ((System.Drawing.Image)(resources.GetObject("sh.Image")));
+            this.sh.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.sh.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.sh.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.sh.Name = "sh";
+            this.sh.Size = new System.Drawing.Size(35, 47);
+            this.sh.Text = "审核";
+            this.sh.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.sh.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.sh.Click += new System.EventHandler(this.sh_Click);
+            // 
+            // qsh
+            // 
+            this.qsh.AutoSize = false;
+            this.qsh.Image = ((System.Drawing.Image)(resources.GetObject("qsh.Image")));
+            this.qsh.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.qsh.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.qsh.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.qsh.Name = "qsh";
+            this.qsh.Size = new System.Drawing.Size(35, 47);
+            this.qsh.Text = "反审";
+            this.qsh.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.qsh.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.qsh.Visible = false;
+            this.qsh.Click += new System.EventHandler(this.qsh_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(6, 50);
+            this.toolStripSeparator1.Visible = false;
+            // 
+            // gb
+            // 
+            this.gb.AutoSize = false;
+            this.gb.Image = ((System.Drawing.Image)(resources.GetObject("gb.Image")));
+            this.gb.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.gb.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.gb.ImageTransparentColor = System.Drawing.Color.White;
+            this.gb.Name = "gb";
+            this.gb.Size = new System.Drawing.Size(35, 47);
+            this.gb.Text = "关闭";
+            this.gb.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.gb.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.gb.Visible = false;
+            this.gb.Click += new System.EventHandler(this.gb_Click);
+            // 
+            // hf
+            // 
+            this.hf.AutoSize = false;
+            this.hf.Image = ((System.Drawing.Image)(resources.GetObject("hf.Image")));
+            this.hf.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.hf.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.hf.ImageTransparentColor = System.Drawing.Color.White;
+            this.hf.Name = "hf";
+            this.hf.Size = new System.Drawing.Size(35, 47);
+            this.hf.Text = "恢复";
+            this.hf.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.hf.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.hf.Visible = false;
+            this.hf.Click += new System.EventHandler(this.hf_Click);
+            // 
+            // toolStripSeparator7
+            // 
+            this.toolStripSeparator7.Name = "toolStripSeparator7";
+            this.toolStripSeparator7.Size = new System.Drawing.Size(6, 50);
+            this.toolStripSeparator7.Visible = false;
+            // 
+            // zf
+            // 
+            this.zf.AutoSize = false;
+            this.zf.Image = ((System.Drawing.Image)(resources.GetObject("zf.Image")));
+            this.zf.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.zf.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.zf.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.zf.Name = "zf";
+            this.zf.Size = new System.Drawing.Size(35, 47);
+            this.zf.Text = "作废";
+            this.zf.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.zf.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.zf.Visible = false;
+            this.zf.Click += new System.EventHandler(this.zf_Click);
+            // 
+            // zc
+            // 
+            this.zc.AutoSize = false;
+            this.zc.Image = ((System.Drawing.Image)(resources.GetObject("zc.Image")));
+            this.zc.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.zc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.zc.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.zc.Name = "zc";
+            this.zc.Size = new System.Drawing.Size(35, 47);
+            this.zc.Text = "正常";
+            this.zc.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.zc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.zc.Visible = false;
+            this.zc.Click += new System.EventHandler(this.zc_Click);
+            // 
+            // toolStripSeparator6
+            // 
+            this.toolStripSeparator6.Name = "toolStripSeparator6";
+            this.toolStripSeparator6.Size = new System.Drawing.Size(6, 50);
+            this.toolStripSeparator6.Visible = false;
+            // 
+            // sz
+            // 
+            this.sz.AutoSize = false;
+            this.sz.Image = ((System.Drawing.Image)(resources.GetObject("sz.Image")));
+            this.sz.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.sz.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.sz.ImageTransparentColor = System.Drawing.Color.White;
+            this.sz.Name = "sz";
+            this.sz.Size = new System.Drawing.Size(35, 47);
+            this.sz.Text = "首张";
+            this.sz.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.sz.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.sz.Visible = false;
+            this.sz.Click += new System.EventHandler(this.sz_Click);
+            // 
+            // syz
+            // 
+            this.syz.AutoSize = false;
+            this.syz.Image = ((System.Drawing.Image)(resources.GetObject("syz.Image")));
+            this.syz.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.syz.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.syz.ImageTransparentColor = System.Drawing.Color.White;
+            this.syz.Name = "syz";
+            this.syz.Size = new System.Drawing.Size(35, 47);
+            this.syz.Text = "上张";
+            this.syz.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.syz.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.syz.Visible = false;
+            this.syz.Click += new System.EventHandler(this.syz_Click);
+            // 
+            // xyz
+            // 
+            this.xyz.AutoSize = false;
+            this.xyz.Image = ((System.Drawing.Image)(resources.GetObject("xyz.Image")));
+            this.xyz.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.xyz.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.xyz.ImageTransparentColor = System.Drawing.Color.White;
+            this.xyz.Name = "xyz";
+            this.xyz.Size = new System.Drawing.Size(35, 47);
+            this.xyz.Text = "下张";
+            this.xyz.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.xyz.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.xyz.Visible = false;
+            this.xyz.Click += new System.EventHandler(this.xyz_Click);
+            // 
+            // mz
+            // 
+            this.mz.AutoSize = false;
+            this.mz.Image = ((System.Drawing.Image)(resources.GetObject("mz.Image")));
+            this.mz.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.mz.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.mz.ImageTransparentColor = System.Drawing.Color.White;
+            this.mz.Name = "mz";
+            this.mz.Size = new System.Drawing.Size(35, 47);
+            this.mz.Text = "末张";
+            this.mz.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.mz.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.mz.Visible = false;
+            this.mz.Click += new System.EventHandler(this.mz_Click);
+            // 
+            // toolStripSeparator3
+            // 
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(6, 50);
+            this.toolStripSeparator3.Visible = false;
+            // 
+            // fz
+            // 
+            this.fz.AutoSize = false;
+            this.fz.Image = ((System.Drawing.Image)(resources.GetObject("fz.Image")));
+            this.fz.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.fz.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.fz.ImageTransparentColor = System.Drawing.Color.White;
+            this.fz.Name = "fz";
+            this.fz.Size = new System.Drawing.Size(35, 47);
+            this.fz.Text = "复制";
+            this.fz.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.fz.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.fz.Visible = false;
+            this.fz.Click += new System.EventHandler(this.fz_Click);
+            // 
+            // toolStripSeparator9
+            // 
+            this.toolStripSeparator9.Name = "toolStripSeparator9";
+            this.toolStripSeparator9.Size = new System.Drawing.Size(6, 50);
+            // 
+            // tc
+            // 
+            this.tc.AutoSize = false;
+            this.tc.Image = ((System.Drawing.Image)(resources.GetObject("tc.Image")));
+            this.tc.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.tc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.tc.ImageTransparentColor = System.Drawing.Color.White;
+            this.tc.Name = "tc";
+            this.tc.Size = new System.Drawing.Size(35, 47);
+            this.tc.Text = "退出";
+            this.tc.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.tc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.tc.Click += new System.EventHandler(this.tc_Click);
+            // 
+            // toolStripSeparator12
+            // 
+            this.toolStripSeparator12.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator12.Name = "toolStripSeparator12";
+            this.toolStripSeparator12.Size = new System.Drawing.Size(6, 50);
+            // 
+            // mrlk
+            // 
+            this.mrlk.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.mrlk.Image = ((System.Drawing.Image)(resources.GetObject("mrlk.Image")));
+            this.mrlk.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.mrlk.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.mrlk.ImageTransparentColor = System.Drawing.Color.White;
+            this.mrlk.Name = "mrlk";
+            this.mrlk.Size = new System.Drawing.Size(60, 47);
+            this.mrlk.Text = "默认列宽";
+            this.mrlk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.mrlk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.mrlk.Click += new System.EventHandler(this.mrlk_Click);
+            // 
+            // toolStripSeparator11
+            // 
+            this.toolStripSeparator11.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator11.Name = "toolStripSeparator11";
+            this.toolStripSeparator11.Size = new System.Drawing.Size(6, 50);
+            // 
+            // bclk
+            // 
+            this.bclk.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.bclk.Image = ((System.Drawing.Image)(resources.GetObject("bclk.Image")));
+            this.bclk.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.bclk.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.bclk.ImageTransparentColor = System.Drawing.Color.White;
+            this.bclk.Name = "bclk";
+            this.bclk.Size = new System.Drawing.Size(60, 47);
+            this.bclk.Text = "保存列宽";
+            this.bclk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.bclk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.bclk.Click += new System.EventHandler(this.bclk_Click);
+            // 
+            // toolStripSeparator10
+            // 
+            this.toolStripSeparator10.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator10.Name = "toolStripSeparator10";
+            this.toolStripSeparator10.Size = new System.Drawing.Size(6, 50);
+            // 
+            // lblCaption
+            // 
+            this.lblCaption.Font = new System.Drawing.Font("宋体", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblCaption.Location = new System.Drawing.Point(501, 12);
+            this.lblCaption.Name = "lblCaption";
+            this.lblCaption.Size = new System.Drawing.Size(118, 24);
+            this.lblCaption.TabIndex = 18;
+            this.lblCaption.Text = "单据编辑";
+            // 
+            // P1
+            // 
+            this.P1.BackColor = System.Drawing.Color.Lavender;
+            this.P1.Controls.Add(this.pic1);
+            this.P1.Controls.Add(this.lblCaption);
+            this.P1.Controls.Add(this.gbUp);
+            this.P1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.P1.Location = new System.Drawing.Point(41, 50);
+            this.P1.Name = "P1";
+            this.P1.Size = new System.Drawing.Size(937, 212);
+            this.P1.TabIndex = 31;
+            // 
+            // pic1
+            // 
+            this.pic1.Location = new System.Drawing.Point(313, 3);
+            this.pic1.Name = "pic1";
+            this.pic1.Size = new System.Drawing.Size(78, 41);
+            this.pic1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.pic1.TabIndex = 36;
+            this.pic1.TabStop = false;
+            this.pic1.Visible = false;
+            // 
+            // gbUp
+            // 
+            this.gbUp.BackColor = System.Drawing.Color.Transparent;
+            this.gbUp.Controls.Add(this.label6);
+            this.gbUp.Controls.Add(this.txtHInnerBillNo);
+            this.gbUp.Controls.Add(this.cmdHCusID);
+            this.gbUp.Controls.Add(this.label18);
+            this.gbUp.Controls.Add(this.txtHCusID);
+            this.gbUp.Controls.Add(this.cmdHEmpID);
+            this.gbUp.Controls.Add(this.txtHEmpID);
+            this.gbUp.Controls.Add(this.label3);
+            this.gbUp.Controls.Add(this.txtHExRate);
+            this.gbUp.Controls.Add(this.label1);
+            this.gbUp.Controls.Add(this.txtHAddress);
+            this.gbUp.Controls.Add(this.label16);
+            this.gbUp.Controls.Add(this.cmdHSSID);
+            this.gbUp.Controls.Add(this.txtHSSID);
+            this.gbUp.Controls.Add(this.label12);
+            this.gbUp.Controls.Add(this.cmdHCurID);
+            this.gbUp.Controls.Add(this.cmdHDeptID);
+            this.gbUp.Controls.Add(this.dtpHDate);
+            this.gbUp.Controls.Add(this.label9);
+            this.gbUp.Controls.Add(this.txtHExplanation);
+            this.gbUp.Controls.Add(this.label7);
+            this.gbUp.Controls.Add(this.label2);
+            this.gbUp.Controls.Add(this.txtHBillNo);
+            this.gbUp.Controls.Add(this.txtHCurID);
+            this.gbUp.Controls.Add(this.label5);
+            this.gbUp.Controls.Add(this.label4);
+            this.gbUp.Controls.Add(this.txtHDeptID);
+            this.gbUp.Location = new System.Drawing.Point(14, 39);
+            this.gbUp.Name = "gbUp";
+            this.gbUp.Size = new System.Drawing.Size(892, 159);
+            this.gbUp.TabIndex = 33;
+            this.gbUp.TabStop = false;
+            // 
+            // cmdHCusID
+            // 
+            this.cmdHCusID.BackColor = System.Drawing.Color.Transparent;
+            this.cmdHCusID.Image = ((System.Drawing.Image)(resources.GetObject("cmdHCusID.Image")));
+            this.cmdHCusID.ImageAlign = System.Drawing.ContentAlignment.TopRight;
+            this.cmdHCusID.Location = new System.Drawing.Point(841, 14);
+            this.cmdHCusID.Name = "cmdHCusID";
+            this.cmdHCusID.Size = new System.Drawing.Size(22, 22);
+            this.cmdHCusID.TabIndex = 88;
+            this.cmdHCusID.UseVisualStyleBackColor = false;
+            this.cmdHCusID.Click += new System.EventHandler(this.cmdHCusID_Click);
+            // 
+            // label18
+            // 
+            this.label18.AutoSize = true;
+            this.label18.ForeColor = System.Drawing.Color.Black;
+            this.label18.Location = new System.Drawing.Point(601, 20);
+            this.label18.Name = "label18";
+            this.label18.Size = new System.Drawing.Size(53, 12);
+            this.label18.TabIndex = 86;
+            this.label18.Text = "客    户";
+            // 
+            // txtHCusID
+            // 
+            this.txtHCusID.BackColor = System.Drawing.Color.Beige;
+            this.txtHCusID.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.txtHCusID.Location = new System.Drawing.Point(675, 14);
+            this.txtHCusID.Name = "txtHCusID";
+            this.txtHCusID.Size = new System.Drawing.Size(166, 21);
+            this.txtHCusID.TabIndex = 87;
+            this.txtHCusID.Tag = "0";
+            this.txtHCusID.TextChanged += new System.EventHandler(this.txtHCusID_TextChanged);
+            // 
+            // cmdHEmpID
+            // 
+            this.cmdHEmpID.Image = ((System.Drawing.Image)(resources.GetObject("cmdHEmpID.Image")));
+            this.cmdHEmpID.ImageAlign = System.Drawing.ContentAlignment.TopRight;
+            this.cmdHEmpID.Location = new System.Drawing.Point(265, 99);
+            this.cmdHEmpID.Name = "cmdHEmpID";
+            this.cmdHEmpID.Size = new System.Drawing.Size(22, 22);
+            this.cmdHEmpID.TabIndex = 82;
+            this.cmdHEmpID.UseVisualStyleBackColor = true;
+            this.cmdHEmpID.Click += new System.EventHandler(this.cmdHEmpID_Click);
+            // 
+            // txtHEmpID
+            // 
+            this.txtHEmpID.BackColor = System.Drawing.Color.Beige;
+            this.txtHEmpID.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.txtHEmpID.Location = new System.Drawing.Point(99, 99);
+            this.txtHEmpID.Name = "txtHEmpID";
+            this.txtHEmpID.Size = new System.Drawing.Size(166, 21);
+            this.txtHEmpID.TabIndex = 81;
+            this.txtHEmpID.Tag = "0";
+            this.txtHEmpID.TextChanged += new System.EventHandler(this.txtHEmpID_TextChanged);
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.ForeColor = System.Drawing.Color.Black;
+            this.label3.Location = new System.Drawing.Point(25, 99);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(53, 12);
+            this.label3.TabIndex = 80;
+            this.label3.Text = "业 务 员";
+            // 
+            // txtHExRate
+            // 
+            this.txtHExRate.BackColor = System.Drawing.Color.Beige;
+            this.txtHExRate.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.txtHExRate.Location = new System.Drawing.Point(392, 72);
+            this.txtHExRate.Name = "txtHExRate";
+            this.txtHExRate.Size = new System.Drawing.Size(184, 21);
+            this.txtHExRate.TabIndex = 79;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.ForeColor = System.Drawing.Color.Black;
+            this.label1.Location = new System.Drawing.Point(317, 75);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(53, 12);
+            this.label1.TabIndex = 78;
+            this.label1.Text = "汇    率";
+            // 
+            // txtHAddress
+            // 
+            this.txtHAddress.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.txtHAddress.Location = new System.Drawing.Point(99, 45);
+            this.txtHAddress.Name = "txtHAddress";
+            this.txtHAddress.Size = new System.Drawing.Size(476, 21);
+            this.txtHAddress.TabIndex = 77;
+            // 
+            // label16
+            // 
+            this.label16.AutoSize = true;
+            this.label16.ForeColor = System.Drawing.Color.Black;
+            this.label16.Location = new System.Drawing.Point(25, 48);
+            this.label16.Name = "label16";
+            this.label16.Size = new System.Drawing.Size(53, 12);
+            this.label16.TabIndex = 76;
+            this.label16.Text = "交货地址";
+            // 
+            // cmdHSSID
+            // 
+            this.cmdHSSID.Image = ((System.Drawing.Image)(resources.GetObject("cmdHSSID.Image")));
+            this.cmdHSSID.ImageAlign = System.Drawing.ContentAlignment.TopRight;
+            this.cmdHSSID.Location = new System.Drawing.Point(841, 42);
+            this.cmdHSSID.Name = "cmdHSSID";
+            this.cmdHSSID.Size = new System.Drawing.Size(22, 22);
+            this.cmdHSSID.TabIndex = 72;
+            this.cmdHSSID.UseVisualStyleBackColor = true;
+            // 
+            // txtHSSID
+            // 
+            this.txtHSSID.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.txtHSSID.Location = new System.Drawing.Point(675, 42);
+            this.txtHSSID.Name = "txtHSSID";
+            this.txtHSSID.Size = new System.Drawing.Size(166, 21);
+            this.txtHSSID.TabIndex = 71;
+            this.txtHSSID.Tag = "0";
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.ForeColor = System.Drawing.Color.Black;
+            this.label12.Location = new System.Drawing.Point(601, 47);
+            this.label12.Name = "label12";
+            this.label12.Size = new System.Drawing.Size(53, 12);
+            this.label12.TabIndex = 70;
+            this.label12.Text = "结算方式";
+            // 
+            // cmdHCurID
+            // 
+            this.cmdHCurID.Image = ((System.Drawing.Image)(resources.GetObject("cmdHCurID.Image")));
+            this.cmdHCurID.ImageAlign = System.Drawing.ContentAlignment.TopRight;
+            this.cmdHCurID.Location = new System.Drawing.Point(265, 72);
+            this.cmdHCurID.Name = "cmdHCurID";
+            this.cmdHCurID.Size = new System.Drawing.Size(22, 22);
+            this.cmdHCurID.TabIndex = 67;
+            this.cmdHCurID.UseVisualStyleBackColor = true;
+            this.cmdHCurID.Click += new System.EventHandler(this.cmdHCurID_Click);
+            // 
+            // cmdHDeptID
+            // 
+            this.cmdHDeptID.BackColor = System.Drawing.Color.Transparent;
+            this.cmdHDeptID.Image = ((System.Drawing.Image)(resources.GetObject("cmdHDeptID.Image")));
+            this.cmdHDeptID.ImageAlign = System.Drawing.ContentAlignment.TopRight;
+            this.cmdHDeptID.Location = new System.Drawing.Point(841, 73);
+            this.cmdHDeptID.Name = "cmdHDeptID";
+            this.cmdHDeptID.Size = new System.Drawing.Size(22, 22);
+            this.cmdHDeptID.TabIndex = 66;
+            this.cmdHDeptID.UseVisualStyleBackColor = false;
+            this.cmdHDeptID.Click += new System.EventHandler(this.cmdHDeptID_Click);
+            // 
+            // dtpHDate
+            // 
+            this.dtpHDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtpHDate.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.dtpHDate.Location = new System.Drawing.Point(392, 20);
+            this.dtpHDate.Name = "dtpHDate";
+            this.dtpHDate.Size = new System.Drawing.Size(184, 21);
+            this.dtpHDate.TabIndex = 65;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.ForeColor = System.Drawing.Color.Black;
+            this.label9.Location = new System.Drawing.Point(317, 23);
+            this.label9.Name = "label9";
+            this.label9.Size = new System.Drawing.Size(53, 12);
+            this.label9.TabIndex = 64;
+            this.label9.Text = "日    期";
+            // 
+            // txtHExplanation
+            // 
+            this.txtHExplanation.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.txtHExplanation.Location = new System.Drawing.Point(99, 126);
+            this.txtHExplanation.Name = "txtHExplanation";
+            this.txtHExplanation.Size = new System.Drawing.Size(764, 21);
+            this.txtHExplanation.TabIndex = 63;
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.ForeColor = System.Drawing.Color.Black;
+            this.label7.Location = new System.Drawing.Point(24, 129);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(53, 12);
+            this.label7.TabIndex = 62;
+            this.label7.Text = "备    注";
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.ForeColor = System.Drawing.Color.Black;
+            this.label2.Location = new System.Drawing.Point(25, 20);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(53, 12);
+            this.label2.TabIndex = 56;
+            this.label2.Text = "单 据 号";
+            // 
+            // txtHBillNo
+            // 
+            this.txtHBillNo.BackColor = System.Drawing.Color.Beige;
+            this.txtHBillNo.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.txtHBillNo.Location = new System.Drawing.Point(99, 20);
+            this.txtHBillNo.Name = "txtHBillNo";
+            this.txtHBillNo.Size = new System.Drawing.Size(188, 21);
+            this.txtHBillNo.TabIndex = 57;
+            // 
+            // txtHCurID
+            // 
+            this.txtHCurID.BackColor = System.Drawing.Color.Beige;
+            this.txtHCurID.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.txtHCurID.Location = new System.Drawing.Point(99, 72);
+            this.txtHCurID.Name = "txtHCurID";
+            this.txtHCurID.Size = new System.Drawing.Size(167, 21);
+            this.txtHCurID.TabIndex = 61;
+            this.txtHCurID.Tag = "0";
+            this.txtHCurID.TextChanged += new System.EventHandler(this.txtHCurID_TextChanged);
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.ForeColor = System.Drawing.Color.Black;
+            this.label5.Location = new System.Drawing.Point(25, 73);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(53, 12);
+            this.label5.TabIndex = 60;
+            this.label5.Text = "货    币";
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.ForeColor = System.Drawing.Color.Black;
+            this.label4.Location = new System.Drawing.Point(601, 72);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(53, 12);
+            this.label4.TabIndex = 58;
+            this.label4.Text = "部    门";
+            // 
+            // txtHDeptID
+            // 
+            this.txtHDeptID.BackColor = System.Drawing.Color.Beige;
+            this.txtHDeptID.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.txtHDeptID.Location = new System.Drawing.Point(675, 73);
+            this.txtHDeptID.Name = "txtHDeptID";
+            this.txtHDeptID.Size = new System.Drawing.Size(166, 21);
+            this.txtHDeptID.TabIndex = 59;
+            this.txtHDeptID.Tag = "0";
+            this.txtHDeptID.TextChanged += new System.EventHandler(this.txtHDeptID_TextChanged);
+            // 
+            // panel2
+            // 
+            this.panel2.BackColor = System.Drawing.Color.Lavender;
+            this.panel2.Controls.Add(this.txtHLstManagerNote);
+            this.panel2.Controls.Add(this.label33);
+            this.panel2.Controls.Add(this.txtHLstRequesterNote);
+            this.panel2.Controls.Add(this.label24);
+            this.panel2.Controls.Add(this.txtHProdManNote);
+            this.panel2.Controls.Add(this.label26);
+            this.panel2.Controls.Add(this.txtHFstManagerNote);
+            this.panel2.Controls.Add(this.label20);
+            this.panel2.Controls.Add(this.txtHManagerNote);
+            this.panel2.Controls.Add(this.label10);
+            this.panel2.Controls.Add(this.txtHLstRequester);
+            this.panel2.Controls.Add(this.label27);
+            this.panel2.Controls.Add(this.txtHLstManager);
+            this.panel2.Controls.Add(this.label23);
+            this.panel2.Controls.Add(this.txtHProdMan);
+            this.panel2.Controls.Add(this.label21);
+            this.panel2.Controls.Add(this.txtHRequesterSign);
+            this.panel2.Controls.Add(this.label19);
+            this.panel2.Controls.Add(this.txtHFstManager);
+            this.panel2.Controls.Add(this.label17);
+            this.panel2.Controls.Add(this.txtHProdManSign);
+            this.panel2.Controls.Add(this.label15);
+            this.panel2.Controls.Add(this.txtHManager);
+            this.panel2.Controls.Add(this.label13);
+            this.panel2.Controls.Add(this.txtHMakeDate);
+            this.panel2.Controls.Add(this.label11);
+            this.panel2.Controls.Add(this.txtHMaker);
+            this.panel2.Controls.Add(this.label8);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel2.Location = new System.Drawing.Point(41, 549);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(937, 193);
+            this.panel2.TabIndex = 32;
+            // 
+            // txtHLstManagerNote
+            // 
+            this.txtHLstManagerNote.BackColor = System.Drawing.Color.Transparent;
+            this.txtHLstManagerNote.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHLstManagerNote.Location = new System.Drawing.Point(624, 136);
+            this.txtHLstManagerNote.Name = "txtHLstManagerNote";
+            this.txtHLstManagerNote.Size = new System.Drawing.Size(98, 45);
+            this.txtHLstManagerNote.TabIndex = 31;
+            // 
+            // label33
+            // 
+            this.label33.AutoSize = true;
+            this.label33.BackColor = System.Drawing.Color.Transparent;
+            this.label33.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label33.Location = new System.Drawing.Point(554, 140);
+            this.label33.Name = "label33";
+            this.label33.Size = new System.Drawing.Size(53, 12);
+            this.label33.TabIndex = 30;
+            this.label33.Text = "审核意见";
+            // 
+            // txtHLstRequesterNote
+            // 
+            this.txtHLstRequesterNote.BackColor = System.Drawing.Color.Transparent;
+            this.txtHLstRequesterNote.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHLstRequesterNote.Location = new System.Drawing.Point(233, 137);
+            this.txtHLstRequesterNote.Name = "txtHLstRequesterNote";
+            this.txtHLstRequesterNote.Size = new System.Drawing.Size(98, 45);
+            this.txtHLstRequesterNote.TabIndex = 25;
+            // 
+            // label24
+            // 
+            this.label24.AutoSize = true;
+            this.label24.BackColor = System.Drawing.Color.Transparent;
+            this.label24.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label24.Location = new System.Drawing.Point(174, 140);
+            this.label24.Name = "label24";
+            this.label24.Size = new System.Drawing.Size(53, 12);
+            this.label24.TabIndex = 24;
+            this.label24.Text = "审核意见";
+            // 
+            // txtHProdManNote
+            // 
+            this.txtHProdManNote.BackColor = System.Drawing.Color.Transparent;
+            this.txtHProdManNote.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHProdManNote.Location = new System.Drawing.Point(624, 47);
+            this.txtHProdManNote.Name = "txtHProdManNote";
+            this.txtHProdManNote.Size = new System.Drawing.Size(98, 45);
+            this.txtHProdManNote.TabIndex = 23;
+            // 
+            // label26
+            // 
+            this.label26.AutoSize = true;
+            this.label26.BackColor = System.Drawing.Color.Transparent;
+            this.label26.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label26.Location = new System.Drawing.Point(554, 47);
+            this.label26.Name = "label26";
+            this.label26.Size = new System.Drawing.Size(53, 12);
+            this.label26.TabIndex = 22;
+            this.label26.Text = "审核意见";
+            // 
+            // txtHFstManagerNote
+            // 
+            this.txtHFstManagerNote.BackColor = System.Drawing.Color.Transparent;
+            this.txtHFstManagerNote.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHFstManagerNote.Location = new System.Drawing.Point(422, 47);
+            this.txtHFstManagerNote.Name = "txtHFstManagerNote";
+            this.txtHFstManagerNote.Size = new System.Drawing.Size(98, 45);
+            this.txtHFstManagerNote.TabIndex = 21;
+            // 
+            // label20
+            // 
+            this.label20.AutoSize = true;
+            this.label20.BackColor = System.Drawing.Color.Transparent;
+            this.label20.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label20.Location = new System.Drawing.Point(363, 47);
+            this.label20.Name = "label20";
+            this.label20.Size = new System.Drawing.Size(53, 12);
+            this.label20.TabIndex = 20;
+            this.label20.Text = "审核意见";
+            // 
+            // txtHManagerNote
+            // 
+            this.txtHManagerNote.BackColor = System.Drawing.Color.Transparent;
+            this.txtHManagerNote.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHManagerNote.Location = new System.Drawing.Point(233, 47);
+            this.txtHManagerNote.Name = "txtHManagerNote";
+            this.txtHManagerNote.Size = new System.Drawing.Size(98, 45);
+            this.txtHManagerNote.TabIndex = 19;
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.BackColor = System.Drawing.Color.Transparent;
+            this.label10.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label10.Location = new System.Drawing.Point(175, 47);
+            this.label10.Name = "label10";
+            this.label10.Size = new System.Drawing.Size(53, 12);
+            this.label10.TabIndex = 18;
+            this.label10.Text = "审核意见";
+            // 
+            // txtHLstRequester
+            // 
+            this.txtHLstRequester.BackColor = System.Drawing.Color.Transparent;
+            this.txtHLstRequester.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHLstRequester.Location = new System.Drawing.Point(233, 113);
+            this.txtHLstRequester.Name = "txtHLstRequester";
+            this.txtHLstRequester.Size = new System.Drawing.Size(98, 15);
+            this.txtHLstRequester.TabIndex = 17;
+            // 
+            // label27
+            // 
+            this.label27.AutoSize = true;
+            this.label27.BackColor = System.Drawing.Color.Transparent;
+            this.label27.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label27.Location = new System.Drawing.Point(175, 113);
+            this.label27.Name = "label27";
+            this.label27.Size = new System.Drawing.Size(41, 12);
+            this.label27.TabIndex = 16;
+            this.label27.Text = "业务员";
+            // 
+            // txtHLstManager
+            // 
+            this.txtHLstManager.BackColor = System.Drawing.Color.Transparent;
+            this.txtHLstManager.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHLstManager.Location = new System.Drawing.Point(624, 110);
+            this.txtHLstManager.Name = "txtHLstManager";
+            this.txtHLstManager.Size = new System.Drawing.Size(98, 15);
+            this.txtHLstManager.TabIndex = 15;
+            // 
+            // label23
+            // 
+            this.label23.AutoSize = true;
+            this.label23.BackColor = System.Drawing.Color.Transparent;
+            this.label23.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label23.Location = new System.Drawing.Point(553, 113);
+            this.label23.Name = "label23";
+            this.label23.Size = new System.Drawing.Size(65, 12);
+            this.label23.TabIndex = 14;
+            this.label23.Text = "总经理终审";
+            // 
+            // txtHProdMan
+            // 
+            this.txtHProdMan.BackColor = System.Drawing.Color.Transparent;
+            this.txtHProdMan.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHProdMan.Location = new System.Drawing.Point(624, 12);
+            this.txtHProdMan.Name = "txtHProdMan";
+            this.txtHProdMan.Size = new System.Drawing.Size(98, 15);
+            this.txtHProdMan.TabIndex = 13;
+            // 
+            // label21
+            // 
+            this.label21.AutoSize = true;
+            this.label21.BackColor = System.Drawing.Color.Transparent;
+            this.label21.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label21.Location = new System.Drawing.Point(556, 16);
+            this.label21.Name = "label21";
+            this.label21.Size = new System.Drawing.Size(41, 12);
+            this.label21.TabIndex = 12;
+            this.label21.Text = "生管员";
+            // 
+            // txtHRequesterSign
+            // 
+            this.txtHRequesterSign.BackColor = System.Drawing.Color.Transparent;
+            this.txtHRequesterSign.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHRequesterSign.Location = new System.Drawing.Point(422, 142);
+            this.txtHRequesterSign.Name = "txtHRequesterSign";
+            this.txtHRequesterSign.Size = new System.Drawing.Size(98, 15);
+            this.txtHRequesterSign.TabIndex = 11;
+            // 
+            // label19
+            // 
+            this.label19.AutoSize = true;
+            this.label19.BackColor = System.Drawing.Color.Transparent;
+            this.label19.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label19.Location = new System.Drawing.Point(356, 140);
+            this.label19.Name = "label19";
+            this.label19.Size = new System.Drawing.Size(65, 12);
+            this.label19.TabIndex = 10;
+            this.label19.Text = "业务员二审";
+            // 
+            // txtHFstManager
+            // 
+            this.txtHFstManager.BackColor = System.Drawing.Color.Transparent;
+            this.txtHFstManager.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHFstManager.Location = new System.Drawing.Point(422, 13);
+            this.txtHFstManager.Name = "txtHFstManager";
+            this.txtHFstManager.Size = new System.Drawing.Size(98, 15);
+            this.txtHFstManager.TabIndex = 9;
+            // 
+            // label17
+            // 
+            this.label17.AutoSize = true;
+            this.label17.BackColor = System.Drawing.Color.Transparent;
+            this.label17.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label17.Location = new System.Drawing.Point(363, 16);
+            this.label17.Name = "label17";
+            this.label17.Size = new System.Drawing.Size(41, 12);
+            this.label17.TabIndex = 8;
+            this.label17.Text = "总经理";
+            // 
+            // txtHProdManSign
+            // 
+            this.txtHProdManSign.BackColor = System.Drawing.Color.Transparent;
+            this.txtHProdManSign.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHProdManSign.Location = new System.Drawing.Point(422, 110);
+            this.txtHProdManSign.Name = "txtHProdManSign";
+            this.txtHProdManSign.Size = new System.Drawing.Size(98, 15);
+            this.txtHProdManSign.TabIndex = 7;
+            // 
+            // label15
+            // 
+            this.label15.AutoSize = true;
+            this.label15.BackColor = System.Drawing.Color.Transparent;
+            this.label15.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label15.Location = new System.Drawing.Point(356, 113);
+            this.label15.Name = "label15";
+            this.label15.Size = new System.Drawing.Size(65, 12);
+            this.label15.TabIndex = 6;
+            this.label15.Text = "生管员二审";
+            // 
+            // txtHManager
+            // 
+            this.txtHManager.BackColor = System.Drawing.Color.Transparent;
+            this.txtHManager.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHManager.Location = new System.Drawing.Point(233, 13);
+            this.txtHManager.Name = "txtHManager";
+            this.txtHManager.Size = new System.Drawing.Size(98, 15);
+            this.txtHManager.TabIndex = 5;
+            // 
+            // label13
+            // 
+            this.label13.AutoSize = true;
+            this.label13.BackColor = System.Drawing.Color.Transparent;
+            this.label13.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label13.Location = new System.Drawing.Point(174, 16);
+            this.label13.Name = "label13";
+            this.label13.Size = new System.Drawing.Size(53, 12);
+            this.label13.TabIndex = 4;
+            this.label13.Text = "业务经理";
+            // 
+            // txtHMakeDate
+            // 
+            this.txtHMakeDate.BackColor = System.Drawing.Color.Transparent;
+            this.txtHMakeDate.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHMakeDate.Location = new System.Drawing.Point(71, 47);
+            this.txtHMakeDate.Name = "txtHMakeDate";
+            this.txtHMakeDate.Size = new System.Drawing.Size(98, 15);
+            this.txtHMakeDate.TabIndex = 3;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.BackColor = System.Drawing.Color.Transparent;
+            this.label11.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label11.Location = new System.Drawing.Point(12, 50);
+            this.label11.Name = "label11";
+            this.label11.Size = new System.Drawing.Size(53, 12);
+            this.label11.TabIndex = 2;
+            this.label11.Text = "制单日期";
+            // 
+            // txtHMaker
+            // 
+            this.txtHMaker.BackColor = System.Drawing.Color.Transparent;
+            this.txtHMaker.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.txtHMaker.Location = new System.Drawing.Point(71, 13);
+            this.txtHMaker.Name = "txtHMaker";
+            this.txtHMaker.Size = new System.Drawing.Size(98, 15);
+            this.txtHMaker.TabIndex = 1;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.BackColor = System.Drawing.Color.Transparent;
+            this.label8.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+            this.label8.Location = new System.Drawing.Point(12, 16);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(41, 12);
+            this.label8.TabIndex = 0;
+            this.label8.Text = "制单人";
+            // 
+            // timer1
+            // 
+            this.timer1.Enabled = true;
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // panel1
+            // 
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Left;
+            this.panel1.Location = new System.Drawing.Point(0, 50);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(41, 692);
+            this.panel1.TabIndex = 33;
+            // 
+            // panel3
+            // 
+            this.panel3.Dock = System.Windows.Forms.DockStyle.Right;
+            this.panel3.Location = new System.Drawing.Point(978, 50);
+            this.panel3.Name = "panel3";
+            this.panel3.Size = new System.Drawing.Size(39, 692);
+            this.panel3.TabIndex = 34;
+            // 
+            // grdMain
+            // 
+            this.grdMain.AllowUserToAddRows = false;
+            this.grdMain.AllowUserToDeleteRows = false;
+            this.grdMain.BackgroundColor = System.Drawing.Color.WhiteSmoke;
+            this.grdMain.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.grdMain.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grdMain.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.grdMain.Location = new System.Drawing.Point(41, 262);
+            this.grdMain.Name = "grdMain";
+            this.grdMain.ReadOnly = true;
+            this.grdMain.RowHeadersWidth = 30;
+            this.grdMain.RowTemplate.Height = 23;
+            this.grdMain.Size = new System.Drawing.Size(937, 268);
+            this.grdMain.TabIndex = 44;
+            this.grdMain.Scroll += new System.Windows.Forms.ScrollEventHandler(this.grdMain_Scroll);
+            this.grdMain.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.grdMain_CellBeginEdit);
+            this.grdMain.CellLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdMain_CellLeave);
+            this.grdMain.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdMain_CellEndEdit);
+            this.grdMain.RowHeadersWidthChanged += new System.EventHandler(this.grdMain_RowHeadersWidthChanged);
+            this.grdMain.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.grdMain_EditingControlShowing);
+            this.grdMain.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.grdMain_ColumnWidthChanged);
+            // 
+            // grdSum
+            // 
+            this.grdSum.AllowUserToAddRows = false;
+            this.grdSum.AllowUserToDeleteRows = false;
+            this.grdSum.BackgroundColor = System.Drawing.Color.Khaki;
+            this.grdSum.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdSum.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.grdSum.Location = new System.Drawing.Point(41, 530);
+            this.grdSum.Name = "grdSum";
+            this.grdSum.ReadOnly = true;
+            this.grdSum.RowTemplate.Height = 23;
+            this.grdSum.ScrollBars = System.Windows.Forms.ScrollBars.None;
+            this.grdSum.Size = new System.Drawing.Size(937, 19);
+            this.grdSum.TabIndex = 45;
+            // 
+            // grdPrint
+            // 
+            this.grdPrint.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdPrint.Location = new System.Drawing.Point(809, 543);
+            this.grdPrint.Name = "grdPrint";
+            this.grdPrint.RowTemplate.Height = 23;
+            this.grdPrint.Size = new System.Drawing.Size(25, 24);
+            this.grdPrint.TabIndex = 46;
+            this.grdPrint.Visible = false;
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.ForeColor = System.Drawing.Color.Black;
+            this.label6.Location = new System.Drawing.Point(319, 100);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(53, 12);
+            this.label6.TabIndex = 89;
+            this.label6.Text = "内部编号";
+            // 
+            // txtHInnerBillNo
+            // 
+            this.txtHInnerBillNo.BackColor = System.Drawing.Color.Beige;
+            this.txtHInnerBillNo.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.txtHInnerBillNo.Location = new System.Drawing.Point(393, 100);
+            this.txtHInnerBillNo.Name = "txtHInnerBillNo";
+            this.txtHInnerBillNo.Size = new System.Drawing.Size(182, 21);
+            this.txtHInnerBillNo.TabIndex = 90;
+            // 
+            // A3_SeOrderBill
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.Lavender;
+            this.ClientSize = new System.Drawing.Size(1017, 742);
+            this.Controls.Add(this.grdMain);
+            this.Controls.Add(this.grdSum);
+            this.Controls.Add(this.panel2);
+            this.Controls.Add(this.P1);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.panel3);
+            this.Controls.Add(this.Tool);
+            this.Controls.Add(this.grdPrint);
+            this.ForeColor = System.Drawing.Color.Black;
+            this.KeyPreview = true;
+            this.Name = "A3_SeOrderBill";
+            this.Text = "单据编辑";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.A3_SeOrderBill_Load);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.A3_SeOrderBill_Paint);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.A3_SeOrderBill_FormClosing);
+            this.Resize += new System.EventHandler(this.A3_SeOrderBill_Resize);
+            this.Tool.ResumeLayout(false);
+            this.Tool.PerformLayout();
+            this.P1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pic1)).EndInit();
+            this.gbUp.ResumeLayout(false);
+            this.gbUp.PerformLayout();
+            this.panel2.ResumeLayout(false);
+            this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grdMain)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdSum)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdPrint)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.ToolStrip Tool;
+        private System.Windows.Forms.ToolStripButton yl;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripButton xz;
+        private System.Windows.Forms.ToolStripButton xg;
+        private System.Windows.Forms.ToolStripButton sc;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripButton bc;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripButton fq;
+        private System.Windows.Forms.ToolStripButton sh;
+        private System.Windows.Forms.ToolStripButton qsh;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.ToolStripButton gb;
+        private System.Windows.Forms.ToolStripButton hf;
+        private System.Windows.Forms.ToolStripButton zf;
+        private System.Windows.Forms.ToolStripButton zc;
+        private System.Windows.Forms.ToolStripButton sz;
+        private System.Windows.Forms.ToolStripButton syz;
+        private System.Windows.Forms.ToolStripButton xyz;
+        private System.Windows.Forms.ToolStripButton mz;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
+        private System.Windows.Forms.Label lblCaption;
+        private System.Windows.Forms.Panel P1;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Label txtHMaker;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label txtHLstManager;
+        private System.Windows.Forms.Label label23;
+        private System.Windows.Forms.Label txtHProdMan;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.Label txtHRequesterSign;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.Label txtHFstManager;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.Label txtHProdManSign;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.Label txtHManager;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label txtHMakeDate;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label txtHLstRequester;
+        private System.Windows.Forms.Label label27;
+        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.ToolStripButton AddRow;
+        private System.Windows.Forms.ToolStripButton DelRow;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
+        private System.Windows.Forms.GroupBox gbUp;
+        private System.Windows.Forms.ToolStripButton fz;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
+        private System.Windows.Forms.ToolStripButton tc;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator12;
+        private System.Windows.Forms.ToolStripButton mrlk;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator11;
+        private System.Windows.Forms.ToolStripButton bclk;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
+        private System.Windows.Forms.PictureBox pic1;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.DataGridView grdMain;
+        private System.Windows.Forms.DataGridView grdSum;
+        private System.Windows.Forms.DataGridView grdPrint;
+        private System.Windows.Forms.Button cmdHCusID;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.TextBox txtHCusID;
+        private System.Windows.Forms.Button cmdHEmpID;
+        private System.Windows.Forms.TextBox txtHEmpID;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.TextBox txtHExRate;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox txtHAddress;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Button cmdHSSID;
+        private System.Windows.Forms.TextBox txtHSSID;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Button cmdHCurID;
+        private System.Windows.Forms.Button cmdHDeptID;
+        private System.Windows.Forms.DateTimePicker dtpHDate;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.TextBox txtHExplanation;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TextBox txtHBillNo;
+        private System.Windows.Forms.TextBox txtHCurID;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.TextBox txtHDeptID;
+        private System.Windows.Forms.ToolStripButton dy;
+        private System.Windows.Forms.Label txtHLstManagerNote;
+        private System.Windows.Forms.Label label33;
+        private System.Windows.Forms.Label txtHLstRequesterNote;
+        private System.Windows.Forms.Label label24;
+        private System.Windows.Forms.Label txtHProdManNote;
+        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.Label txtHFstManagerNote;
+        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.Label txtHManagerNote;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.TextBox txtHInnerBillNo;
+    }
+}
