@@ -9,6 +9,7 @@ using BLL;
 using Model;
 
 using Pub_Class;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

@@ -11,6 +11,7 @@ using BLL;
 using Pub_Class;
 using DAL;
 using Model;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

@@ -8,6 +8,7 @@ using  System.Diagnostics;
 
 using grproLib;
 using BLL;
+using ClsPub = Pub_Class.ClsPub;
 namespace CRM
 {
     public partial class A3_SellOutBillList : Form

@@ -7,6 +7,7 @@ using DBUtility;
 using BLL;
 using Model;
 using Pub_Control;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

@@ -9,6 +9,7 @@ using BLL;
 using DBUtility;
 using DAL;
 using Model;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

@@ -11,6 +11,7 @@ using System.Data.SqlClient;
 using Pub_Class;
 using DBUtility;
 using BLL;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

@@ -8,6 +8,7 @@ using Pub_Class;
 using DBUtility;
 using System.Drawing;
 using System.Collections.Generic;
+using ClsPub = Pub_Class.ClsPub;
 namespace CRM
 {
     public partial class Crm_LinkNoteBill : Form

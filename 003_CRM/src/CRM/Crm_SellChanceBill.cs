@@ -10,6 +10,7 @@ using System.Collections.Generic;
 
 using Pub_Class;
 using SQLHelper;
+using ClsPub = Pub_Class.ClsPub;
 
 
 namespace CRM

@@ -10,6 +10,7 @@ using DAL;
 using Pub_Class;
 using grproLib;
 using DBUtility;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

@@ -10,6 +10,7 @@ using DAL;
 using Model;
 using SQLHelper;
 using grproLib;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

@@ -8,6 +8,7 @@ using DBUtility;
 using Pub_Class;
 using Model;
 using DAL;
+using ClsPub = Pub_Class.ClsPub;
 namespace CRM
 {
 	public partial class Pro_DesignBlueRequestBill : System.Windows.Forms.Form

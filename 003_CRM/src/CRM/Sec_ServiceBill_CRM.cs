@@ -10,6 +10,7 @@ using BLL;
 using DAL;
 using Model;
 using grproLib;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

@@ -7,6 +7,7 @@ using SQLHelper;
 using Model;
 using Pub_Class;
 using System.Collections.Generic;
+using ClsPub = Pub_Class.ClsPub;
 
 
 namespace CRM

@@ -10,6 +10,7 @@ using grproLib;
 using Model;
 using BLL;
 using SQLHelper;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

@@ -12,6 +12,7 @@ using System.Data.Sql;
 using System.Data.SqlClient;
 using grproLib;
 using System.IO;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

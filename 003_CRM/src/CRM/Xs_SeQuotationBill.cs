@@ -13,6 +13,7 @@ using DBUtility;
 using grproLib;
 using Pub_Control;
 using Pub_Class;
+using ClsPub = Pub_Class.ClsPub;
 
 
 namespace CRM

@@ -14,6 +14,7 @@ using System.Diagnostics;
 using Model;
 using DAL;
 using BLL;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace CRM
 {

@@ -7,6 +7,7 @@ using BLL;
 using DAL;
 using Model;
 using Pub_Class;
+using ClsPub = Pub_Class.ClsPub;
 
 ///单据编辑
 namespace CRM

@@ -10,6 +10,7 @@ using DAL;
 using BLL;
 using Model;
 using grproLib;
+using ClsPub = Pub_Class.ClsPub;
 
 
 namespace PayM

@@ -8,6 +8,7 @@ using DAL;
 using BLL;
 using Model;
 using grproLib;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace SolreVel
 {

@@ -11,6 +11,7 @@ using Model;
 using DBUtility;
 using DAL;
 using grproLib;
+using ClsPub = Pub_Class.ClsPub;
 
 namespace SolreVel
 {
