@@ -1,10 +1,10 @@
 #!/usr/bin/env bash
 # Builds everything and runs every test: starts Xvfb when there is no display and the
 # SQL Server stand-in (stubs/SqlServer) on a free port with a fresh data folder, then stops them.
-set -euo pipefail
+set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-dotnet build CRM.sln -nologo -v q
+dotnet build CRM.sln -nologo -v q || exit 1
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 &
   XVFB=$!
@@ -19,6 +19,7 @@ trap 'kill $SERVER ${XVFB:-} 2>/dev/null || true; rm -rf "$DATA"' EXIT
 for _ in $(seq 1 100); do grep -q listening "$DATA/server.log" && break; sleep 0.2; done
 export SQL_PORT
 status=0
-dotnet test CRM.sln --no-build -nologo || status=$?
+dotnet test CRM.sln --no-build -nologo 2>&1 | tee "$DATA/test.log" || status=$?
+grep -hoE 'Failed: +[0-9]+, Passed: +[0-9]+' "$DATA/test.log" | awk '{f+=$2; p+=$4} END {printf "%d passed, %d failed\n", p, f}'
 if [ $status -ne 0 ]; then echo "--- stand-in log ---"; tail -n 50 "$DATA/server.log"; fi
 exit $status
