@@ -18,6 +18,8 @@ SERVER=$!
 trap 'kill $SERVER ${XVFB:-} 2>/dev/null || true; rm -rf "$DATA"' EXIT
 for _ in $(seq 1 100); do grep -q listening "$DATA/server.log" && break; sleep 0.2; done
 export SQL_PORT
+# The program's settings, as the tests read them, point at the stand-in's port.
+sed -i -E "s/Data Source=127\.0\.0\.1(,[0-9]+)?;/Data Source=127.0.0.1,$SQL_PORT;/" 003_CRM/tests/bin/Debug/net48/CRM.Tests.dll.config
 status=0
 dotnet test CRM.sln --no-build -nologo 2>&1 | tee "$DATA/test.log" || status=$?
 grep -hoE 'Failed: +[0-9]+, Passed: +[0-9]+' "$DATA/test.log" | awk '{f+=$2; p+=$4} END {printf "%d passed, %d failed\n", p, f}'

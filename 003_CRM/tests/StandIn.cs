@@ -6,11 +6,16 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
+// The forms share the one WinForms thread state of Mono and the stand-in's data: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CRM.Tests
 {
     /// <summary>
     /// Points the program's settings at the SQL Server stand-in that the test command started
-    /// (its port in SQL_PORT), and reaches the forms' private members the way their own events do.
+    /// (its port in SQL_PORT; test.sh also writes it into the test config before the run, since
+    /// Mono reads connection strings once), and reaches the forms' private members the way their
+    /// own events do.
     /// </summary>
     public static class StandIn
     {

@@ -12,6 +12,7 @@ namespace CRM
         public string user_id = string.Empty;
         public string user_name = string.Empty;
         public string rp = string.Empty;
+        public common cmain = new common();
 
         /// <summary>Caption and opener of every screen, in menu order.</summary>
         public readonly List<KeyValuePair<string, Func<Form>>> Entries = new List<KeyValuePair<string, Func<Form>>>();
@@ -25,6 +26,7 @@ namespace CRM
             pnlEntries.Dock = DockStyle.Fill;
             pnlEntries.AutoScroll = true;
             Controls.Add(pnlEntries);
+            LoadUser();
             AddEntries();
             foreach (var entry in Entries)
             {
@@ -40,9 +42,32 @@ namespace CRM
             Entries.Add(new KeyValuePair<string, Func<Form>>(caption, open));
         }
 
+        /// <summary>The lead user whose e-mail is the one Giris signed in with (Kullanici.Default.KullaniciAdi).</summary>
+        private void LoadUser()
+        {
+            if (Kullanici.Default.KullaniciAdi == string.Empty)
+                return;
+            using (var conn = new System.Data.SqlClient.SqlConnection(cmain.cs))
+            {
+                var cmd = new System.Data.SqlClient.SqlCommand("SELECT USER_ID, CONCAT(FIRST_NAME,' ',LAST_NAME), RP FROM USERS WHERE EMAIL=@mail", conn);
+                cmd.Parameters.AddWithValue("@mail", Kullanici.Default.KullaniciAdi);
+                conn.Open();
+                using (var rdr = cmd.ExecuteReader())
+                    if (rdr.Read())
+                    {
+                        user_id = rdr[0].ToString();
+                        user_name = rdr[1].ToString();
+                        rp = rdr[2].ToString();
+                    }
+            }
+        }
+
         /// <summary>The screens, each under its own caption.</summary>
         private void AddEntries()
         {
+            Add("Leads", () => new MdlLeads.Leads(user_id, this));
+            Add("HReports", () => new MdlReports.HReports(this));
+            Add("MReports", () => new MdlReports.MReports(this));
         }
 
         /// <summary>Opens the screen of a caption and returns it.</summary>

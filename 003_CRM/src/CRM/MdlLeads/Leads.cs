@@ -1058,12 +1058,13 @@ namespace CRM.MdlLeads
 
         private void btnProject_Click(object sender, EventArgs e)
         {
-            // The project dialog is created with the lid of the first selected lead. It is
-            // recreated only after it has been closed and disposed.
+            // The project dialog is recreated only after it has been closed and disposed, so the
+            // current lid is pushed into it on every open.
             if (mainform.user_name == lblAssignedUser.Text || mainform.user_id == "23")
             {
                 if (p == null || p.IsDisposed)
                     p = new Projects(this,lid);
+                p.lid = lid;
 
                 p.Show();
 
