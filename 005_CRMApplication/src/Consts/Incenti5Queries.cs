@@ -39,6 +39,6 @@ internal static class Incenti5Queries
     /// TOP 1 only checks that a row exists; which row is returned does not matter.
     /// </summary>
     public static string TriggerHasPreviousRun(int promotionItemId) {
-        return $"SELECT TOP 1 * FROM PromotionTriggerHeaderTx WHERE TmpPromotionItemId = {promotionItemId}";
+        return $"SELECT TOP 1 * FROM PromotionTriggerHeaderTx WHERE PromotionItemId = {promotionItemId}";
     }
 }

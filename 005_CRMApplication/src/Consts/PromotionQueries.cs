@@ -62,13 +62,13 @@ internal static class PromotionQueries
     /// Keyed by a points bonus header id from GetPointsBonusHeaders.
     /// </summary>
     public static string GetSpecialDayBonusHeaders(int headerId){
-        return $"select * from SpecialDayBonusCriteriaHeader where PointsBonusCriteriaHeader = {headerId}";
+        return $"select * from SpecialDayBonusCriteriaHeader where PointsBonusCriteriaHeaderID = {headerId}";
     }
     public static string GetPointsBonusCriteria(int criteriaHeaderID) {
         return $"select * from PointsBonusCriteriaDetail where PointsBonusCriteriaHeaderID = {criteriaHeaderID}";
     }
     public static string GetScheduledBonusCriteria(int criteriaHeaderID) {
-        return $"select * from ScheduedBonusCriteriaDetail where ScheduledBonusCriteriaHeaderID = {criteriaHeaderID}";
+        return $"select * from ScheduledBonusCriteriaDetail where ScheduledBonusCriteriaHeaderID = {criteriaHeaderID}";
     }
     public static string GetSpecialDayBonusCriteria(int criteriaHeaderID) {
         return $"select * from SpecialDayBonusCriteriaDetail where SpecialDayBonusCriteriaHeaderID = {criteriaHeaderID}";
@@ -84,7 +84,7 @@ internal static class PromotionQueries
     }
 
     public static string GetSpecialDays(List<int> ids) {
-        return "select * from ElectronicDrawConfig where PromotionItemID = " +string.Join(',',ids.Select(t=>t.ToString()));
+        return "select * from SpecialDay where ID IN (" +string.Join(',',ids.Select(t=>t.ToString())) + ")";
     }
 
     public static string GetPromotionItemTransactionHeaders(int id) {

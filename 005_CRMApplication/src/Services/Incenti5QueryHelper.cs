@@ -144,17 +144,17 @@ namespace CRM.Application.Services
                     sqlQuery = PromotionQueries.GetContributingBonusHeaders(promotionItemId);
                     promoItem.ContributingBonusCriteriaHeaders = con.Query<ContributingBonusCriteriaHeader>(sqlQuery);
 
-                    sqlQuery = PromotionQueries.GetContributingBonusHeaders(promotionItemId);
+                    sqlQuery = PromotionQueries.GetScheduledBonusHeaders(promotionItemId);
                     promoItem.ScheduledBonusCriteriaHeaders = con.Query<ScheduledBonusCriteriaHeader>(sqlQuery);
 
                     foreach (var header in promoItem.ScheduledBonusCriteriaHeaders)
                     {
-                        sqlQuery = PromotionQueries.GetPointsBonusCriteria(header.ID);
+                        sqlQuery = PromotionQueries.GetScheduledBonusCriteria(header.ID);
                         header.ScheduledBonusCriteriaDetails = con.Query<ScheduledBonusCriteriaDetail>(sqlQuery).ToList();
                     }
 
-                    sqlQuery = PromotionQueries.GetContributingBonusHeaders(promotionItemId);
-                    promoItem.SpecialDayBonusCriteriaHeaders = con.Query<SpecialDayBonusCriteriaHeader>(sqlQuery);
+                    promoItem.SpecialDayBonusCriteriaHeaders = promoItem.PointsBonusCriteriaHeaders
+                        .SelectMany(header => con.Query<SpecialDayBonusCriteriaHeader>(PromotionQueries.GetSpecialDayBonusHeaders(header.ID))).ToList();
                     // The special-day lookup runs only when there is at least one special-day
                     // header.
                     if (promoItem.SpecialDayBonusCriteriaHeaders is not null && promoItem.SpecialDayBonusCriteriaHeaders.Count() > 0)
@@ -236,13 +236,12 @@ namespace CRM.Application.Services
         }
 
         /// <summary>
-        /// Uses the DefaultConnection database like HasTrigger, but the statement names
-        /// PromotionTrigger without the CRM schema. The delete runs synchronously inside this
-        /// method.
+        /// Uses the DefaultConnection database like HasTrigger. The delete runs synchronously
+        /// inside this method.
         /// </summary>
         public async Task DeleteTrigger(int promotionItemId)
         {
-            string sqlQuery = $"DELETE FROM PromotionTrigger WHERE PromotionItemId = {promotionItemId}";
+            string sqlQuery = $"DELETE FROM CRM.PromotionTrigger WHERE PromotionItemId = {promotionItemId}";
 
             using (SqlConnection connection = new SqlConnection(_config.GetConnectionString("DefaultConnection")))
             {

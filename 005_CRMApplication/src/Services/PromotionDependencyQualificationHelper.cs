@@ -58,7 +58,7 @@ namespace CRM.Application.Services
             // details of that header.
             var triggerTxes = await _service.GetAllTriggerHeaderDetailTxsAsync(trigger.Id);
 
-            var promotionItem = _queryHelper.GetPromotionItem(trigger.PromotionItemId, withTracking: true);
+            var promotionItem = _queryHelper.GetPromotionItem(trigger.PromotionItemId, bIncludeEntries: true);
             // No promotion item means nothing is evaluated and nothing is written.
             if (promotionItem == null)
                 return;

@@ -1,5 +1,5 @@
-using Talnono.Core.Models;
-using Talnono.Core.Models.Enumerations;
+using Incenti5.Core.Models;
+using Incenti5.Core.Models.Enumerations;
 using System.Collections.Generic;
 
 namespace CRM.Application.Services;

@@ -1,0 +1,163 @@
+using CRM.Application.Dto;
+using CRM.Application.Example;
+using CRM.Application.Interfaces;
+using CRM.Application.Interfaces.Rules;
+using CRM.Application.Interfaces.Services;
+using CRM.Application.Requests.PromotionTrigger;
+using CRM.Application.Requests.Schedule;
+using CRM.Application.Services;
+using CRM.Domain.Enums;
+using Dapper;
+using Hangfire;
+using Incenti5.Core.Models;
+using Incenti5.Core.Models.Enumerations;
+using Hangfire.Storage;
+using EntryDetailType = CRM.Domain.Enums.EntryDetailType;
+using Microsoft.Data.SqlClient;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using static CRM.Application.Tests.StandInsFixture;
+
+namespace CRM.Application.Tests;
+
+[Collection("stand-ins")]
+public class ApplicationTests
+{
+    readonly StandInsFixture _f;
+    public ApplicationTests(StandInsFixture fixture) => _f = fixture;
+
+    T Get<T>(IServiceScope scope) => scope.ServiceProvider.GetRequiredService<T>();
+
+    [Fact]
+    public async Task PromotionTrigger_AddListAuthoriseGetDelete()
+    {
+        using var scope = _f.Services.CreateScope();
+        var triggers = Get<IPromotionTriggerService>(scope);
+        var added = await triggers.AddEditPromotionTriggerAsync(new AddEditPromotionTriggerRequest { PromotionId = 70, PromotionItemIds = "700" });
+        Assert.True(added.Succeeded);
+        Assert.Contains((await triggers.GetAllAsync()).Data, t => t.Id == added.Data && t.PromotionItemIds == "700" && !t.Authorised);
+        Assert.True((await triggers.AuthoriseAsync(added.Data)).Data);
+        var read = (await triggers.GetByIdAsync(added.Data)).Data;
+        Assert.Equal((70, true), (read.PromotionId, read.Authorised));
+        Assert.True((await triggers.DeleteAsync(added.Data)).Succeeded);
+        Assert.Null((await triggers.GetByIdAsync(added.Data)).Data);
+    }
+
+    [Fact]
+    public async Task Schedule_AddEditActivateDeactivateDelete()
+    {
+        using var scope = _f.Services.CreateScope();
+        var schedules = Get<IScheduleService>(scope);
+        var added = await schedules.AddEditAsync(new AddEditScheduleRequest { Interval = ScheduleIntervalType.Weekly, IntervalOccurance = 2 });
+        Assert.Equal((ScheduleIntervalType.Weekly, 2, false), (added.Data.Interval, added.Data.IntervalOccurance, added.Data.Active));
+        int id = await Get<IDataContext>(scope).Schedule.MaxAsync(s => s.Id);
+        Assert.Equal(ScheduleIntervalType.Monthly, (await schedules.AddEditAsync(new AddEditScheduleRequest { Id = id, Interval = ScheduleIntervalType.Monthly, IntervalOccurance = 3 })).Data.Interval);
+        Assert.True((await schedules.Activate(id)).Data);
+        Assert.True((await schedules.Deactivate(id)).Data);
+        using var crm = new SqlConnection(_f.Crm);
+        Assert.Equal((int)ScheduleIntervalType.Monthly, crm.ExecuteScalar<int>("SELECT Interval FROM CRM.Schedule WHERE Id = @id", new { id }));
+        Assert.True((await schedules.DeleteAsync(id)).Succeeded);
+        Assert.Equal(0, crm.ExecuteScalar<int>("SELECT COUNT(*) FROM CRM.Schedule WHERE Id = @id", new { id }));
+    }
+
+    [Fact]
+    public async Task UnknownIds_Fail()
+    {
+        using var scope = _f.Services.CreateScope();
+        var authorise = await Get<IPromotionTriggerService>(scope).AuthoriseAsync(-1);
+        Assert.Equal((false, "Failed to find promotion trigger"), (authorise.Succeeded, authorise.Messages.Single()));
+        var delete = await Get<IScheduleService>(scope).DeleteAsync(-1);
+        Assert.Equal((false, "Cannot find item to delete by id provided"), (delete.Succeeded, delete.Messages.Single()));
+    }
+
+    [Fact]
+    public async Task ActivatingAnActiveSchedule_Fails()
+    {
+        using var scope = _f.Services.CreateScope();
+        var schedules = Get<IScheduleService>(scope);
+        await schedules.AddEditAsync(new AddEditScheduleRequest { Active = true, Interval = ScheduleIntervalType.Daily, IntervalOccurance = 1 });
+        var result = await schedules.Activate(await Get<IDataContext>(scope).Schedule.MaxAsync(s => s.Id));
+        Assert.Equal((false, "This schedule is already active"), (result.Succeeded, result.Messages.Single()));
+    }
+
+    [Theory]
+    [InlineData(300, null, 6, false)]  // 2 entries per 100 slots points
+    [InlineData(40, null, 0, false)]   // below the requirement: no qualification row
+    [InlineData(300, 4, 4, true)]      // the participant's limit caps the 6
+    public void CriteriaRule_PointsPerTier(double slotsPts, int? limit, int tickets, bool limitApplied)
+    {
+        using var scope = _f.Services.CreateScope();
+        var item = new TmpPromotionItem
+        {
+            PromotionItemDetail = new PromotionItemDetail { UsePoints = true },
+            PointsCriteriaHeaders = new List<PointsCriteriaHeader> { new() { ID = 1, PointsTypeID = 1, PointsCriteriaDetails = new() { new() { TierID = 1, PointsRequired = 100, EntryCount = 2 } } } },
+        };
+        var tx = new PromotionTriggerTxDto { Id = 5, AccountNumber = "G1", SlotsPts = slotsPts };
+        var qualified = new List<PromotionTriggerQualifiedTxDto>();
+        Get<ICriteriaRule>(scope).EvaluateCrtieria(item, tx, qualified, new() { new PointsType { ID = 1, Code = "SLOTS", Name = "Slots" } }, new(),
+            new PromotionItemParticipant { TierID = 1, Limited = limit.HasValue, Limit = limit }, true, false, 1, 0);
+        Assert.Equal((tickets, limitApplied), (tx.TotalQualifiedTickets, tx.IsLimitApplied));
+        Assert.Equal(tickets == 0 ? new int[0] : new[] { tickets }, qualified.Select(q => q.QualifiedAmount));
+    }
+
+    [Theory]
+    [InlineData(8, 5, 2, true)]   // 8 won + 5 reach the voucher cap of 10: trimmed to the 2 left
+    [InlineData(2, 5, 5, false)]  // under the cap
+    public void LimitsRule_VoucherCap(int won, int qualified, int tickets, bool limitApplied)
+    {
+        using var scope = _f.Services.CreateScope();
+        var item = new TmpPromotionItem { Type = PromotionItemType.Voucher, VoucherConfig = new VoucherConfig { Limited = true, LimitedTo = 10 } };
+        var tx = new PromotionTriggerTxDto { TotalQualifiedTickets = qualified };
+        Get<ILimitsRule>(scope).EvaluateLimits(item, tx, new() { new PromotionItemTransactionDto { AccountNumber = "G9", Entries = won } });
+        Assert.Equal((tickets, limitApplied, true), (tx.TotalQualifiedTickets, tx.IsLimitApplied, tx.IsLimited));
+    }
+
+    [Fact]
+    public async Task DailyJob_QualifiesTheSegmentedGuests()
+    {
+        int item = Seed.Promotion(_f.Incenti5, promotionId: 2, authorised: false);
+        using var scope = _f.Services.CreateScope();
+        await Get<PromotionDependencyHelper>(scope).RunQuery(item);
+
+        using var con = new SqlConnection(_f.Incenti5);
+        var header = con.QuerySingle("SELECT Id, MinSlotsPts, PromotionState FROM PromotionTriggerHeaderTx WHERE PromotionItemId = @item", new { item });
+        Assert.Equal((100, "IO,EO,Upc"), ((int)header.MinSlotsPts, (string)header.PromotionState));
+        // Only Ann is GOLD with 100+ slots points: 6 tickets for her 300 points, 3 contributing bonus.
+        var tx = Assert.Single((await Get<IPromotionTriggerService>(scope).GetAllTriggerHeaderDetailTxsAsync((int)header.Id)).Data);
+        Assert.Equal(("G1", 300.0, 9, 2, 1), (tx.AccountNumber, Math.Round(tx.SlotsPts), tx.TotalQualifiedTickets, tx.TotalIssuedTickets, tx.TotalInjectionsAllocated));
+        var rows = con.Query<(int, int)>("SELECT EntryType, QualifiedAmount FROM PromotionTriggerQualifiedTx WHERE PromotionTriggerTxId = @Id ORDER BY EntryType", new { tx.Id });
+        Assert.Equal(new[] { ((int)EntryDetailType.Points, 6), ((int)EntryDetailType.ContributionBonus, 3) }, rows);
+    }
+
+    [Fact]
+    public async Task DailyJob_FailedProviderAnswer_QualifiesNothing()
+    {
+        int item = Seed.Promotion(_f.Incenti5, promotionId: 3, authorised: false);
+        using var services = Build(new(_f.StandIns.Settings) { ["ProviderEndpoint"] = $"http://127.0.0.1:{StandIns.FreePort()}/" });
+        using var scope = services.CreateScope();
+        await Get<PromotionDependencyHelper>(scope).RunQuery(item);
+
+        using var con = new SqlConnection(_f.Incenti5);
+        var header = con.QuerySingle("SELECT Id, MinSlotsPts FROM PromotionTriggerHeaderTx WHERE PromotionItemId = @item", new { item });
+        Assert.Equal(0, (int)header.MinSlotsPts);
+        Assert.Equal(0, con.ExecuteScalar<int>("SELECT COUNT(*) FROM PromotionTriggerTx WHERE PromotionTriggerHeaderTxId = @Id", new { header.Id }));
+    }
+
+    [Fact]
+    public async Task Listener_InsertCreatesTriggerAndJob_DeleteRemovesThem()
+    {
+        int item = Seed.Promotion(_f.Incenti5, promotionId: 4);
+        using var crm = new SqlConnection(_f.Crm);
+        using var con = new SqlConnection(_f.Incenti5);
+        bool HasTrigger() => crm.ExecuteScalar<int>("SELECT COUNT(*) FROM CRM.PromotionTrigger WHERE PromotionItemId = @item", new { item }) > 0;
+        bool HasJob() { using var jobs = JobStorage.Current.GetConnection(); return jobs.GetRecurringJobs().Any(j => j.Id == $"promotion_trigger_{item}" && j.Cron == "30 7 * * *"); }
+        int? MinSlots() => con.ExecuteScalar<int?>("SELECT MinSlotsPts FROM PromotionTriggerHeaderTx WHERE PromotionItemId = @item", new { item });
+
+        await Until(() => HasTrigger() && HasJob(), "trigger and job after the insert");
+        await Until(() => MinSlots() > 0, "the listener's first run of the job");
+        con.Execute("DELETE FROM Promotion WHERE ID = 4");
+        await Until(() => !HasTrigger() && !HasJob(), "trigger and job gone after the delete");
+        await Until(() => MinSlots() is null, "the item's run header gone after the delete");
+    }
+}
