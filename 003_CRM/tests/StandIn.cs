@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Configuration;
 using System.IO;
 using System.Reflection;
@@ -42,5 +44,43 @@ namespace CRM.Tests
 
         /// <summary>Runs a form's Load handlers as showing it would.</summary>
         public static void Load(Form form) => Call(form, "OnLoad", EventArgs.Empty);
+
+        /// <summary>
+        /// Runs an action the way the user would live through it: every message box it shows is
+        /// recorded (the returned list, in order) and answered with answer (OK or Yes; Cancel or
+        /// No); every other modal window is handed to onDialog, which must close it (e.g. pick a row
+        /// and click OK); without onDialog it is cancelled.
+        /// </summary>
+        public static List<string> Modal(Action action, Action<Form> onDialog = null, DialogResult answer = DialogResult.OK)
+        {
+            var messages = new List<string>();
+            var handled = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Visible || !f.Modal || handled.Contains(f)) continue;
+                    handled.Add(f);
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (text != null)
+                    {
+                        messages.Add((string)text.GetValue(f));
+                        var buttons = (MessageBoxButtons)f.GetType().GetField("msgbox_buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                        bool yesNo = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel;
+                        f.DialogResult = answer == DialogResult.OK ? (yesNo ? DialogResult.Yes : DialogResult.OK) : (yesNo ? DialogResult.No : DialogResult.Cancel);
+                    }
+                    else if (onDialog != null) onDialog(f);
+                    else f.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return messages;
+        }
+
+        /// <summary>Calls a form's event handler (e.g. a toolbar button's bc_Click) as its click would.</summary>
+        public static void Click(Form form, string handler) => Call(form, handler, form, EventArgs.Empty);
     }
 }

@@ -779,6 +779,20 @@ namespace CRM
             // text, and hold the designer text when no source was picked.
             BillNew.omodel.HSourceInterID = lblHMainID.Text;
             BillNew.omodel.HSourceEntryID = lblHSubID.Text;
+            for (int i = 0; i < grdMain.RowCount; i++)
+            {
+                if (IsNullRow(i)) continue;
+                Sub_Model = new Model.ClsCrm_WorkNoteBillSub();
+                Sub_Model.HEntryID = i + 1;
+                Sub_Model.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
+                Sub_Model.HSourceInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+                Sub_Model.HSourceEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+                Sub_Model.HSourceBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+                Sub_Model.HSourceBillType = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
+                Sub_Model.HRelationQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationQtyCol].Value);
+                Sub_Model.HRelationMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
+                BillNew.DetailColl.Add(Sub_Model);
+            }
 
             bool vReturn;
 
@@ -1058,6 +1072,76 @@ namespace CRM
                 Sub_SetReport(oModel.sOpenTmp);
                 Report.PrintPreview(true);
             }
+        }
+
+        /// <summary>
+        /// Reloads BillOld by its HInterID and shows it: header, audit labels, lines, toolbar.
+        /// </summary>
+        private void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("单据显示失败!原因:" + ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            var m = BillOld.omodel;
+            txtHBillNo.Text = m.HBillNo;
+            dtpHDate.Value = m.HDate;
+            txtHContext.Text = m.HConText;
+            DAL.ClsGy_Customer_View oCus = new DAL.ClsGy_Customer_View();
+            txtHCusID.Text = oCus.GetInfoByID(m.HCusID) ? oCus.omodel.HName : "";
+            txtHCusID.Tag = m.HCusID.ToString();
+            txtHCusNumber.Text = m.HCusNumber;
+            DAL.ClsCrm_LinkManBill_View oLinkMan = new DAL.ClsCrm_LinkManBill_View();
+            txtHLinkManID.Text = oLinkMan.GetInfoByID(m.HLinkManID) ? oLinkMan.omodel.HName : "";
+            txtHLinkManID.Tag = m.HLinkManID.ToString();
+            cmbHWorkType.Text = m.HWorkType;
+            cmbHWorkStatus.Text = m.HWorkStatus;
+            txtHAddr.Text = m.HAddr;
+            txtHFareMoney.Text = m.HFareMoney.ToString();
+            dtpHBeginDate.Value = dtpHBeginDate1.Value = m.HBeginTime;
+            dtpHEndDate.Value = dtpHEndDate1.Value = m.HEndTime;
+            txtHProblem.Text = m.HProblem;
+            txtHResolvent.Text = m.HResolvent;
+            txtHNote.Text = m.HNote;
+            txtHRemark.Text = m.HRemark;
+            lblHMainID.Text = m.HSourceInterID;
+            lblHSubID.Text = m.HSourceEntryID;
+            txtHMaker.Text = m.HMaker;
+            txtHMakeDate.Text = m.HMakeDate;
+            txtHChecker.Text = m.HChecker;
+            txtHCheckDate.Text = m.HCheckDate;
+            txtHCloseMan.Text = m.HCloseMan;
+            txtHCloseDate.Text = m.HCloseDate;
+            txtHDeleteMan.Text = m.HDeleteMan;
+            txtHDeleteDate.Text = m.HDeleteDate;
+            txtHUpDater.Text = m.HUpDater;
+            txtHUpDateDate.Text = m.HUpDateDate;
+            oSumGrid.Changelock = true;
+            initGrid();
+            foreach (Model.ClsCrm_WorkNoteBillSub oSub in BillOld.DetailColl)
+            {
+                int i = grdMain.Rows.Add();
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+            }
+            oSumGrid.Changelock = false;
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
 
         /// <summary>

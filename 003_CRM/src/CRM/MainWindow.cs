@@ -27,6 +27,7 @@ namespace CRM
             pnlEntries.AutoScroll = true;
             Controls.Add(pnlEntries);
             LoadUser();
+            Pub_Class.ClsPub.CurUserName = user_name;
             AddEntries();
             foreach (var entry in Entries)
             {
@@ -68,6 +69,7 @@ namespace CRM
             Add("Leads", () => new MdlLeads.Leads(user_id, this));
             Add("HReports", () => new MdlReports.HReports(this));
             Add("MReports", () => new MdlReports.MReports(this));
+            Add("工作日志", () => new Crm_WorkNoteBill());
         }
 
         /// <summary>Opens the screen of a caption and returns it.</summary>
