@@ -70,6 +70,9 @@ namespace CRM
             Add("HReports", () => new MdlReports.HReports(this));
             Add("MReports", () => new MdlReports.MReports(this));
             Add("工作日志", () => new Crm_WorkNoteBill());
+            Add("立项申请单", () => new Pro_ProjectRequestBill());
+            Add("项目验收单", () => new Pro_ProjectCheckBill());
+            Add("设计图纸申请单列表", () => new Pro_DesignBlueRequestBillList());
         }
 
         /// <summary>Opens the screen of a caption and returns it.</summary>

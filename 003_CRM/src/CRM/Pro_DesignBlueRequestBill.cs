@@ -2136,6 +2136,98 @@ namespace CRM
 					#endregion
 			}
 		}
+		/// <summary>
+		/// Reloads BillOld by its HInterID and shows it: header, lookups, audit labels, lines, then
+		/// the toolbar for its state.
+		/// </summary>
+		public void Sub_ShowBill()
+		{
+			DAL.ClsGy_Department_View oDepartment=new DAL.ClsGy_Department_View();
+			DAL.ClsGy_Customer_View oCustomer=new DAL.ClsGy_Customer_View();
+			DAL.ClsCrm_LinkManBill_View oLinkMan=new DAL.ClsCrm_LinkManBill_View();
+			DAL.ClsGy_Employee_View oEmployee=new DAL.ClsGy_Employee_View();
+			if (!BillOld.ShowBill(BillOld.omodel.HInterID,ref ClsPub.sExeReturnInfo))
+			{
+				MessageBox.Show(ClsPub.sExeReturnInfo,"提示");
+				return;
+			}
+			Sub_ClearBill();
+			if (oDepartment.GetInfoByID(BillOld.omodel.HDeptID))
+			{
+				txtHDeptID.Tag=oDepartment.omodel.HItemID.ToString();
+				txtHDeptID.Text=oDepartment.omodel.HName;
+				txtHDeptNumber.Text=oDepartment.omodel.HNumber;
+			}
+			else
+			{
+				txtHDeptID.Text="";
+				txtHDeptNumber.Text="";
+			}
+			if (oCustomer.GetInfoByID(BillOld.omodel.HCusID))
+			{
+				txtHCusID.Tag=oCustomer.omodel.HItemID.ToString();
+				txtHCusID.Text=oCustomer.omodel.HName;
+				txtHCusNumber.Text=oCustomer.omodel.HNumber;
+			}
+			else
+			{
+				txtHCusID.Text="";
+				txtHCusNumber.Text="";
+			}
+			if (oLinkMan.GetInfoByID(BillOld.omodel.HLinkManID))
+			{
+				txtHLinkManID.Tag=oLinkMan.omodel.HItemID.ToString();
+				txtHLinkManID.Text=oLinkMan.omodel.HName;
+			}
+			else
+			{
+				txtHLinkManID.Text="";
+			}
+			if (oEmployee.GetInfoByID(BillOld.omodel.HEmpID))
+			{
+				txtHEmpID.Tag=oEmployee.omodel.HItemID.ToString();
+				txtHEmpID.Text=oEmployee.omodel.HName;
+				txtHEmpNumber.Text=oEmployee.omodel.HNumber;
+			}
+			else
+			{
+				txtHEmpID.Text="";
+				txtHEmpNumber.Text="";
+			}
+			txtHBillNo.Text=BillOld.omodel.HBillNo;
+			dtpHDate.Value=BillOld.omodel.HDate;
+			dtpHTestDate.Value=BillOld.omodel.HTestDate;
+			txtHLinkPhone.Text=BillOld.omodel.HLinkPhone;
+			txtHAddress.Text=BillOld.omodel.HAddress;
+			txtHDesignNote.Text=BillOld.omodel.HDesignNote;
+			txtHRemark.Text=BillOld.omodel.HRemark;
+			txtHMaker.Text=BillOld.omodel.HMaker;
+			txtHMakeDate.Text=BillOld.omodel.HMakeDate;
+			txtHChecker.Text=BillOld.omodel.HChecker;
+			txtHCheckDate.Text=BillOld.omodel.HCheckDate;
+			txtHCloseMan.Text=BillOld.omodel.HCloseMan;
+			txtHCloseDate.Text=BillOld.omodel.HCloseDate;
+			txtHDeleteMan.Text=BillOld.omodel.HDeleteMan;
+			txtHDeleteDate.Text=BillOld.omodel.HDeleteDate;
+			txtHUpDater.Text=BillOld.omodel.HUpDater;
+			txtHUpDateDate.Text=BillOld.omodel.HUpDateDate;
+			oSumGrid.Changelock=true;
+			foreach (Model.ClsPro_DesignBlueRequestBillSub oSub in BillOld.DetailColl)
+			{
+				int i=grdMain.Rows.Add();
+				grdMain.Rows[i].Cells[HSnoCol].Value=i+1;
+				grdMain.Rows[i].Cells[HRemarkCol].Value=oSub.HRemark;
+				grdMain.Rows[i].Cells[HSourceInterIDCol].Value=oSub.HSourceInterID;
+				grdMain.Rows[i].Cells[HSourceEntryIDCol].Value=oSub.HSourceEntryID;
+				grdMain.Rows[i].Cells[HSourceBillNoCol].Value=oSub.HSourceBillNo;
+				grdMain.Rows[i].Cells[HSourceBillTypeCol].Value=oSub.HSourceBillType;
+				grdMain.Rows[i].Cells[HRelationQtyCol].Value=oSub.HRelationQty;
+				grdMain.Rows[i].Cells[HRelationMoneyCol].Value=oSub.HRelationMoney;
+			}
+			oSumGrid.Changelock=false;
+			Xt_BaseBillFun.SetSumGrid(oSumGrid);
+			Sub_OperStatus();
+		}
 		#region 保存检查
 		//保存前检查必填是否全部填上
 		private bool Sub_AllowSave()
@@ -2218,6 +2310,20 @@ namespace CRM
 			BillNew.omodel.HEmpNumber=this.txtHEmpNumber.Text.Trim();
             BillNew.omodel.HDesignNote = this.txtHDesignNote.Text.Trim();
 			BillNew.omodel.HRemark=txtHRemark.Text.Trim();
+			for (int i=0;i<grdMain.RowCount;i++)
+			{
+				if (IsNullRow(i)) continue;
+				oModelsub=new Model.ClsPro_DesignBlueRequestBillSub();
+				oModelsub.HEntryID=i+1;
+				oModelsub.HRemark=ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
+				oModelsub.HSourceInterID=ClsPub.isLong(grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+				oModelsub.HSourceEntryID=ClsPub.isLong(grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+				oModelsub.HSourceBillNo=ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+				oModelsub.HSourceBillType=ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
+				oModelsub.HRelationQty=ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationQtyCol].Value);
+				oModelsub.HRelationMoney=ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
+				BillNew.DetailColl.Add(oModelsub);
+			}
 			#endregion
 			#region 单据存盘
 			bool mark;
@@ -2460,6 +2566,15 @@ namespace CRM
 		private void ReportFetchRecordByDataTable()
 		{
 			BLL.Utility.FillRecordToReport(Report,this.grdMain,this.grdPrint,HRemarkCol);
+		}
+
+		/// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+		private void Sub_SetReport(string sOpenTmp)
+		{
+			Report=new GridppReport();
+			Report.LoadFromFile(sOpenTmp);
+			Report.BeforePostRecord+=ReportBeforePostRecord;
+			Report.FetchRecord+=ReportFetchRecordByDataTable;
 		}
 
 

@@ -345,6 +345,14 @@ namespace CRM
             Utility.FillRecordToReport(Report, grdMain, grdPrint, Fun_GetCol("HMaterID"));
         }
 
+        /// <summary>Loads the chosen template into a new report and wires the list's record handler to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
 
         private void grdMain_Paint(object sender, PaintEventArgs e)
         {

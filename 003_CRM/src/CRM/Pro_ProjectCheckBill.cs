@@ -920,6 +920,20 @@ namespace CRM
             txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
             txtHUpDater.Text = BillOld.omodel.HUpDater;
             txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            oSumGrid.Changelock = true;
+            foreach (Model.ClsPro_ProjectCheckBillSub oSub in BillOld.DetailColl)
+            {
+                int i = grdMain.Rows.Add();
+                grdMain.Rows[i].Cells[HSnoCol].Value = i + 1;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+            }
+            oSumGrid.Changelock = false;
 			DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);		//设置打印精度	
 			// Called last so the button states follow the checker, closer and void labels filled
 			// in just above.
@@ -1011,6 +1025,20 @@ namespace CRM
             BillNew.omodel.HRelMoney = ClsPub.isDoule(txtHRelMoney.Text);
             BillNew.omodel.HResult = txtHResult.Text.Trim();
             BillNew.omodel.HRemark = txtHRemark.Text.Trim();
+            for (int i = 0; i < grdMain.RowCount; i++)
+            {
+                if (IsNullRow(i)) continue;
+                ListOld = new Model.ClsPro_ProjectCheckBillSub();
+                ListOld.HEntryID = i + 1;
+                ListOld.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
+                ListOld.HSourceInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+                ListOld.HSourceEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+                ListOld.HSourceBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+                ListOld.HSourceBillType = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
+                ListOld.HRelationQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationQtyCol].Value);
+                ListOld.HRelationMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
+                BillNew.DetailColl.Add(ListOld);
+            }
 			bool ReturnFlag=false;
 			if(BillStatus==ClsPub.Enum_BillStatus.Add)
 			{
@@ -1274,6 +1302,15 @@ namespace CRM
             // grdPrint is a hidden helper grid used when filling report records; HRemarkCol is
             // passed along with it.
             BLL.Utility.FillRecordToReport(Report, grdMain, grdPrint, HRemarkCol);
+        }
+
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
 
     #endregion

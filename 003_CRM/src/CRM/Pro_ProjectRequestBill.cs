@@ -826,6 +826,20 @@ namespace CRM
             txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
             txtHUpDater.Text = BillOld.omodel.HUpDater;
             txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            oSumGrid.Changelock = true;
+            foreach (ClsPro_ProjectRequestBillSub oSub in BillOld.DetailColl)
+            {
+                int i = grdMain.Rows.Add();
+                grdMain.Rows[i].Cells[HSnoCol].Value = i + 1;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+            }
+            oSumGrid.Changelock = false;
 
 
             Xt_BaseBillFun.SetSumGrid(oSumGrid);
@@ -938,6 +952,20 @@ namespace CRM
             BillNew.omodel.HFileQty = Pub_Class.ClsPub.isLong(txtHFileQty.Text);
 
             BillNew.omodel.HRemark = txtHRemark.Text.Trim();
+            for (int i = 0; i < grdMain.RowCount; i++)
+            {
+                if (IsNullRow(i)) continue;
+                oSub = new ClsPro_ProjectRequestBillSub();
+                oSub.HEntryID = i + 1;
+                oSub.HRemark = Pub_Class.ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
+                oSub.HSourceInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+                oSub.HSourceEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+                oSub.HSourceBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+                oSub.HSourceBillType = Pub_Class.ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
+                oSub.HRelationQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationQtyCol].Value);
+                oSub.HRelationMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
+                BillNew.DetailColl.Add(oSub);
+            }
             bool blSucc;
             if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.iAppend)
             {
@@ -1169,6 +1197,15 @@ namespace CRM
         private void ReportFetchRecordByDataTable()
         {
             Utility.FillRecordToReport(this.Report, this.grdMain, this.grdPrint, HRemarkCol);
+        }
+
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
 
         #endregion
