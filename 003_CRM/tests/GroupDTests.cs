@@ -11,8 +11,8 @@ namespace CRM.Tests
         static T Open<T>(string caption) where T : Form
         {
             StandIn.Use();
-            ClsPub.CurUserName = "admin";
             var form = (T)new MainWindow().Open(caption);
+            ClsPub.CurUserName = "admin";
             StandIn.Click(form, "timer1_Tick");
             return form;
         }
