@@ -186,6 +186,113 @@ namespace CRM
             g.DrawLine(p, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
         }
 
+        public void Sub_ShowBill()
+        {
+            ClsIF_Employee_View oEmp = new ClsIF_Employee_View();
+            ClsIF_Customer_View oCus = new ClsIF_Customer_View();
+            ClsCrm_LinkManBill_View oLink = new ClsCrm_LinkManBill_View();
+            ClsIF_Material_View oMater = new ClsIF_Material_View();
+            ClsIF_Unit_View oUnit = new ClsIF_Unit_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            if (oEmp.GetInfoByID(BillOld.omodel.HManager))
+            {
+                txtHManager.Text = oEmp.omodel.HName;
+                txtHManager.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHManager.Text = "";
+            }
+            if (oCus.GetInfoByID(BillOld.omodel.HCusID))
+            {
+                txtHCusID.Text = oCus.omodel.HName;
+                txtHCusID.Tag = oCus.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHCusID.Text = "";
+            }
+            if (oLink.GetInfoByID(BillOld.omodel.HLinkManID))
+            {
+                txtHLinkManID.Text = oLink.omodel.HName;
+                txtHLinkManID.Tag = oLink.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHLinkManID.Text = "";
+            }
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHContext.Text = BillOld.omodel.HConText;
+            txtHManagerNumber.Text = BillOld.omodel.HManagerNumber;
+            txtHCusNumber.Text = BillOld.omodel.HCusNumber;
+            cmbHAppealType.Text = BillOld.omodel.HAppealType;
+            cmbHLev.Text = BillOld.omodel.HLev;
+            cmbHWorkedResult.Text = BillOld.omodel.HWorkedResult;
+            dtpHAppealTime.Value = BillOld.omodel.HAppealTime;
+            dtpHAppealTime1.Value = BillOld.omodel.HAppealTime;
+            txtHUseTime.Text = BillOld.omodel.HUseTime.ToString();
+            txtHWorkedProc.Text = BillOld.omodel.HWorkedProc;
+            txtHCusFeedback.Text = BillOld.omodel.HCusFeedback;
+            txtHBackCheck.Text = BillOld.omodel.HBackCheck;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            cmbHSourceBillType.Text = BillOld.omodel.HSourceBillType;
+            dtpHQCResultDate.Value = BillOld.omodel.HQCResultDate;
+            txtHMaker.Text = BillOld.omodel.HMaker; txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker; txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan; txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan; txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater; txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            int i = 0;
+            foreach (ClsCrm_CusAppealBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HUnitID))
+                {
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                grdMain.Rows[i].Cells[HBatchNoCol].Value = oSub.HBatchNo;
+                grdMain.Rows[i].Cells[HQtyCol].Value = oSub.HQty;
+                grdMain.Rows[i].Cells[HPriceCol].Value = oSub.HPrice;
+                grdMain.Rows[i].Cells[HMoneyCol].Value = oSub.HMoney;
+                grdMain.Rows[i].Cells[HBackReasonCol].Value = oSub.HBackReason;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                i++;
+            }
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void Sub_ControlLocation()
         {
             

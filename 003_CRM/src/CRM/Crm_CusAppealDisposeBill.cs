@@ -246,6 +246,181 @@ namespace CRM
         #endregion
 
         #region 过程块
+        public void Sub_ShowBill()
+        {
+            DAL.ClsIF_Employee_View oEmp = new DAL.ClsIF_Employee_View();
+            DAL.ClsIF_Customer_View oCus = new DAL.ClsIF_Customer_View();
+            DAL.ClsIF_Material_View oMater = new DAL.ClsIF_Material_View();
+            DAL.ClsIF_Unit_View oUnit = new DAL.ClsIF_Unit_View();
+            DAL.ClsGy_BadReason_View oBad = new DAL.ClsGy_BadReason_View();
+            DAL.ClsIF_Department_View oDept = new DAL.ClsIF_Department_View();
+            DAL.ClsIF_Group_View oGroup = new DAL.ClsIF_Group_View();
+            DAL.ClsGy_QCResult_View oQC = new DAL.ClsGy_QCResult_View();
+            DAL.ClsGy_QCResult2_View oQC2 = new DAL.ClsGy_QCResult2_View();
+            DAL.ClsGy_DisposeWay_View oWay = new DAL.ClsGy_DisposeWay_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            if (oEmp.GetInfoByID(BillOld.omodel.HMangerID))
+            {
+                txtHMangerID.Text = oEmp.omodel.HName;
+                txtHMangerID.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHMangerID.Text = "";
+            }
+            if (oCus.GetInfoByID(BillOld.omodel.HCusID))
+            {
+                txtHCusID.Text = oCus.omodel.HName;
+                txtHCusID.Tag = oCus.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHCusID.Text = "";
+            }
+            if (oMater.GetInfoByID(BillOld.omodel.HMaterID))
+            {
+                txtHMaterID.Text = oMater.omodel.HName;
+                txtHMaterID.Tag = oMater.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHMaterID.Text = "";
+            }
+            if (oUnit.GetInfoByID(BillOld.omodel.HUnitID))
+            {
+                txtHUnitID.Text = oUnit.omodel.HName;
+                txtHUnitID.Tag = oUnit.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHUnitID.Text = "";
+            }
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHQty.Text = ClsPub.isDoule(BillOld.omodel.HQty, 2);
+            txtHPrice.Text = ClsPub.isDoule(BillOld.omodel.HPrice, 4);
+            txtHMoney.Text = ClsPub.isDoule(BillOld.omodel.HMoney, 2);
+            txtHBatchNo.Text = BillOld.omodel.HBatchNo;
+            txtHUseTime.Text = BillOld.omodel.HUseTime.ToString();
+            txtHWorkedProc.Text = BillOld.omodel.HWorkedProc;
+            cmbHLev.Text = BillOld.omodel.HLev;
+            cmbHWorkedResult.Text = BillOld.omodel.HWorkedResult;
+            cmbHBackType.Text = BillOld.omodel.HBackType;
+            txtHBackReason.Text = BillOld.omodel.HBackReason;
+            dtpHQCResultDate.Value = BillOld.omodel.HQCResultDate;
+            txtHSourceInterID.Text = BillOld.omodel.HSourceInterID.ToString();
+            txtHSourceEntryID.Text = BillOld.omodel.HSourceEntryID.ToString();
+            txtHSourceBillNo.Text = BillOld.omodel.HSourceBillNo;
+            txtHSourceBillType.Text = BillOld.omodel.HSourceBillType;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            int i = 0;
+            foreach (Model.ClsCrm_CusAppealDisposeBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMain.Rows[i];
+                oRow.Cells[HTagCol].Value = "*";
+                oRow.Cells[HBadReasonIDCol].Value = oSub.HBadReasonID.ToString();
+                if (oBad.GetInfoByID(oSub.HBadReasonID))
+                {
+                    oRow.Cells[HBadReasonNumberCol].Value = oBad.omodel.HNumber;
+                    oRow.Cells[HBadReasonNameCol].Value = oBad.omodel.HName;
+                }
+                oRow.Cells[HDeptIDCol].Value = oSub.HDeptID.ToString();
+                if (oDept.GetInfoByID(oSub.HDeptID))
+                {
+                    oRow.Cells[HDeptNumberCol].Value = oDept.omodel.HNumber;
+                    oRow.Cells[HDeptNameCol].Value = oDept.omodel.HName;
+                }
+                oRow.Cells[HGroupIDCol].Value = oSub.HGroupID.ToString();
+                if (oGroup.GetInfoByID(oSub.HGroupID))
+                {
+                    oRow.Cells[HGroupNumberCol].Value = oGroup.omodel.HNumber;
+                    oRow.Cells[HGroupNameCol].Value = oGroup.omodel.HName;
+                }
+                oRow.Cells[HQCResultIDCol].Value = oSub.HQCResultID.ToString();
+                if (oQC.GetInfoByID(oSub.HQCResultID))
+                {
+                    oRow.Cells[HQCResultNameCol].Value = oQC.omodel.HName;
+                }
+                oRow.Cells[HQCResultID2Col].Value = oSub.HQCResultID2.ToString();
+                if (oQC2.GetInfoByID(oSub.HQCResultID2))
+                {
+                    oRow.Cells[HQCResultName2Col].Value = oQC2.omodel.HName;
+                }
+                oRow.Cells[HDisposeWayIDCol].Value = oSub.HDisposeWayID.ToString();
+                if (oWay.GetInfoByID(oSub.HDisposeWayID))
+                {
+                    oRow.Cells[HDisposeWayNameCol].Value = oWay.omodel.HName;
+                }
+                oRow.Cells[HQtyCol].Value = oSub.HQty;
+                oRow.Cells[HCanRepairCol].Value = oSub.HCanRepair;
+                oRow.Cells[HReasonNoteCol].Value = oSub.HReasonNote;
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                i++;
+            }
+            i = 0;
+            foreach (Model.ClsCrm_CusAppealDisposeBillEmp oEmpSub in BillOld.DetailEmpColl)
+            {
+                if (i >= grdMainSec.RowCount - 1)
+                {
+                    grdMainSec.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMainSec.Rows[i];
+                oRow.Cells[SecHTagCol].Value = "*";
+                oRow.Cells[SecHNeedCheckSubManCol].Value = oEmpSub.HNeedCheckSubMan;
+                oRow.Cells[SecHCheckSubManCol].Value = oEmpSub.HCheckSubMan;
+                oRow.Cells[SecHCheckSubDateCol].Value = oEmpSub.HCheckSubDate.ToShortDateString();
+                oRow.Cells[SecHCheckSubNoteCol].Value = oEmpSub.HCheckSubNote;
+                oRow.Cells[SecHBackSubManCol].Value = oEmpSub.HBackSubMan;
+                oRow.Cells[SecHBackSubDateCol].Value = oEmpSub.HBackSubDate.ToShortDateString();
+                oRow.Cells[SecHBackSubNoteCol].Value = oEmpSub.HBackSubNote;
+                oRow.Cells[SecHRemarkCol].Value = oEmpSub.HRemark;
+                oRow.Cells[SecHSourceInterIDCol].Value = oEmpSub.HSourceInterID.ToString();
+                oRow.Cells[SecHSourceEntryIDCol].Value = oEmpSub.HSourceEntryID.ToString();
+                oRow.Cells[SecHSourceBillNoCol].Value = oEmpSub.HSourceBillNo;
+                oRow.Cells[SecHSourceBillTypeCol].Value = oEmpSub.HSourceBillType;
+                oRow.Cells[SecHRelationQtyCol].Value = oEmpSub.HRelationQty;
+                oRow.Cells[SecHRelationMoneyCol].Value = oEmpSub.HRelationMoney;
+                oRow.Cells[SecHCloseManCol].Value = oEmpSub.HCloseMan;
+                oRow.Cells[SecHEntryCloseDateCol].Value = oEmpSub.HEntryCloseDate.ToShortDateString();
+                oRow.Cells[SecHCloseTypeCol].Value = oEmpSub.HCloseType;
+                i++;
+            }
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGridSec);
+            Sub_OperStatus();
+        }
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void Sub_ControlLocation()
         {
         }

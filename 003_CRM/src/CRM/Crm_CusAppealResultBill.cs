@@ -256,6 +256,102 @@ namespace CRM
         }
         #region //界面事件处理
 
+        public void Sub_ShowBill()
+        {
+            DAL.ClsIF_Employee_View oEmp = new DAL.ClsIF_Employee_View();
+            DAL.ClsIF_Material_View oMater = new DAL.ClsIF_Material_View();
+            DAL.ClsIF_Unit_View oUnit = new DAL.ClsIF_Unit_View();
+            DAL.ClsGy_BadReason_View oBad = new DAL.ClsGy_BadReason_View();
+            DAL.ClsIF_Department_View oDept = new DAL.ClsIF_Department_View();
+            DAL.ClsIF_Group_View oGroup = new DAL.ClsIF_Group_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHManagerID.Text = oEmp.GetInfoByID(BillOld.omodel.HManagerID) ? oEmp.omodel.HName : "";
+            txtHManagerID.Tag = BillOld.omodel.HManagerID.ToString();
+            txtHArtEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HArtEmpID) ? oEmp.omodel.HName : "";
+            txtHArtEmpID.Tag = BillOld.omodel.HArtEmpID.ToString();
+            txtHMaterID.Text = oMater.GetInfoByID(BillOld.omodel.HMaterID) ? oMater.omodel.HName : "";
+            txtHMaterID.Tag = BillOld.omodel.HMaterID.ToString();
+            txtHUnitID.Text = oUnit.GetInfoByID(BillOld.omodel.HUnitID) ? oUnit.omodel.HName : "";
+            txtHUnitID.Tag = BillOld.omodel.HUnitID.ToString();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHUseTime.Text = BillOld.omodel.HUseTime.ToString();
+            txtHQty.Text = BillOld.omodel.HQty.ToString();
+            txtHPrice.Text = BillOld.omodel.HPrice.ToString();
+            txtHMoney.Text = BillOld.omodel.HMoney.ToString();
+            txtHWorkedProc.Text = BillOld.omodel.HWorkedProc;
+            txtHBatchNo.Text = BillOld.omodel.HBatchNo;
+            cmbHWorkedResult.Text = BillOld.omodel.HWorkedResult;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            cmbHLev.Text = BillOld.omodel.HLev;
+            txtHSourceInterID.Text = BillOld.omodel.HSourceInterID.ToString();
+            txtHSourceEntryID.Text = BillOld.omodel.HSourceEntryID.ToString();
+            txtHSourceBillNo.Text = BillOld.omodel.HSourceBillNo;
+            txtHSourceBillType.Text = BillOld.omodel.HSourceBillType;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            int i = 0;
+            foreach (Model.ClsCrm_CusAppealResultBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMain.Rows[i];
+                oRow.Cells[HTagCol].Value = "*";
+                oRow.Cells[HEntryIDCol].Value = oSub.HEntryID;
+                oRow.Cells[HBadReasonIDCol].Value = oSub.HBadReasonID.ToString();
+                oRow.Cells[HBadReasonNameCol].Value = oBad.GetInfoByID(oSub.HBadReasonID) ? oBad.omodel.HName : "";
+                oRow.Cells[HDeptIDCol].Value = oSub.HDeptID.ToString();
+                if (oDept.GetInfoByID(oSub.HDeptID))
+                {
+                    oRow.Cells[HDeptNumberCol].Value = oDept.omodel.HNumber;
+                    oRow.Cells[HDeptNameCol].Value = oDept.omodel.HName;
+                }
+                oRow.Cells[HGroupIDCol].Value = oSub.HGroupID.ToString();
+                if (oGroup.GetInfoByID(oSub.HGroupID))
+                {
+                    oRow.Cells[HGroupNumberCol].Value = oGroup.omodel.HNumber;
+                    oRow.Cells[HGroupNameCol].Value = oGroup.omodel.HName;
+                }
+                oRow.Cells[HReasonNoteCol].Value = oSub.HReasonNote;
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                oRow.Cells[HCloseManCol].Value = oSub.HCloseMan;
+                oRow.Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                oRow.Cells[HCloseTypeCol].Value = oSub.HCloseType;
+                i++;
+            }
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void Sub_ControlLocation()
         {
         }
@@ -1323,7 +1419,7 @@ namespace CRM
         }
         private void Sub_WriteInForm(DataTable oTable, int i)
         {
-            txtHManagerID.Tag = oTable.Rows[0]["HMaterID"].ToString();
+            txtHManagerID.Tag = oTable.Rows[0]["HMangerID"].ToString();
             txtHManagerID.Text = oTable.Rows[0]["负责人"].ToString();            
             txtHMaterID.Tag = oTable.Rows[0]["HMaterID"].ToString();
             txtHMaterID.Text = oTable.Rows[0]["产品代码"].ToString();

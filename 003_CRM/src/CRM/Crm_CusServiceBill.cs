@@ -239,6 +239,79 @@ namespace CRM
             g.DrawLine(drawPen, new Point(this.txtHUpDater.Left, this.txtHUpDater.Top + this.txtHUpDater.Height), new Point(this.txtHUpDater.Left + this.txtHUpDater.Width, this.txtHUpDater.Top + this.txtHUpDater.Height));
             g.DrawLine(drawPen, new Point(this.txtHUpDateDate.Left, this.txtHUpDateDate.Top + this.txtHUpDateDate.Height), new Point(this.txtHUpDateDate.Left + this.txtHUpDateDate.Width, this.txtHUpDateDate.Top + this.txtHUpDateDate.Height));
         }
+        public void Sub_ShowBill()
+        {
+            DAL.ClsGy_Employee_View oEmp = new DAL.ClsGy_Employee_View();
+            DAL.ClsGy_Customer_View oCus = new DAL.ClsGy_Customer_View();
+            DAL.ClsCrm_LinkManBill_View oLink = new DAL.ClsCrm_LinkManBill_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            if (oEmp.GetInfoByID(BillOld.omodel.HManager))
+            {
+                this.txtHManager.Text = oEmp.omodel.HName;
+                this.txtHManager.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                this.txtHManager.Text = "";
+            }
+            if (oCus.GetInfoByID(BillOld.omodel.HCusID))
+            {
+                this.txtHCusID.Text = oCus.omodel.HName;
+                this.txtHCusID.Tag = oCus.omodel.HItemID.ToString();
+            }
+            else
+            {
+                this.txtHCusID.Text = "";
+            }
+            if (oLink.GetInfoByID(BillOld.omodel.HLinkManID))
+            {
+                this.txtHLinkManID.Text = oLink.omodel.HName;
+                this.txtHLinkManID.Tag = oLink.omodel.HItemID.ToString();
+            }
+            else
+            {
+                this.txtHLinkManID.Text = "";
+            }
+            this.txtHBillNo.Text = BillOld.omodel.HBillNo;
+            this.dtpHDate.Value = BillOld.omodel.HDate;
+            this.txtHContext.Text = BillOld.omodel.HConText;
+            this.txtHManagerNumber.Text = BillOld.omodel.HManagerNumber;
+            this.txtHCusNumber.Text = BillOld.omodel.HCusNumber;
+            this.cmbHServiceType.Text = BillOld.omodel.HServiceType;
+            this.cmbHServiceWay.Text = BillOld.omodel.HServiceWay;
+            this.dtpHBeginDate.Value = BillOld.omodel.HBeginDate;
+            this.dtpHBeginDate1.Value = BillOld.omodel.HBeginDate;
+            this.dtpHEndDate.Value = BillOld.omodel.HEndDate;
+            this.dtpHEndDate1.Value = BillOld.omodel.HEndDate;
+            this.txtHUseTime.Text = BillOld.omodel.HUseTime.ToString();
+            this.cmbHServiceStatus.Text = BillOld.omodel.HServiceStatus;
+            this.txtHServiceContent.Text = BillOld.omodel.HServiceContent;
+            this.txtHCusFeedback.Text = BillOld.omodel.HCusFeedback;
+            this.txtHRemark.Text = BillOld.omodel.HRemark;
+            this.txtHMaker.Text = BillOld.omodel.HMaker;
+            this.txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            this.txtHChecker.Text = BillOld.omodel.HChecker;
+            this.txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            this.txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            this.txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            this.txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            this.txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            this.txtHUpDater.Text = BillOld.omodel.HUpDater;
+            this.txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            Sub_OperStatus();
+        }
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void Sub_ControlLocation()
         {
         }

@@ -73,6 +73,17 @@ namespace CRM
             Add("立项申请单", () => new Pro_ProjectRequestBill());
             Add("项目验收单", () => new Pro_ProjectCheckBill());
             Add("设计图纸申请单列表", () => new Pro_DesignBlueRequestBillList());
+            Add("服务记录单", () => new Crm_CusServiceBill());
+            Add("客户投诉记录", () => new Crm_CusAppealBill());
+            Add("客户投诉处理单", () => new Crm_CusAppealDisposeBill());
+            Add("拆分", () => new Crm_CusAppealDisposeBillList_CF());
+            Add("客户投诉判定单", () => new Crm_CusAppealResultBill());
+            Add("客户回访记录单", () => new SolreVel.Crm_ComplainBackVisitBill());
+            Add("服务单", () => new Sec_ServiceBill());
+            Add("服务派工单", () => new Sec_ServiceSendWorkBill());
+            Add("服务结算单", () => new WarM.Sec_ServiceBalBill());
+            Add("服务开票", () => new WarM.Sec_ServiceBilling());
+            Add("产品维修清单", () => new PayM.Sec_ProductRepairBill());
         }
 
         /// <summary>Opens the screen of a caption and returns it.</summary>

@@ -2565,6 +2565,200 @@ namespace CRM
         #endregion
         #region "单据定位,状态切换"
         //初始化控件
+        public void Sub_ShowBill()
+        {
+            ClsGy_Customer_View oCus = new ClsGy_Customer_View();
+            ClsGy_Department_View oDept = new ClsGy_Department_View();
+            ClsGy_Employee_View oEmp = new ClsGy_Employee_View();
+            ClsGy_SecType_View oSecType = new ClsGy_SecType_View();
+            ClsGy_RepairType_View oRepairType = new ClsGy_RepairType_View();
+            ClsGy_Material_View oMater = new ClsGy_Material_View();
+            ClsGy_Unit_View oUnit = new ClsGy_Unit_View();
+            ClsGy_EvaluateStatus_View oEvaluate = new ClsGy_EvaluateStatus_View();
+            ClsGy_SettleStyle_View oSS = new ClsGy_SettleStyle_View();
+            ClsGy_Warehouse_View oWH = new ClsGy_Warehouse_View();
+            ClsGy_Repair_View oRepair = new ClsGy_Repair_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHCusID.Text = oCus.GetInfoByID(BillOld.omodel.HCusID) ? oCus.omodel.HName : "";
+            txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
+            txtHWorkCompID.Text = oCus.GetInfoByID(BillOld.omodel.HWorkCompID) ? oCus.omodel.HName : "";
+            txtHWorkCompID.Tag = BillOld.omodel.HWorkCompID.ToString();
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHMangerID.Text = oEmp.GetInfoByID(BillOld.omodel.HMangerID) ? oEmp.omodel.HName : "";
+            txtHMangerID.Tag = BillOld.omodel.HMangerID.ToString();
+            txtHSecTypeID.Text = oSecType.GetInfoByID(BillOld.omodel.HSecTypeID) ? oSecType.omodel.HName : "";
+            txtHSecTypeID.Tag = BillOld.omodel.HSecTypeID.ToString();
+            txtHRepairTypeID.Text = oRepairType.GetInfoByID(BillOld.omodel.HRepairTypeID) ? oRepairType.omodel.HName : "";
+            txtHRepairTypeID.Tag = BillOld.omodel.HRepairTypeID.ToString();
+            txtHMaterID.Text = oMater.GetInfoByID(BillOld.omodel.HMaterID) ? oMater.omodel.HName : "";
+            txtHMaterID.Tag = BillOld.omodel.HMaterID.ToString();
+            txtHUnitID.Text = oUnit.GetInfoByID(BillOld.omodel.HUnitID) ? oUnit.omodel.HName : "";
+            txtHUnitID.Tag = BillOld.omodel.HUnitID.ToString();
+            txtHEvaluateStatusID.Text = oEvaluate.GetInfoByID(BillOld.omodel.HEvaluateStatusID) ? oEvaluate.omodel.HName : "";
+            txtHEvaluateStatusID.Tag = BillOld.omodel.HEvaluateStatusID.ToString();
+            txtHSSID.Text = oSS.GetInfoByID(BillOld.omodel.HSSID) ? oSS.omodel.HName : "";
+            txtHSSID.Tag = BillOld.omodel.HSSID.ToString();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHBarCode.Text = BillOld.omodel.HBarCode;
+            txtHFax.Text = BillOld.omodel.HFax;
+            txtHRunTimes.Text = BillOld.omodel.HRunTimes.ToString();
+            txtHSecTimes.Text = BillOld.omodel.HSecTimes.ToString();
+            txtHEveExpense.Text = BillOld.omodel.HEveExpense.ToString();
+            txtHExhaust.Text = BillOld.omodel.HExhaust;
+            txtHFrequency.Text = BillOld.omodel.HFrequency;
+            txtHTemperature.Text = BillOld.omodel.HTemperature;
+            txtHSumMoney.Text = BillOld.omodel.HSumMoney.ToString();
+            txtHCusAdvice.Text = BillOld.omodel.HCusAdvice;
+            txtHRebate.Text = BillOld.omodel.HRebate.ToString();
+            txtHRelMoney.Text = BillOld.omodel.HRelMoney.ToString();
+            txtHName.Text = BillOld.omodel.HName;
+            txtHXCBY.Text = BillOld.omodel.HXCBY.ToString();
+            txtHServiceType.Text = BillOld.omodel.HServiceType;
+            chkHDLZS.Checked = BillOld.omodel.HDLZS;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            int i = 0;
+            foreach (ClsSec_ServiceBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMain.Rows[i];
+                oRow.Cells[HTagCol].Value = "*";
+                oRow.Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    oRow.Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    oRow.Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    oRow.Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                oRow.Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                oRow.Cells[HUnitNameCol].Value = oUnit.GetInfoByID(oSub.HUnitID) ? oUnit.omodel.HName : "";
+                oRow.Cells[HWHIDCol].Value = oSub.HWHID.ToString();
+                if (oWH.GetInfoByID(oSub.HWHID))
+                {
+                    oRow.Cells[HWHNumberCol].Value = oWH.omodel.HNumber;
+                    oRow.Cells[HWHNameCol].Value = oWH.omodel.HName;
+                }
+                oRow.Cells[HQtyMustCol].Value = oSub.HQtyMust;
+                oRow.Cells[HQtyCol].Value = oSub.HQty;
+                oRow.Cells[HPriceCol].Value = oSub.HPrice;
+                oRow.Cells[HMoneyCol].Value = oSub.HMoney;
+                oRow.Cells[HExpenseStatusIDCol].Value = oSub.HExpenseStatusID.ToString();
+                oRow.Cells[HBarCodeCol].Value = oSub.HBarCode;
+                oRow.Cells[HBatchNoCol].Value = oSub.HBatchNo;
+                oRow.Cells[HRelMoneyCol].Value = oSub.HRelMoney;
+                oRow.Cells[HCloseManLCol].Value = oSub.HCloseManL;
+                oRow.Cells[HRelationQtyLCol].Value = oSub.HRelationQtyL;
+                oRow.Cells[HCloseTypeLCol].Value = oSub.HCloseTypeL;
+                oRow.Cells[HQtyBackCol].Value = oSub.HQtyBack;
+                oRow.Cells[HBackMaterIDCol].Value = oSub.HBackMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HBackMaterID))
+                {
+                    oRow.Cells[HBackMaterNumberCol].Value = oMater.omodel.HNumber;
+                    oRow.Cells[HBackMaterNameCol].Value = oMater.omodel.HName;
+                }
+                oRow.Cells[HBackBatchNoCol].Value = oSub.HBackBatchNo;
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                i++;
+            }
+            i = 0;
+            foreach (ClsSec_ServiceBillSub1 oSub in BillOld.DetailColl2)
+            {
+                if (i >= grdMainThr.RowCount - 1)
+                {
+                    grdMainThr.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMainThr.Rows[i];
+                oRow.Cells[ThrHTagCol].Value = "*";
+                oRow.Cells[ThrHMaintainIDCol].Value = oSub.HMaintainID.ToString();
+                if (oRepair.GetInfoByID(oSub.HMaintainID))
+                {
+                    oRow.Cells[ThrHMaintainNumberCol].Value = oRepair.omodel.HNumber;
+                    oRow.Cells[ThrHMaintainNameCol].Value = oRepair.omodel.HName;
+                }
+                oRow.Cells[ThrHRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[ThrHSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[ThrHSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[ThrHSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[ThrHSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[ThrHRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[ThrHRelationMoneyCol].Value = oSub.HRelationMoney;
+                oRow.Cells[ThrHCloseManCol].Value = oSub.HCloseMan;
+                oRow.Cells[ThrHEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                oRow.Cells[ThrHCloseTypeCol].Value = oSub.HCloseType;
+                i++;
+            }
+            i = 0;
+            foreach (ClsSec_ServiceBillEmp oSub in BillOld.DetailEmpColl)
+            {
+                if (i >= grdMainSec.RowCount - 1)
+                {
+                    grdMainSec.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMainSec.Rows[i];
+                oRow.Cells[SecHTagCol].Value = "*";
+                oRow.Cells[SecHEmpIDCol].Value = oSub.HEmpID.ToString();
+                if (oEmp.GetInfoByID(oSub.HEmpID))
+                {
+                    oRow.Cells[SecHEmpNumberCol].Value = oEmp.omodel.HNumber;
+                    oRow.Cells[SecHEmpNameCol].Value = oEmp.omodel.HName;
+                }
+                oRow.Cells[SecHManagerFlagCol].Value = oSub.HManagerFlag;
+                oRow.Cells[SecHAreaCol].Value = oSub.HArea;
+                oRow.Cells[SecHRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[SecHSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[SecHSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[SecHSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[SecHSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[SecHRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[SecHRelationMoneyCol].Value = oSub.HRelationMoney;
+                oRow.Cells[SecHCloseManCol].Value = oSub.HCloseMan;
+                oRow.Cells[SecHEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                oRow.Cells[SecHCloseTypeCol].Value = oSub.HCloseType;
+                i++;
+            }
+            txtHAddress.Text = BillOld.omodel.HAddress;
+            txtHLinkPhone.Text = BillOld.omodel.HLinkPhone;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Xt_BaseBillFun.SetSumGrid(oSumGridThr);
+            Xt_BaseBillFun.SetSumGrid(oSumGridSec);
+            Sub_OperStatus();
+        }
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void Sub_ControlLocation()
         {
         }

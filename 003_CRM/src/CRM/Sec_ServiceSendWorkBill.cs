@@ -288,6 +288,125 @@ namespace CRM
 
         #region 调整控件位置---------------------------------------------
 
+        public void Sub_ShowBill()
+        {
+            DAL.ClsK3_Customer_View oCus = new DAL.ClsK3_Customer_View();
+            DAL.ClsK3_Department_View oDept = new DAL.ClsK3_Department_View();
+            DAL.ClsK3_Employee_View oEmp = new DAL.ClsK3_Employee_View();
+            DAL.ClsGy_SecType_View oSecType = new DAL.ClsGy_SecType_View();
+            DAL.ClsK3_Material_View oMater = new DAL.ClsK3_Material_View();
+            DAL.ClsK3_Unit_View oUnit = new DAL.ClsK3_Unit_View();
+            DAL.ClsK3_Warehouse_View oWH = new DAL.ClsK3_Warehouse_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHCusID.Text = oCus.GetInfoByID(BillOld.omodel.HCusID) ? oCus.omodel.HName : "";
+            txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHMangerID.Text = oEmp.GetInfoByID(BillOld.omodel.HMangerID) ? oEmp.omodel.HName : "";
+            txtHMangerID.Tag = BillOld.omodel.HMangerID.ToString();
+            txtHSecTypeID.Text = oSecType.GetInfoByID(BillOld.omodel.HSecTypeID) ? oSecType.omodel.HName : "";
+            txtHSecTypeID.Tag = BillOld.omodel.HSecTypeID.ToString();
+            txtHMaterID.Text = oMater.GetInfoByID(BillOld.omodel.HMaterID) ? oMater.omodel.HName : "";
+            txtHMaterID.Tag = BillOld.omodel.HMaterID.ToString();
+            txtHUnitID.Text = oUnit.GetInfoByID(BillOld.omodel.HUnitID) ? oUnit.omodel.HName : "";
+            txtHUnitID.Tag = BillOld.omodel.HUnitID.ToString();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHBarCode.Text = BillOld.omodel.HBarCode;
+            txtHFileCardNo.Text = BillOld.omodel.HFileCardNo;
+            txtHFax.Text = BillOld.omodel.HFax;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            int i = 0;
+            foreach (Model.ClsSec_ServiceSendWorkBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMain.Rows[i];
+                oRow.Cells[HTagCol].Value = "*";
+                oRow.Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    oRow.Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    oRow.Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    oRow.Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                oRow.Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                oRow.Cells[HUnitNameCol].Value = oUnit.GetInfoByID(oSub.HUnitID) ? oUnit.omodel.HName : "";
+                oRow.Cells[HWHIDCol].Value = oSub.HWHID.ToString();
+                if (oWH.GetInfoByID(oSub.HWHID))
+                {
+                    oRow.Cells[HWHNumberCol].Value = oWH.omodel.HNumber;
+                    oRow.Cells[HWHNameCol].Value = oWH.omodel.HName;
+                }
+                oRow.Cells[HQtyMustCol].Value = oSub.HQtyMust;
+                oRow.Cells[HQtyCol].Value = oSub.HQty;
+                oRow.Cells[HPriceCol].Value = oSub.HPrice;
+                oRow.Cells[HMoneyCol].Value = oSub.HMoney;
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HStockQtyCol].Value = oSub.HStockQty;
+                oRow.Cells[HBatchNoCol].Value = oSub.HBatchNo;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                i++;
+            }
+            i = 0;
+            foreach (Model.ClsSec_ServiceSendWorkBillEmp oSub in BillOld.DetailEmpColl)
+            {
+                if (i >= grdMainSec.RowCount - 1)
+                {
+                    grdMainSec.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMainSec.Rows[i];
+                oRow.Cells[SecHTagCol].Value = "*";
+                oRow.Cells[SecHEmpIDCol].Value = oSub.HEmpID.ToString();
+                if (oEmp.GetInfoByID(oSub.HEmpID))
+                {
+                    oRow.Cells[SecHEmpNumberCol].Value = oEmp.omodel.HNumber;
+                    oRow.Cells[SecHEmpNameCol].Value = oEmp.omodel.HName;
+                }
+                oRow.Cells[SecHManagerFlagCol].Value = oSub.HManagerFlag;
+                oRow.Cells[SecHAreaCol].Value = oSub.HArea;
+                oRow.Cells[SecHRemarkCol].Value = oSub.HRemark;
+                i++;
+            }
+            txtHAddress.Text = BillOld.omodel.HAddress;
+            txtHLinkPhone.Text = BillOld.omodel.HLinkPhone;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Xt_BaseBillFun.SetSumGrid(oSumGridSec);
+            Sub_OperStatus();
+        }
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void Sub_ControlLocation()
         {
         }

@@ -368,6 +368,149 @@ namespace PayM
         /// <summary>
         /// Timer1 用于界面位置控制
         /// </summary>
+        public void Sub_ShowBill()
+        {
+            ClsIF_Department_View oDept = new ClsIF_Department_View();
+            ClsIF_Employee_View oEmp = new ClsIF_Employee_View();
+            ClsIF_Material_View oMater = new ClsIF_Material_View();
+            ClsIF_Unit_View oUnit = new ClsIF_Unit_View();
+            ClsGy_Repair_View oRepair = new ClsGy_Repair_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, ClsPub.mTiShi);
+                return;
+            }
+            Sub_ClearBill();
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHMangerID.Text = oEmp.GetInfoByID(BillOld.omodel.HMangerID) ? oEmp.omodel.HName : "";
+            txtHMangerID.Tag = BillOld.omodel.HMangerID.ToString();
+            txtHMaterID.Text = oMater.GetInfoByID(BillOld.omodel.HMaterID) ? oMater.omodel.HName : "";
+            txtHMaterID.Tag = BillOld.omodel.HMaterID.ToString();
+            txtHUnitID.Text = oUnit.GetInfoByID(BillOld.omodel.HUnitID) ? oUnit.omodel.HName : "";
+            txtHUnitID.Tag = BillOld.omodel.HUnitID.ToString();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHBarCode.Text = BillOld.omodel.HBarCode;
+            txtHBatchNo.Text = BillOld.omodel.HBatchNo;
+            txtHRunTimes.Text = BillOld.omodel.HRunTimes.ToString();
+            txtHSumMoney.Text = BillOld.omodel.HSumMoney.ToString();
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            int i = 0;
+            foreach (ClsSec_ProductRepairBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMain.Rows[i];
+                oRow.Cells[HTagCol].Value = "*";
+                oRow.Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    oRow.Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    oRow.Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    oRow.Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                oRow.Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                oRow.Cells[HUnitNameCol].Value = oUnit.GetInfoByID(oSub.HUnitID) ? oUnit.omodel.HName : "";
+                oRow.Cells[HQtyCol].Value = oSub.HQty;
+                oRow.Cells[HPriceCol].Value = oSub.HPrice;
+                oRow.Cells[HMoneyCol].Value = oSub.HMoney;
+                oRow.Cells[HBatchNoCol].Value = oSub.HBatchNo;
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                i++;
+            }
+            i = 0;
+            foreach (ClsSec_ProductRepairBillSub1 oSub in BillOld.DetailColl2)
+            {
+                if (i >= grdMainThr.RowCount - 1)
+                {
+                    grdMainThr.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMainThr.Rows[i];
+                oRow.Cells[ThrHTagCol].Value = "*";
+                oRow.Cells[ThrHMaintainIDCol].Value = oSub.HMaintainID.ToString();
+                if (oRepair.GetInfoByID(oSub.HMaintainID))
+                {
+                    oRow.Cells[ThrHMaintainNumberCol].Value = oRepair.omodel.HNumber;
+                    oRow.Cells[ThrHMaintainNameCol].Value = oRepair.omodel.HName;
+                }
+                oRow.Cells[ThrHMaintainNoteCol].Value = oSub.HMaintainNote;
+                oRow.Cells[ThrHResultCol].Value = oSub.HResult;
+                oRow.Cells[ThrHMoneyCol].Value = oSub.HMoney;
+                oRow.Cells[ThrHRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[ThrHSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[ThrHSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[ThrHSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[ThrHSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[ThrHRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[ThrHRelationMoneyCol].Value = oSub.HRelationMoney;
+                oRow.Cells[ThrHCloseManCol].Value = oSub.HCloseMan;
+                oRow.Cells[ThrHEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                oRow.Cells[ThrHCloseTypeCol].Value = oSub.HCloseType;
+                i++;
+            }
+            i = 0;
+            foreach (ClsSec_ProductRepairBillEmp oSub in BillOld.DetailEmpColl)
+            {
+                if (i >= grdMainSec.RowCount - 1)
+                {
+                    grdMainSec.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMainSec.Rows[i];
+                oRow.Cells[SecHTagCol].Value = "*";
+                oRow.Cells[SecHEmpIDCol].Value = oSub.HEmpID.ToString();
+                if (oEmp.GetInfoByID(oSub.HEmpID))
+                {
+                    oRow.Cells[SecHEmpNumberCol].Value = oEmp.omodel.HNumber;
+                    oRow.Cells[SecHEmpNameCol].Value = oEmp.omodel.HName;
+                }
+                oRow.Cells[SecHMoneyCol].Value = oSub.HMoney;
+                oRow.Cells[SecHRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[SecHSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[SecHSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[SecHSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[SecHSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[SecHRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[SecHRelationMoneyCol].Value = oSub.HRelationMoney;
+                oRow.Cells[SecHCloseManCol].Value = oSub.HCloseMan;
+                oRow.Cells[SecHEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                oRow.Cells[SecHCloseTypeCol].Value = oSub.HCloseType;
+                i++;
+            }
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Xt_BaseBillFun.SetSumGrid(oSumGridThr);
+            Xt_BaseBillFun.SetSumGrid(oSumGridSec);
+            Sub_OperStatus();
+        }
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void Sub_ControlLocation()
         {
 

@@ -253,6 +253,13 @@ namespace SolreVel
         /// <summary>
         /// 调控控件位置
         /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void Sub_ControlLocation()
         {
         }

@@ -250,6 +250,98 @@ namespace WarM
             g.DrawLine(p, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
         }
 
+        public void Sub_ShowBill()
+        {
+            DAL.ClsK3_Customer_View oCus = new DAL.ClsK3_Customer_View();
+            DAL.ClsK3_Department_View oDept = new DAL.ClsK3_Department_View();
+            DAL.ClsK3_Employee_View oEmp = new DAL.ClsK3_Employee_View();
+            DAL.ClsGy_SettleStyle_View oSS = new DAL.ClsGy_SettleStyle_View();
+            DAL.ClsK3_Material_View oMater = new DAL.ClsK3_Material_View();
+            DAL.ClsK3_Unit_View oUnit = new DAL.ClsK3_Unit_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHCusID.Text = oCus.GetInfoByID(BillOld.omodel.HCusID) ? oCus.omodel.HName : "";
+            txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
+            txtHWorkCompID.Text = oCus.GetInfoByID(BillOld.omodel.HWorkCompID) ? oCus.omodel.HName : "";
+            txtHWorkCompID.Tag = BillOld.omodel.HWorkCompID.ToString();
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHSSID.Text = oSS.GetInfoByID(BillOld.omodel.HSSID) ? oSS.omodel.HName : "";
+            txtHSSID.Tag = BillOld.omodel.HSSID.ToString();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHInvoiceNo.Text = BillOld.omodel.HInvoiceNo;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHArea.Text = BillOld.omodel.HArea;
+            txtHSumMoney.Text = BillOld.omodel.HSumMoney.ToString();
+            txtHSumMoneyBig.Text = BillOld.omodel.HSumMoneyBig;
+            txtHRebate.Text = BillOld.omodel.HRebate.ToString();
+            textBox6.Text = BillOld.omodel.HRelMoney.ToString();
+            txtHName.Text = BillOld.omodel.HName;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            int i = 0;
+            foreach (Model.ClsSec_ServiceBillingSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                {
+                    grdMain.Rows.Add();
+                }
+                DataGridViewRow oRow = grdMain.Rows[i];
+                oRow.Cells[HTagCol].Value = "*";
+                oRow.Cells[HEntryIDCol].Value = oSub.HEntryID;
+                oRow.Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    oRow.Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    oRow.Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    oRow.Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                oRow.Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                oRow.Cells[HUnitNameCol].Value = oUnit.GetInfoByID(oSub.HUnitID) ? oUnit.omodel.HName : "";
+                oRow.Cells[HQtyMustCol].Value = oSub.HQtyMust;
+                oRow.Cells[HQtyCol].Value = oSub.HQty;
+                oRow.Cells[HPriceCol].Value = oSub.HPrice;
+                oRow.Cells[HMoneyCol].Value = oSub.HMoney;
+                oRow.Cells[HBarCodeCol].Value = oSub.HBarCode;
+                oRow.Cells[HRelMoneyCol].Value = oSub.HRelMoney;
+                oRow.Cells[HBatchNoCol].Value = oSub.HBatchNo;
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                oRow.Cells[HCloseManCol].Value = oSub.HCloseMan;
+                oRow.Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                oRow.Cells[HCloseTypeCol].Value = oSub.HCloseType;
+                i++;
+            }
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void Sub_ControlLocation()
         {
         }
@@ -865,7 +957,7 @@ namespace WarM
             BillNew.omodel.HSumMoney = ClsPub.isDoule(txtHSumMoney.Text);
             BillNew.omodel.HSumMoneyBig = ClsPub.isStrNull(txtHSumMoneyBig.Text);
             BillNew.omodel.HRebate = ClsPub.isDoule(txtHRebate.Text);
-            BillNew.omodel.HRelMoney = ClsPub.isDoule(txtHRelMoney.Text);
+            BillNew.omodel.HRelMoney = ClsPub.isDoule(textBox6.Text);
             BillNew.omodel.HName = ClsPub.isStrNull(txtHName.Text);
             BillNew.DetailColl = new List<Model.ClsSec_ServiceBillingSub>();
             // Only rows with a material ID are saved. HEntryID is the grid position, not a running
