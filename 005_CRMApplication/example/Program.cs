@@ -55,7 +55,7 @@ Task<T> Schedules<T>(Func<IScheduleService, Task<T>> call) => Call<IScheduleServ
 // Promotion triggers
 var added = await Triggers(s => s.AddEditPromotionTriggerAsync(new AddEditPromotionTriggerRequest { PromotionId = 7, DisplayName = "Spring draw", PromotionItemIds = "70" }));
 Print("AddEditPromotionTriggerAsync(new trigger)", added);
-Print($"AddEditPromotionTriggerAsync(edit of trigger {added.Data})", await Triggers(s => s.AddEditPromotionTriggerAsync(new AddEditPromotionTriggerRequest { Id = added.Data, PromotionId = 8 })));
+Print($"AddEditPromotionTriggerAsync(edit of trigger {added.Data})", await Triggers(s => s.AddEditPromotionTriggerAsync(new AddEditPromotionTriggerRequest { Id = added.Data, PromotionId = 8, DisplayName = "Spring draw, week 2", PromotionItemIds = "70" })));
 Print("GetAllAsync()", await Triggers(s => s.GetAllAsync()));
 Print($"AuthoriseAsync({added.Data})", await Triggers(s => s.AuthoriseAsync(added.Data)));
 Print($"GetByIdAsync({added.Data})", await Triggers(s => s.GetByIdAsync(added.Data)));

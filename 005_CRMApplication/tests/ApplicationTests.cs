@@ -11,6 +11,7 @@ using Dapper;
 using Hangfire;
 using Incenti5.Core.Models;
 using Incenti5.Core.Models.Enumerations;
+using Incenti5.Core.Models.DTO.Provider;
 using Hangfire.Storage;
 using EntryDetailType = CRM.Domain.Enums.EntryDetailType;
 using Microsoft.Data.SqlClient;
@@ -34,13 +35,15 @@ public class ApplicationTests
     {
         using var scope = _f.Services.CreateScope();
         var triggers = Get<IPromotionTriggerService>(scope);
-        var added = await triggers.AddEditPromotionTriggerAsync(new AddEditPromotionTriggerRequest { PromotionId = 70, PromotionItemIds = "700" });
+        var added = await triggers.AddEditPromotionTriggerAsync(new AddEditPromotionTriggerRequest { PromotionId = 70, PromotionItemIds = "700", DisplayName = "Draw" });
         Assert.True(added.Succeeded);
-        Assert.Contains((await triggers.GetAllAsync()).Data, t => t.Id == added.Data && t.PromotionItemIds == "700" && !t.Authorised);
+        var edited = await triggers.AddEditPromotionTriggerAsync(new AddEditPromotionTriggerRequest { Id = added.Data, PromotionId = 70, PromotionItemIds = "701", DisplayName = "Draw" });
+        Assert.Equal(added.Data, edited.Data);
+        Assert.Contains((await triggers.GetAllAsync()).Data, t => t.Id == added.Data && t.PromotionItemIds == "701" && t.PromotionDisplayName == "Draw" && !t.Authorised);
         Assert.True((await triggers.AuthoriseAsync(added.Data)).Data);
         var read = (await triggers.GetByIdAsync(added.Data)).Data;
         Assert.Equal((70, true), (read.PromotionId, read.Authorised));
-        Assert.True((await triggers.DeleteAsync(added.Data)).Succeeded);
+        Assert.True((await triggers.DeleteAsync(added.Data)).Data);
         Assert.Null((await triggers.GetByIdAsync(added.Data)).Data);
     }
 
@@ -57,7 +60,7 @@ public class ApplicationTests
         Assert.True((await schedules.Deactivate(id)).Data);
         using var crm = new SqlConnection(_f.Crm);
         Assert.Equal((int)ScheduleIntervalType.Monthly, crm.ExecuteScalar<int>("SELECT Interval FROM CRM.Schedule WHERE Id = @id", new { id }));
-        Assert.True((await schedules.DeleteAsync(id)).Succeeded);
+        Assert.True((await schedules.DeleteAsync(id)).Data);
         Assert.Equal(0, crm.ExecuteScalar<int>("SELECT COUNT(*) FROM CRM.Schedule WHERE Id = @id", new { id }));
     }
 
@@ -67,6 +70,8 @@ public class ApplicationTests
         using var scope = _f.Services.CreateScope();
         var authorise = await Get<IPromotionTriggerService>(scope).AuthoriseAsync(-1);
         Assert.Equal((false, "Failed to find promotion trigger"), (authorise.Succeeded, authorise.Messages.Single()));
+        var edit = await Get<IPromotionTriggerService>(scope).AddEditPromotionTriggerAsync(new AddEditPromotionTriggerRequest { Id = -1 });
+        Assert.Equal((false, "Failed to find promotion trigger"), (edit.Succeeded, edit.Messages.Single()));
         var delete = await Get<IScheduleService>(scope).DeleteAsync(-1);
         Assert.Equal((false, "Cannot find item to delete by id provided"), (delete.Succeeded, delete.Messages.Single()));
     }
@@ -82,20 +87,25 @@ public class ApplicationTests
     }
 
     [Theory]
-    [InlineData(300, null, 6, false)]  // 2 entries per 100 slots points
-    [InlineData(40, null, 0, false)]   // below the requirement: no qualification row
-    [InlineData(300, 4, 4, true)]      // the participant's limit caps the 6
-    public void CriteriaRule_PointsPerTier(double slotsPts, int? limit, int tickets, bool limitApplied)
+    [InlineData(300, null, 0, 6, false)]  // 2 entries per 100 slots points; the tables detail worth nothing keeps them
+    [InlineData(250, null, 0, 4, false)]  // whole steps only
+    [InlineData(40, null, 0, 0, false)]   // below the requirement: no qualification row
+    [InlineData(300, 4, 0, 4, true)]      // the participant's limit caps the 6
+    [InlineData(300, 10, 8, 2, true)]     // 8 already issued leave 2 of the limit
+    [InlineData(300, 10, 12, 0, true)]    // already over the limit
+    public void CriteriaRule_PointsPerTier(double slotsPts, int? limit, int issued, int tickets, bool limitApplied)
     {
         using var scope = _f.Services.CreateScope();
         var item = new TmpPromotionItem
         {
             PromotionItemDetail = new PromotionItemDetail { UsePoints = true },
-            PointsCriteriaHeaders = new List<PointsCriteriaHeader> { new() { ID = 1, PointsTypeID = 1, PointsCriteriaDetails = new() { new() { TierID = 1, PointsRequired = 100, EntryCount = 2 } } } },
+            PointsCriteriaHeaders = new List<PointsCriteriaHeader> { new() { ID = 1, PointsTypeID = 1, PointsCriteriaDetails = new() { new() { TierID = 1, PointsRequired = 100, EntryCount = 2 } } },
+                new() { ID = 2, PointsTypeID = 2, PointsCriteriaDetails = new() { new() { TierID = 1 } } } },
         };
         var tx = new PromotionTriggerTxDto { Id = 5, AccountNumber = "G1", SlotsPts = slotsPts };
         var qualified = new List<PromotionTriggerQualifiedTxDto>();
-        Get<ICriteriaRule>(scope).EvaluateCrtieria(item, tx, qualified, new() { new PointsType { ID = 1, Code = "SLOTS", Name = "Slots" } }, new(),
+        Get<ICriteriaRule>(scope).EvaluateCrtieria(item, tx, qualified, new() { new PointsType { ID = 1, Code = "SLOTS", Name = "Slots" }, new PointsType { ID = 2, Code = "TABLES", Name = "Tables" } },
+            new() { new PromotionItemTransactionDto { AccountNumber = "G1", Entries = issued } },
             new PromotionItemParticipant { TierID = 1, Limited = limit.HasValue, Limit = limit }, true, false, 1, 0);
         Assert.Equal((tickets, limitApplied), (tx.TotalQualifiedTickets, tx.IsLimitApplied));
         Assert.Equal(tickets == 0 ? new int[0] : new[] { tickets }, qualified.Select(q => q.QualifiedAmount));
@@ -128,6 +138,21 @@ public class ApplicationTests
         Assert.Equal(("G1", 300.0, 9, 2, 1), (tx.AccountNumber, Math.Round(tx.SlotsPts), tx.TotalQualifiedTickets, tx.TotalIssuedTickets, tx.TotalInjectionsAllocated));
         var rows = con.Query<(int, int)>("SELECT EntryType, QualifiedAmount FROM PromotionTriggerQualifiedTx WHERE PromotionTriggerTxId = @Id ORDER BY EntryType", new { tx.Id });
         Assert.Equal(new[] { ((int)EntryDetailType.Points, 6), ((int)EntryDetailType.ContributionBonus, 3) }, rows);
+
+        // A later day's run records its time, so the listener does not run the job again that day.
+        con.Execute("UPDATE PromotionTriggerHeaderTx SET LastExecuted = @Yesterday WHERE Id = @Id", new { Yesterday = DateTime.Now.AddDays(-1), header.Id });
+        await Get<PromotionDependencyHelper>(scope).RunQuery(item);
+        Assert.True(Get<PromotionDependencyHelper>(scope).TriggerHasRunToday(item));
+    }
+
+    [Fact]
+    public void Segmentation_SignupWindow_MinBelowMax()
+    {
+        using var scope = _f.Services.CreateScope();
+        var item = new TmpPromotionItem { PromotionItemSpecialFilters = new List<PromotionItemSpecialFilter> { new() { useSignup = true, SignupStartDate = DateTime.Now.AddDays(-30), SignupEndDate = DateTime.Now.AddDays(-10) } } };
+        var search = new RefreshSegmentationSearchDTO();
+        Get<PromotionDependencyHelper>(scope).SetSignUpRequirements(search, item);
+        Assert.Equal((10, 30), (search.minSignupAge, search.maxSignupAge));
     }
 
     [Fact]

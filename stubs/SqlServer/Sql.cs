@@ -333,7 +333,7 @@ sealed class Parser
     {
         i = t[start].Kind == K.Word ? start + 1 : start;
         int depth = 0, cd = 0;
-        bool sawSet = false, sawSel = false;
+        bool sawSet = false, sawSel = false, sawValues = false;
         string kd = kind;
         while (i < t.Count)
         {
@@ -345,6 +345,7 @@ sealed class Parser
                 if (x.IsOp(";")) break;
                 if (x.Is("CASE")) cd++;
                 else if (x.Is("END") && cd > 0) cd--;
+                else if (x.Is("VALUES") && kd == "INSERT") sawValues = true;
                 else if (x.Kind == K.Word && Starters.Contains(x.Text))
                 {
                     string u = x.U; var prev = t[i - 1];
@@ -352,7 +353,7 @@ sealed class Parser
                     if (cd > 0 && u == "ELSE") ok = true;
                     else if (kd == "MERGE") ok = true;
                     else if (u == "SELECT" && (prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT"))) ok = true;
-                    else if (kd == "INSERT" && !sawSel && u is "SELECT" or "EXEC" or "EXECUTE") ok = sawSel = true;
+                    else if (kd == "INSERT" && !sawSel && !sawValues && u is "SELECT" or "EXEC" or "EXECUTE") ok = sawSel = true;
                     else if ((kd == "UPDATE" || kd == "ALTER") && u == "SET" && !sawSet) ok = sawSet = true;
                     else if (kd == "ALTER" && u == "ROLLBACK" && prev.Is("WITH")) ok = true;
                     else if (kd == "WITH" && u is "SELECT" or "INSERT" or "UPDATE" or "DELETE") { ok = true; kd = u; }
@@ -493,9 +494,33 @@ sealed class Rewriter
                 if (s.IsSchema(x.Text)) { i += 1; continue; }
             }
             if (x.IsName && i + 3 < t.Count && t[i + 1].IsOp(".") && t[i + 2].IsOp(".") && t[i + 3].IsName) { i += 2; continue; }
+            if (x.Kind == K.Word && SqliteWords.Contains(x.Text) && !(x.U is "REPLACE" or "ISNULL" && i + 1 < t.Count && t[i + 1].IsOp("(")) && !(x.Is("OFFSET") && OffsetClause(t, i)))
+                x = new Tok(K.QWord, x.Text, x.Pos, x.EndPos);
             o.Add(x);
         }
         return o;
+    }
+
+    /// <summary>Words SQLite reserves that T-SQL takes as plain names (a column "Limit"): they are quoted.</summary>
+    static readonly HashSet<string> SqliteWords = new(StringComparer.OrdinalIgnoreCase) {
+        "LIMIT", "OFFSET", "GLOB", "REGEXP", "MATCH", "ISNULL", "NOTNULL", "NATURAL", "INDEXED", "AUTOINCREMENT", "DEFERRABLE", "NOTHING", "RETURNING",
+        "ABORT", "ANALYZE", "ATTACH", "CONFLICT", "DEFERRED", "DETACH", "EXCLUSIVE", "EXPLAIN", "FAIL", "IGNORE", "IMMEDIATE", "INITIALLY", "PRAGMA", "RAISE",
+        "RECURSIVE", "REINDEX", "RELEASE", "RENAME", "REPLACE", "SAVEPOINT", "VACUUM", "VIRTUAL", "NULLS", "GROUPS", "EXCLUDE", "OTHERS", "MATERIALIZED",
+        "TEMP", "TEMPORARY", "QUERY", "DO", "EACH", "WITHOUT", "GENERATED", "ALWAYS" };
+
+    /// <summary>Whether the OFFSET at i starts "OFFSET n ROWS" (an expression without names up to ROW/ROWS) rather than naming a column.</summary>
+    static bool OffsetClause(List<Tok> t, int i)
+    {
+        int d = 0;
+        for (int j = i + 1; j < t.Count; j++)
+        {
+            var x = t[j];
+            if (x.IsOp("(")) d++;
+            else if (x.IsOp(")")) { if (d == 0) return false; d--; }
+            else if (d == 0 && (x.Is("ROWS") || x.Is("ROW"))) return j > i + 1;
+            else if (d == 0 && (x.IsName || x.Kind == K.Str || x.IsOp(",") || x.IsOp(";"))) return false;
+        }
+        return false;
     }
 
     public string Rewrite(List<Tok> input)
@@ -560,6 +585,7 @@ sealed class Rewriter
             {
                 o = t.GetRange(0, fromAt).Concat(t.Skip(whereAt)).ToList();
             }
+            else if (JoinFrom(t, target, setAt, fromAt, whereAt, upd) is List<Tok> joined) return joined;
         }
         if (upd && setAt > 0)
         {
@@ -572,6 +598,58 @@ sealed class Rewriter
             }
         }
         return o;
+    }
+
+    /// <summary>DELETE a FROM T a JOIN ... WHERE ... becomes DELETE FROM T WHERE rowid IN (SELECT a.rowid FROM T a JOIN ... WHERE ...);
+    /// UPDATE a SET x = e FROM T a JOIN ... becomes SQLite's UPDATE T SET x = j.v FROM (SELECT a.rowid, e FROM T a JOIN ...) j WHERE rowid = j.rowid.</summary>
+    static List<Tok> JoinFrom(List<Tok> t, int target, int setAt, int fromAt, int whereAt, bool upd)
+    {
+        string alias = t[target].Text;
+        Tok table = null, name = null;
+        for (int j = fromAt + 1, d = 0; j < whereAt; j++)
+        {
+            if (t[j].IsOp("(")) d++; else if (t[j].IsOp(")")) d--;
+            if (d != 0 || !t[j].IsName || !(j == fromAt + 1 || t[j - 1].Is("JOIN") || t[j - 1].IsOp(","))) continue;
+            var a = j + 2 < whereAt && t[j + 1].Is("AS") ? t[j + 2]
+                : j + 1 < whereAt && t[j + 1].IsName && !(t[j + 1].Kind == K.Word && t[j + 1].U is "JOIN" or "INNER" or "LEFT" or "RIGHT" or "FULL" or "CROSS" or "OUTER" or "ON" or "WITH" or "WHERE") ? t[j + 1] : null;
+            if ((a ?? t[j]).Text.Equals(alias, StringComparison.OrdinalIgnoreCase)) { table = t[j]; name = a ?? t[j]; break; }
+            if (table == null && t[j].Text.Equals(alias, StringComparison.OrdinalIgnoreCase)) { table = t[j]; name = a; }
+        }
+        var src = t.GetRange(fromAt + 1, whereAt - fromAt - 1);
+        if (table == null)
+        {
+            if (upd) return null;
+            table = name = t[target];
+            src = new List<Tok> { table, O(",") }.Concat(src).ToList();
+        }
+        var rest = t.Skip(whereAt).ToList();
+        if (!upd)
+            return new List<Tok> { t[0], W("FROM"), table }.Concat(t.GetRange(target + 1, fromAt - target - 1))
+                .Concat(new[] { W("WHERE"), W("rowid"), W("IN"), O("("), W("SELECT"), name, O("."), W("rowid"), W("FROM") }).Concat(src).Concat(rest).Append(O(")")).ToList();
+        int setEnd = fromAt;
+        for (int j = setAt + 1, d = 0; j < fromAt; j++)
+        {
+            if (t[j].IsOp("(")) d++; else if (t[j].IsOp(")")) d--;
+            else if (d == 0 && t[j].Is("OUTPUT")) { setEnd = j; break; }
+        }
+        var sets = new List<Tok>();
+        var vals = new List<Tok> { W("SELECT"), name, O("."), W("rowid"), W("AS"), W("__rid") };
+        int n = 0;
+        foreach (var item in Lexer.SplitCommas(t, setAt + 1, setEnd))
+        {
+            int op = item.Count >= 5 && item[1].IsOp(".") ? 3 : item.Count >= 3 ? 1 : -1;
+            if (op < 0 || !item[op - 1].IsName || item[op].Kind != K.Op || item[op].Text is not ("=" or "+=" or "-=" or "*=" or "/=")) return null;
+            n++;
+            sets.AddRange(new[] { sets.Count > 0 ? O(",") : null, item[op - 1], O("="), W("__j"), O("."), W("__v" + n) }.Where(x => x != null));
+            vals.Add(O(","));
+            if (item[op].Text != "=") { vals.AddRange(item.GetRange(0, op)); vals.Add(O(item[op].Text[..1])); vals.Add(O("(")); }
+            vals.AddRange(item.Skip(op + 1));
+            if (item[op].Text != "=") vals.Add(O(")"));
+            vals.Add(W("AS")); vals.Add(W("__v" + n));
+        }
+        return new List<Tok> { t[0], table, W("AS"), W("__u"), t[setAt] }.Concat(sets).Concat(t.GetRange(setEnd, fromAt - setEnd))
+            .Concat(new[] { W("FROM"), O("(") }).Concat(vals).Append(W("FROM")).Concat(src).Concat(rest)
+            .Concat(new[] { O(")"), W("AS"), W("__j"), W("WHERE"), W("__u"), O("."), W("rowid"), O("="), W("__j"), O("."), W("__rid") }).ToList();
     }
 
     /// <summary>The main rewrite of tokens t[from..to).</summary>

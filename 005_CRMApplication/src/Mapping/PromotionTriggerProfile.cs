@@ -17,7 +17,8 @@ namespace CRM.Application.Mapping
         {
             // ReverseMap also maps each request or response back onto the entity, using members
             // matched by name.
-            CreateMap<PromotionTrigger, AddEditPromotionTriggerRequest>().ReverseMap();
+            CreateMap<PromotionTrigger, AddEditPromotionTriggerRequest>().ReverseMap()
+                .ForMember(d => d.PromotionDisplayName, o => o.MapFrom(s => s.DisplayName));
             CreateMap<PromotionTrigger, GetAllPromotionTriggerResponse>().ReverseMap();
             CreateMap<PromotionTrigger, GetPromotionTriggerByIdResponse>().ReverseMap();
             CreateMap<PromotionTrigger, GetPromotionTriggerByPromotionItemIdResponse>().ReverseMap();

@@ -122,23 +122,20 @@ namespace CRM.Application.Rules
                             {
                                 if (participant.Limited)
                                 {
-                                    // Points are divided before scaling, e.g. 250 points at 100
-                                    // required and 2 entries per step gives 2 steps, so 4 tickets
-                                    // when the operand types are integral.
-                                    CheckLimits(tx, qualifiedTx, participantTransactions, participant.Limit.Value, (int) ((tx.SlotsPts / detailPoints.PointsRequired) * detailPoints.EntryCount));
+                                    // Points are divided into whole steps before scaling, e.g. 250
+                                    // points at 100 required and 2 entries per step gives 2 steps,
+                                    // so 4 tickets.
+                                    CheckLimits(tx, qualifiedTx, participantTransactions, participant.Limit.Value, (int)(tx.SlotsPts / detailPoints.PointsRequired) * detailPoints.EntryCount);
                                 }
                                 else
                                 {
-                                    qualifiedTx.QualifiedAmount = (int)((tx.SlotsPts / detailPoints.PointsRequired) * detailPoints.EntryCount);
+                                    qualifiedTx.QualifiedAmount = (int)(tx.SlotsPts / detailPoints.PointsRequired) * detailPoints.EntryCount;
                                     tx.TotalQualifiedTickets += qualifiedTx.QualifiedAmount;
                                 }
                             }
                             else
                             {
                                 qualifiedTx.QualifiedAmount = 0;
-                                // This sets the running total to zero rather than leaving it
-                                // unchanged, which wipes tickets from earlier criteria.
-                                tx.TotalQualifiedTickets = 0;
                             }
                             break;
                         case "TABLES":
@@ -146,18 +143,17 @@ namespace CRM.Application.Rules
                             {
                                 if (participant.Limited)
                                 {
-                                    CheckLimits(tx, qualifiedTx, participantTransactions, participant.Limit.Value, (int) ((tx.TablePts / detailPoints.PointsRequired) * detailPoints.EntryCount));
+                                    CheckLimits(tx, qualifiedTx, participantTransactions, participant.Limit.Value, (int)(tx.TablePts / detailPoints.PointsRequired) * detailPoints.EntryCount);
                                 }
                                 else
                                 {
-                                    qualifiedTx.QualifiedAmount = (int)((tx.TablePts / detailPoints.PointsRequired) * detailPoints.EntryCount);
+                                    qualifiedTx.QualifiedAmount = (int)(tx.TablePts / detailPoints.PointsRequired) * detailPoints.EntryCount;
                                     tx.TotalQualifiedTickets += qualifiedTx.QualifiedAmount;
                                 }
                             }
                             else
                             {
                                 qualifiedTx.QualifiedAmount = 0;
-                                tx.TotalQualifiedTickets = 0;
                             }
                             break;
                         case "TOTAL":
@@ -165,18 +161,17 @@ namespace CRM.Application.Rules
                             {
                                 if (participant.Limited)
                                 {
-                                    CheckLimits(tx, qualifiedTx, participantTransactions, participant.Limit.Value, (int)((tx.TotalPts / detailPoints.PointsRequired) * detailPoints.EntryCount));
+                                    CheckLimits(tx, qualifiedTx, participantTransactions, participant.Limit.Value, (int)(tx.TotalPts / detailPoints.PointsRequired) * detailPoints.EntryCount);
                                 }
                                 else
                                 {
-                                    qualifiedTx.QualifiedAmount = (int)((tx.TotalPts / detailPoints.PointsRequired) * detailPoints.EntryCount);
+                                    qualifiedTx.QualifiedAmount = (int)(tx.TotalPts / detailPoints.PointsRequired) * detailPoints.EntryCount;
                                     tx.TotalQualifiedTickets += qualifiedTx.QualifiedAmount;
                                 }
                             }
                             else
                             {
                                 qualifiedTx.QualifiedAmount = 0;
-                                tx.TotalQualifiedTickets = 0;
                             }
                             break;
 
@@ -315,8 +310,7 @@ namespace CRM.Application.Rules
         }
 
         /// <summary>
-        /// Caps one criterion's tickets by the participant limit; the three checks run in order and
-        /// later ones overwrite earlier results.
+        /// Caps one criterion's tickets by what the participant limit still allows.
         /// </summary>
         private void CheckLimits(
             PromotionTriggerTxDto tx,
@@ -339,21 +333,14 @@ namespace CRM.Application.Rules
                 qualifiedTx.QualifiedAmount = 0;
             }
 
-            if (totalParticipantEntries + criteriaCount > limit)
+            // Earlier entries and this transaction's running total both count toward the limit,
+            // e.g. limit 10, 3 issued, running total 3, criteria 5 gives this record 4, total 7.
+            else if (totalParticipantEntries + tx.TotalQualifiedTickets + criteriaCount > limit)
             {
                 tx.IsLimitApplied = true;
                 qualifiedTx.IsLimitApplied = true;
-                qualifiedTx.QualifiedAmount = limit;
-            }
-
-            // The final branch always decides QualifiedAmount and IsLimitApplied, e.g. limit 10,
-            // running total 6, criteria 5 sets the total to 10 and this record to 10.
-            if (tx.TotalQualifiedTickets + criteriaCount > limit)
-            {
-                tx.IsLimitApplied = true;
-                tx.TotalQualifiedTickets = limit;
-                qualifiedTx.IsLimitApplied = true;
-                qualifiedTx.QualifiedAmount = limit;
+                qualifiedTx.QualifiedAmount = limit - totalParticipantEntries - tx.TotalQualifiedTickets;
+                tx.TotalQualifiedTickets = limit - totalParticipantEntries;
             }
             else
             {

@@ -187,12 +187,11 @@ namespace CRM.Application.Services
         {
             var signUpCriteria = promoItem.PromotionItemSpecialFilters.First(x => x.useSignup);
             var today = DateTime.Now;
-            // Both ages are counted in days back from now. An earlier SignupStartDate gives a
-            // larger minSignupAge than maxSignupAge. Example: with today 2000-01-31, a start of
-            // 2000-01-01 gives 30 and an end of 2000-01-21 gives 10. .Value throws if either date
-            // is null.
-            segmentationSearchDTO.minSignupAge = (today - signUpCriteria.SignupStartDate).Value.Days;
-            segmentationSearchDTO.maxSignupAge = (today - signUpCriteria.SignupEndDate).Value.Days;
+            // Both ages are counted in days back from now, so the later SignupEndDate gives the
+            // minimum. Example: with today 2000-01-31, a start of 2000-01-01 gives maxSignupAge 30
+            // and an end of 2000-01-21 gives minSignupAge 10. .Value throws if either date is null.
+            segmentationSearchDTO.minSignupAge = (today - signUpCriteria.SignupEndDate).Value.Days;
+            segmentationSearchDTO.maxSignupAge = (today - signUpCriteria.SignupStartDate).Value.Days;
         }
 
         public void SetAgeRequirements(RefreshSegmentationSearchDTO segmentationSearchDTO, TmpPromotionItem promoItem)
@@ -358,13 +357,14 @@ namespace CRM.Application.Services
                     stateArray.Add("Cmp");
                 var state = string.Join(",", stateArray);
                 // One header row per promotion item is reused across runs. An update refreshes
-                // only the state and display names, so the minimums written at insert are changed
-                // later by UpdateHeader.
+                // the run time, state and display names, so the minimums written at insert are
+                // changed later by UpdateHeader.
                 if (existingTrigger != null)
                 {
-                    sql = "UPDATE PromotionTriggerHeaderTx SET PromotionState = @PromotionState, PromotionDisplayName = @PromotionDisplayName, PromotionItemDisplayName = @PromotionItemDisplayName WHERE Id = @Id";
+                    sql = "UPDATE PromotionTriggerHeaderTx SET LastExecuted = @LastExecuted, PromotionState = @PromotionState, PromotionDisplayName = @PromotionDisplayName, PromotionItemDisplayName = @PromotionItemDisplayName WHERE Id = @Id";
                     incenti5Con.Execute(sql, new
                     {
+                        LastExecuted = DateTime.Now,
                         PromotionState = state,
                         PromotionDisplayName = promotion.Name,
                         PromotionItemDisplayName = promotionItem.PromotionItemDetail.Name,

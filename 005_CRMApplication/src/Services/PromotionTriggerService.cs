@@ -47,9 +47,13 @@ namespace CRM.Application.Services
         {
             try
             {
-                // Always inserts, even when the request carries an Id.
-                var mappedRequest = _mapper.Map<PromotionTrigger>(request);
-                await _db.PromotionTrigger.AddAsync(mappedRequest);
+                // An Id of 0 inserts; any other Id updates that trigger with the request's fields.
+                var existing = request.Id == 0 ? null : await _db.PromotionTrigger.FindAsync(request.Id);
+                if (request.Id != 0 && existing == null)
+                    return await Result<int>.FailAsync("Failed to find promotion trigger");
+                var mappedRequest = existing == null ? _mapper.Map<PromotionTrigger>(request) : _mapper.Map(request, existing);
+                if (existing == null)
+                    await _db.PromotionTrigger.AddAsync(mappedRequest);
                 await _db.SaveChangesAsync();
                 return await Result<int>.SuccessAsync(mappedRequest.Id);
             }
@@ -67,7 +71,7 @@ namespace CRM.Application.Services
 
             _db.PromotionTrigger.Remove(request);
             await _db.SaveChangesAsync();
-            return await Result<bool>.SuccessAsync();
+            return await Result<bool>.SuccessAsync(true);
         }
 
         public async Task<IResult<GetPromotionTriggerByPromotionItemIdResponse>> FindByPromotionItemId(int promotionItemId)

@@ -84,7 +84,7 @@ namespace CRM.Application.Services
 
             _context.Schedule.Remove(schedule);
             await _context.SaveChangesAsync();
-            return await Result<bool>.SuccessAsync();
+            return await Result<bool>.SuccessAsync(true);
         }
 
         public async Task<IResult<List<GetAllSchedulesResponse>>> GetAllAsync()

@@ -9,5 +9,5 @@ namespace CRM.Application.Interfaces.Rules;
 /// </summary>
 public interface ICriteriaRule
 {
-    void EvaluateCrtieria(TmpPromotionItem promoItem, PromotionTriggerTxDto tx, List<PromotionTriggerQualifiedTxDto> qualificationTxes, List<Incenti5.Core.Models.PointsType> pointsTypes, List<PromotionItemTransactionDto> transactions, Incenti5.Core.Models.PromotionItemParticipant participant, bool useGroup, bool useTier, int tierId, int groupId);
+    void EvaluateCrtieria(TmpPromotionItem promoItem, PromotionTriggerTxDto tx, List<PromotionTriggerQualifiedTxDto> qualificationTxes, List<Incenti5.Core.Models.PointsType> pointsTypes, List<PromotionItemTransactionDto> transactions, Incenti5.Core.Models.PromotionItemParticipant participant, bool useTier, bool useGroup, int tierId, int groupId);
 }

@@ -14,8 +14,7 @@ namespace CRM.Application.Requests.PromotionTrigger
         public string PromotionItemIds { get; set; }
 
         /// <summary>
-        /// Named unlike the response's PromotionDisplayName, so AutoMapper will not match it by
-        /// name.
+        /// Named unlike the entity's PromotionDisplayName; PromotionTriggerProfile maps it there.
         /// </summary>
         public string DisplayName { get; set; }
     }
