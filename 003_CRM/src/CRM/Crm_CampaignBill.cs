@@ -714,6 +714,15 @@ namespace CRM
             Xt_BaseBillFun.SetSumGrid(oSumGrid);
             Sub_OperStatus();
         }
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private bool Sub_AllowSave()
         {
             if (this.txtHCampaignName.Text.Trim() == "")

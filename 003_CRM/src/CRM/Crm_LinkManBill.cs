@@ -909,6 +909,15 @@ namespace CRM
             DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
             Sub_OperStatus();
         }
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         /// <summary>
         /// 如果单据Check错误,则返回FALSE
         /// </summary>

@@ -806,6 +806,60 @@ namespace CRM
         }
 
         /// <summary>
+        /// Reloads BillOld by its HInterID and shows it: header, audit labels, toolbar.
+        /// </summary>
+        private void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("单据显示失败!原因:" + ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            var m = BillOld.omodel;
+            txtHBillNo.Text = m.HBillNo;
+            dtpHDate.Value = m.HDate;
+            txtHContext.Text = m.HConText;
+            txtHManager.Text = m.HManager;
+            DAL.ClsGy_Customer_View oCus = new DAL.ClsGy_Customer_View();
+            txtHCusID.Text = oCus.GetInfoByID(m.HCusID) ? oCus.omodel.HName : "";
+            txtHCusID.Tag = m.HCusID.ToString();
+            DAL.ClsCrm_LinkManBill_View oLinkMan = new DAL.ClsCrm_LinkManBill_View();
+            txtHLinkManID.Text = oLinkMan.GetInfoByID(m.HLinkManID) ? oLinkMan.omodel.HName : "";
+            txtHLinkManID.Tag = m.HLinkManID.ToString();
+            txtHLinkType.Text = m.HLinkType;
+            dtpHLinkTime.Value = m.HLinkTime;
+            cmbHSellStatus.Text = m.HSellStatus;
+            cmbHCusStatus.Text = m.HCusStatus;
+            dtpHNextLinkDate.Value = m.HNextLinkDate;
+            txtHDescription.Text = m.HDescription;
+            txtHRemark.Text = m.HRemark;
+            lblHMainID.Text = m.HSourceInterID;
+            lblHSubID.Text = m.HSourceEntryID;
+            txtHMaker.Text = m.HMaker;
+            txtHMakeDate.Text = m.HMakeDate;
+            txtHChecker.Text = m.HChecker;
+            txtHCheckDate.Text = m.HCheckDate;
+            txtHCloseMan.Text = m.HCloseMan;
+            txtHCloseDate.Text = m.HCloseDate;
+            txtHDeleteMan.Text = m.HDeleteMan;
+            txtHDeleteDate.Text = m.HDeleteDate;
+            txtHUpDater.Text = m.HUpDater;
+            txtHUpDateDate.Text = m.HUpDateDate;
+            initGrid();
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
+        /// <summary>
         /// The customer and contact tags default to "0" in the designer, so a text box left
         /// unpicked fails here. The bill number check passes the status and current id.
         /// </summary>

@@ -729,6 +729,76 @@ namespace CRM
             }
         }
 
+        /// <summary>
+        /// Reloads BillOld by its HInterID and shows it: header, audit labels, lines, toolbar.
+        /// </summary>
+        private void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("单据显示失败!原因:" + ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            var m = BillOld.omodel;
+            txtHBillNo.Text = m.HBillNo;
+            dtpHDate.Value = m.HDate;
+            txtHChanceName.Text = m.HChanceName;
+            txtHSumMoney.Text = m.HSumMoney.ToString();
+            txtHCusID.Text = m.HCusName;
+            txtHCusID.Tag = m.HCusID.ToString();
+            DAL.ClsCrm_LinkManBill_View oLinkMan = new DAL.ClsCrm_LinkManBill_View();
+            txtHLinkManID.Text = oLinkMan.GetInfoByID(m.HLinkManID) ? oLinkMan.omodel.HName : "";
+            txtHLinkManID.Tag = m.HLinkManID.ToString();
+            dtpHEndDate.Value = m.HEndDate;
+            txtHChanceType.Text = m.HChanceType;
+            txtHOldOperation.Text = m.HOldOperation;
+            txtHNewOperation.Text = m.HNewOperation;
+            txtHNext.Text = m.HNext;
+            cmbHChanceStatus.Text = m.HChanceStatus;
+            cmbHCusFrom.Text = m.HCusFrom;
+            cmbHSellStatus.Text = m.HSellStatus;
+            txtHManager.Text = m.HManager;
+            txtHFeasibility.Text = m.HFeasibility.ToString();
+            txtHRemark.Text = m.HRemark;
+            lblHMainID.Text = m.HSourceInterID;
+            lblHSubID.Text = m.HSourceEntryID;
+            txtHMaker.Text = m.HMaker;
+            txtHMakeDate.Text = m.HMakeDate;
+            txtHChecker.Text = m.HChecker;
+            txtHCheckDate.Text = m.HCheckDate;
+            txtHCloseMan.Text = m.HCloseMan;
+            txtHCloseDate.Text = m.HCloseDate;
+            txtHDeleteMan.Text = m.HDeleteMan;
+            txtHDeleteDate.Text = m.HDeleteDate;
+            txtHUpDater.Text = m.HUpDater;
+            txtHUpDateDate.Text = m.HUpDateDate;
+            oSumGrid.Changelock = true;
+            initGrid();
+            foreach (Model.ClsCrm_SellChanceBillSub oSub in BillOld.DetailColl)
+            {
+                int i = grdMain.Rows.Add();
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+            }
+            oSumGrid.Changelock = false;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private bool Sub_AllowSave()
         {
             // The checks run in this order, and the first one that fails shows its message and
@@ -800,6 +870,20 @@ namespace CRM
             BillNew.omodel.HSourceInterID = lblHMainID.Text;
             BillNew.omodel.HSourceEntryID = lblHSubID.Text;
             BillNew.omodel.HCusName = ClsPub.isStrNull(this.txtHCusID.Text);
+            for (int i = 0; i < grdMain.RowCount; i++)
+            {
+                if (IsNullRow(i)) continue;
+                mTmp = new Model.ClsCrm_SellChanceBillSub();
+                mTmp.HEntryID = i + 1;
+                mTmp.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
+                mTmp.HSourceInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+                mTmp.HSourceEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+                mTmp.HSourceBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+                mTmp.HSourceBillType = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
+                mTmp.HRelationQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationQtyCol].Value);
+                mTmp.HRelationMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
+                BillNew.DetailColl.Add(mTmp);
+            }
 
             bool bTmp = false;
             if (BillStatus == ClsPub.Enum_BillStatus.billAdd)

@@ -20,8 +20,8 @@ namespace CRM
         /// The module number is passed to the template picker as the bill name when the print
         /// preview opens.
         /// </summary>
-        public string ModName = "3031";
-        public string ModCaption = "服务记录单";
+        public string ModName = "4002";
+        public string ModCaption = "销售机会变更";
         public bool BillChange = false;
         public ClsPub.Enum_BillStatus BillStatus;
         /// <summary>
@@ -702,6 +702,15 @@ namespace CRM
             Xt_BaseBillFun.SetSumGrid(oSumGrid);
             Sub_OperStatus();
         }
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         /// <summary>
         /// The status and current id are passed along, so an edited bill may keep its own number
         /// while a new one may not reuse an existing number.

@@ -730,6 +730,73 @@ namespace CRM
         #endregion
 
         #region 单据的业务处理
+        /// <summary>
+        /// Reloads BillOld by its HInterID and shows it: header, audit labels, lines, toolbar.
+        /// </summary>
+        private void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("单据显示失败!原因:" + ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            var m = BillOld.omodel;
+            txtHBillNo.Text = m.HBillNo;
+            dtpHDate.Value = m.HDate;
+            txtHContext.Text = m.HConText;
+            DAL.ClsGy_Customer_View oCus = new DAL.ClsGy_Customer_View();
+            txtHCusID.Text = oCus.GetInfoByID(m.HCusID) ? oCus.omodel.HName : "";
+            txtHCusID.Tag = m.HCusID.ToString();
+            txtHCusNumber.Text = m.HCusNumber;
+            DAL.ClsCrm_LinkManBill_View oLinkMan = new DAL.ClsCrm_LinkManBill_View();
+            txtHLinkManID.Text = oLinkMan.GetInfoByID(m.HLinkManID) ? oLinkMan.omodel.HName : "";
+            txtHLinkManID.Tag = m.HLinkManID.ToString();
+            dtpHBeginDate.Value = m.HBeginDate;
+            dtpHEndDate.Value = m.HEndDate;
+            cmbHLev.Text = m.HLev;
+            cmbHWorkType.Text = m.HWorkType;
+            cmbHWorkStatus.Text = m.HWorkStatus;
+            txtHAddr.Text = m.HAddr;
+            txtHRemark.Text = m.HRemark;
+            lblHMainID.Text = m.HSourceInterID;
+            lblHSubID.Text = m.HSourceEntryID;
+            txtHMaker.Text = m.HMaker;
+            txtHMakeDate.Text = m.HMakeDate;
+            txtHChecker.Text = m.HChecker;
+            txtHCheckDate.Text = m.HCheckDate;
+            txtHCloseMan.Text = m.HCloseMan;
+            txtHCloseDate.Text = m.HCloseDate;
+            txtHDeleteMan.Text = m.HDeleteMan;
+            txtHDeleteDate.Text = m.HDeleteDate;
+            txtHUpDater.Text = m.HUpDater;
+            txtHUpDateDate.Text = m.HUpDateDate;
+            oSumGrid.Changelock = true;
+            initGrid();
+            foreach (Model.ClsCrm_WorkPlanBillSub oSub in BillOld.DetailColl)
+            {
+                int i = grdMain.Rows.Add();
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+            }
+            oSumGrid.Changelock = false;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         //保存时的必要条件检查
         private bool Sub_AllowSave()
         {
@@ -803,6 +870,20 @@ namespace CRM
             // bill typed in by hand they hold whatever the labels contain.
             BillNew.omodel.HSourceInterID = lblHMainID.Text;
             BillNew.omodel.HSourceEntryID =lblHSubID.Text;
+            for (int i = 0; i < grdMain.RowCount; i++)
+            {
+                if (IsNullRow(i)) continue;
+                oDown = new Model.ClsCrm_WorkPlanBillSub();
+                oDown.HEntryID = i + 1;
+                oDown.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
+                oDown.HSourceInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+                oDown.HSourceEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+                oDown.HSourceBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+                oDown.HSourceBillType = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
+                oDown.HRelationQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationQtyCol].Value);
+                oDown.HRelationMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
+                BillNew.DetailColl.Add(oDown);
+            }
             #endregion
             #region 判断是保存记录还是修改记录
             bool sRefTag;

@@ -70,6 +70,16 @@ namespace CRM
             Add("HReports", () => new MdlReports.HReports(this));
             Add("MReports", () => new MdlReports.MReports(this));
             Add("工作日志", () => new Crm_WorkNoteBill());
+            Add("工作计划", () => new Crm_WorkPlanBill());
+            Add("销售机会", () => new Crm_SellChanceBill());
+            Add("销售机会变更", () => new Crm_SellChanceChangeBill());
+            Add("联系人", () => new Crm_LinkManBill());
+            Add("联系记录", () => new Crm_LinkNoteBill { BillStatus = Pub_Class.ClsPub.Enum_BillStatus.AddNew });
+            Add("市场活动", () => new Crm_CampaignBill());
+            Add("营销活动", () => new DORRENOR.Crm_SellCampaignBill());
+            Add("客户档案单", () => new SolreVel.Crm_CustomerFile());
+            Add("产品档案单", () => new SolreVel.Crm_ProductFile());
+            Add("客户关怀", () => new SolreVel.Crm_CusCareForBill());
             Add("立项申请单", () => new Pro_ProjectRequestBill());
             Add("项目验收单", () => new Pro_ProjectCheckBill());
             Add("设计图纸申请单列表", () => new Pro_DesignBlueRequestBillList());

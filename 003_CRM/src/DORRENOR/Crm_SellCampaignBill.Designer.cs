@@ -1358,6 +1358,10 @@ namespace DORRENOR
             this.Text = "营销活动编辑";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.Crm_SellCampaignBill_Load);
+            this.txtHEmpID.TextChanged += new System.EventHandler(this.txtHEmpID_TextChanged);
+            this.txtHDeptID.TextChanged += new System.EventHandler(this.txtHDeptID_TextChanged);
+            this.txtHSellTypeID.TextChanged += new System.EventHandler(this.txtHSellTypeID_TextChanged);
+            this.txtHSell.TextChanged += new System.EventHandler(this.txtHSell_TextChanged);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.Crm_SellCampaignBill_Paint);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Crm_SellCampaignBill_FormClosing);
             this.Tool.ResumeLayout(false);

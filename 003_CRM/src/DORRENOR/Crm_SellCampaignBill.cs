@@ -782,6 +782,88 @@ namespace DORRENOR
             }
             #endregion
         }
+        /// <summary>
+        /// Reloads BillOld by its HInterID and shows it: header, audit labels, lines, toolbar.
+        /// </summary>
+        private void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("单据显示失败!原因:" + ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            var m = BillOld.omodel;
+            DAL.ClsGy_Employee_View oEmp = new DAL.ClsGy_Employee_View();
+            DAL.ClsGy_Customer_View oCus = new DAL.ClsGy_Customer_View();
+            DAL.ClsGy_Department_View oDept = new DAL.ClsGy_Department_View();
+            DAL.ClsGy_SellType_View oSellType = new DAL.ClsGy_SellType_View();
+            DAL.ClsGy_SellTool_View oSell = new DAL.ClsGy_SellTool_View();
+            txtHBillNo.Text = m.HBillNo;
+            dtpHDate.Value = m.HDate;
+            txtHEmpID.Text = oEmp.GetInfoByID(m.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = m.HEmpID.ToString();
+            txtHDeptID.Text = oDept.GetInfoByID(m.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = m.HDeptID.ToString();
+            txtHSellTypeID.Text = oSellType.GetInfoByID(m.HSellTypeID) ? oSellType.omodel.HName : "";
+            txtHSellTypeID.Tag = m.HSellTypeID.ToString();
+            txtHSell.Text = oSell.GetInfoByID(m.HSell) ? oSell.omodel.HName : "";
+            txtHSell.Tag = m.HSell.ToString();
+            txtHName.Text = m.HName;
+            txtHContext.Text = m.HContext;
+            txtHNote.Text = m.HNote;
+            txtHTarget.Text = m.HTarget;
+            txtHDays.Text = m.HDays.ToString();
+            cmbHCampaignStatus.Text = m.HCampaignStatus;
+            dtpHPlanBegin.Value = m.HPlanBegin;
+            dtpHPlanEnd.Value = m.HPlanEnd;
+            dtpHRelBegin.Value = m.HRelBegin;
+            dtpHRelEnd.Value = m.HRelEnd;
+            txtHMaker.Text = m.HMaker;
+            txtHMakeDate.Text = m.HMakeDate;
+            txtHChecker.Text = m.HChecker;
+            txtHCheckDate.Text = m.HCheckDate;
+            txtHCloseMan.Text = m.HCloseMan;
+            txtHCloseDate.Text = m.HCloseDate;
+            txtHDeleteMan.Text = m.HDeleteMan;
+            txtHDeleteDate.Text = m.HDeleteDate;
+            txtHUpDater.Text = m.HUpDater;
+            txtHUpDateDate.Text = m.HUpDateDate;
+            oSumGrid.Changelock = true;
+            initGrid();
+            foreach (Model.ClsCrm_SellCampaignBillSub oSub in BillOld.DetailColl)
+            {
+                int i = grdMain.Rows.Add();
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = oSub.HEntryID;
+                grdMain.Rows[i].Cells[HCusIDCol].Value = oSub.HCusID;
+                grdMain.Rows[i].Cells[HCusNameCol].Value = oCus.GetInfoByID(oSub.HCusID) ? oCus.omodel.HName : "";
+                grdMain.Rows[i].Cells[HEmpIDCol].Value = oSub.HEmpID;
+                grdMain.Rows[i].Cells[HEmpNameCol].Value = oEmp.GetInfoByID(oSub.HEmpID) ? oEmp.omodel.HName : "";
+                grdMain.Rows[i].Cells[HNoteCol].Value = oSub.HNote;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                grdMain.Rows[i].Cells[HCloseManCol].Value = oSub.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = oSub.HCloseMan == "" ? "" : oSub.HEntryCloseDate.ToString();
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = oSub.HCloseType;
+            }
+            oSumGrid.Changelock = false;
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         #region ...保存...
         private bool Sub_AllowSave()//保存前检查
         {

@@ -883,6 +883,15 @@ namespace SolreVel
 			// Called last because it reads the checker, closer and void labels filled just above.
 			Sub_OperStatus();
 		}
+		/// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+		private void Sub_SetReport(string sOpenTmp)
+		{
+			Report = new grproLib.GridppReport();
+			Report.LoadFromFile(sOpenTmp);
+			Report.BeforePostRecord += ReportBeforePostRecord;
+			Report.FetchRecord += ReportFetchRecordByDataTable;
+		}
+
 		/// <summary>
 		/// A customer ID of 0 blocks saving, as does a bill number that IsExistBillNo reports as
 		/// taken.
@@ -2506,6 +2515,14 @@ namespace SolreVel
 			this.Name = "Crm_CusCareForBill";
 			this.Text = "产品档案编辑";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+			this.Load += new System.EventHandler(this.Crm_CusCareForBill_Load);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.Crm_CusCareForBill_Paint);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Crm_CusCareForBill_FormClosing);
+			this.Resize += new System.EventHandler(this.Crm_CusCareForBill_Resize);
+			this.txtHCusID.TextChanged += new System.EventHandler(this.txtHCusID_TextChanged);
+			this.txtHEmpID.TextChanged += new System.EventHandler(this.txtHEmpID_TextChanged);
+			this.txtHCareForID.TextChanged += new System.EventHandler(this.txtHCareForID_TextChanged);
+			this.txtHDeptID.TextChanged += new System.EventHandler(this.txtHDeptID_TextChanged);
 			this.Tool.ResumeLayout(false);
 			this.Tool.PerformLayout();
 			this.P1.ResumeLayout(false);

@@ -1944,6 +1944,21 @@ namespace SolreVel
             this.Name = "Crm_CustomerFile";
             this.Text = "产品档案编辑";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.Crm_CustomerFile_Load);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Crm_CustomerFile_Paint);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Crm_CustomerFile_FormClosing);
+            this.Resize += new System.EventHandler(this.Crm_CustomerFile_Resize);
+            this.txtHCusID.TextChanged += new System.EventHandler(this.txtHCusID_TextChanged);
+            this.txtHComSortID.TextChanged += new System.EventHandler(this.txtHComSortID_TextChanged);
+            this.txtHCusTypeID.TextChanged += new System.EventHandler(this.txtHCusTypeID_TextChanged);
+            this.txtHComKindID.TextChanged += new System.EventHandler(this.txtHComKindID_TextChanged);
+            this.txtHComScopeID.TextChanged += new System.EventHandler(this.txtHComScopeID_TextChanged);
+            this.txtHAreaID.TextChanged += new System.EventHandler(this.txtHAreaID_TextChanged);
+            this.txtHDeptID.TextChanged += new System.EventHandler(this.txtHDeptID_TextChanged);
+            this.txtHManagerID.TextChanged += new System.EventHandler(this.txtHManagerID_TextChanged);
+            this.txtHComTradeID.TextChanged += new System.EventHandler(this.txtHComTradeID_TextChanged);
+            this.cmdHComSortID.Click += new System.EventHandler(this.cmdHComSortID_Click);
+            this.cmdHCusTypeID.Click += new System.EventHandler(this.cmdHCusTypeID_Click);
             this.Tool.ResumeLayout(false);
             this.Tool.PerformLayout();
             this.P1.ResumeLayout(false);
@@ -2830,6 +2845,15 @@ namespace SolreVel
             txtHNumber.Text = BillOld.omodel.HNumber;
             Sub_OperStatus();
 
+        }
+
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
 
         private bool Sub_AllowSave()

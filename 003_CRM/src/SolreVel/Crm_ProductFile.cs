@@ -771,6 +771,15 @@ namespace SolreVel
             // labels filled just above. Calling it earlier would judge the bill by stale text.
             Sub_OperStatus();
         }
+        /// <summary>Loads the chosen template into a new report and wires the form's report handlers to it.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         /// <summary>
         /// Returns false and shows a message on the first failed rule. A customer Tag that parses
         /// to 0 means no customer was chosen.
@@ -2670,6 +2679,14 @@ namespace SolreVel
             this.Name = "Crm_ProductFile";
             this.Text = "产品档案编辑";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.Crm_ProductFile_Load);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Crm_ProductFile_Paint);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Crm_ProductFile_FormClosing);
+            this.Resize += new System.EventHandler(this.Crm_ProductFile_Resize);
+            this.txtHCusID.TextChanged += new System.EventHandler(this.txtHCusID_TextChanged);
+            this.txtHMaterID.TextChanged += new System.EventHandler(this.txtHMaterID_TextChanged);
+            this.txtHUnitID.TextChanged += new System.EventHandler(this.txtHUnitID_TextChanged);
+            this.txtHDeptID.TextChanged += new System.EventHandler(this.txtHDeptID_TextChanged);
             this.Tool.ResumeLayout(false);
             this.Tool.PerformLayout();
             this.P1.ResumeLayout(false);
