@@ -1304,6 +1304,17 @@ namespace CRM
             Report.FieldByName("总经理终审").AsString = this.txtHLstManager.Text;
         }
 
+        /// <summary>
+        /// 设置打印模板
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private void ReportFetchRecordByDataTable()
         {
             DataTable inDt = new DataTable();

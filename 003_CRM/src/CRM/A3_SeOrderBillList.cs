@@ -347,6 +347,16 @@ namespace CRM
                 this.Report.PrintPreview(true);
             }
         }
+        /// <summary>
+        /// 设置打印模板
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private void ReportFetchRecordByDataTable()
         {
             BLL.Utility.FillRecordToReport(Report, grdMain, grdPrint, 0);

@@ -454,6 +454,16 @@ namespace CRM
             }
         }
       
+        /// <summary>
+        /// 设置打印模板
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private void ReportFetchRecordByDataTable()
         {
             Utility.FillRecordToReport(this.Report, this.grdMain, this.grdPrint, 0);

@@ -69,6 +69,12 @@ namespace CRM
             Add("Leads", () => new MdlLeads.Leads(user_id, this));
             Add("HReports", () => new MdlReports.HReports(this));
             Add("MReports", () => new MdlReports.MReports(this));
+            Add("销售订单", () => new A3_SeOrderBillList());
+            Add("发货单", () => new A3_SellOutBillList());
+            Add("收款单", () => new A3_ReceiveBillList());
+            Add("销售报价单列表", () => new Xs_SeQuotationBillList());
+            Add("样品需求单", () => new Xs_SeSampleBill());
+            Add("产品需求单列表", () => new Xs_SeProdPlanBillList());
             Add("工作日志", () => new Crm_WorkNoteBill());
             Add("工作计划", () => new Crm_WorkPlanBill());
             Add("销售机会", () => new Crm_SellChanceBill());

@@ -758,6 +758,116 @@ namespace CRM
         /// unique bill number, at least one detail row. It stops at the first failure and shows a
         /// message.
         /// </summary>
+        /// <summary>
+        /// 显示单据
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            ClsA3_Department_View oDept = new ClsA3_Department_View();
+            ClsA3_Customer_View oCus = new ClsA3_Customer_View();
+            ClsA3_Employee_View oEmp = new ClsA3_Employee_View();
+            ClsCrm_LinkManBill_View oLink = new ClsCrm_LinkManBill_View();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHDeptNumber.Text = BillOld.omodel.HDeptNumber;
+            txtHReceDept.Text = oDept.GetInfoByID(BillOld.omodel.HReceDept) ? oDept.omodel.HName : "";
+            txtHReceDept.Tag = BillOld.omodel.HReceDept.ToString();
+            txtHReceDeptNumber.Text = BillOld.omodel.HReceDeptNumber;
+            dtpHRequstDate.Value = BillOld.omodel.HRequstDate;
+            dtpHConsignDate.Value = BillOld.omodel.HConsignDate;
+            txtHCusID.Text = oCus.GetInfoByID(BillOld.omodel.HCusID) ? oCus.omodel.HName : "";
+            txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
+            txtHCusNumber.Text = BillOld.omodel.HCusNumber;
+            txtHLinkManID.Text = oLink.GetInfoByID(BillOld.omodel.HLinkManID) ? oLink.omodel.HName : "";
+            txtHLinkManID.Tag = BillOld.omodel.HLinkManID.ToString();
+            txtHLinkPhone.Text = BillOld.omodel.HLinkPhone;
+            txtHAddress.Text = BillOld.omodel.HAddress;
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHEmpNumber.Text = BillOld.omodel.HEmpNumber;
+            cmbHCarryWay.Text = BillOld.omodel.HCarryWay;
+            chkHLogo.Checked = BillOld.omodel.HLogo;
+            txtHArtNeed.Text = BillOld.omodel.HArtNeed;
+            txtHSettingNeed.Text = BillOld.omodel.HSettingNeed;
+            txtHPackNeed.Text = BillOld.omodel.HPackNeed;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHInnerBillNo2.Text = BillOld.omodel.HInnerBillNo2;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            // The sign-off names and notes are those of the review sheet kept under this bill's number.
+            ClsXs_SeSampleBill_Extend_Ctl oCheck = new ClsXs_SeSampleBill_Extend_Ctl();
+            if (oCheck.ShowBill(BillOld.omodel.HBillNo, ref ClsPub.sExeReturnInfo))
+            {
+                txtHManager.Text = oCheck.omodel.HManager;
+                txtHManagerNote.Text = oCheck.omodel.HManagerNote;
+                txtHAccManager.Text = oCheck.omodel.HAccManager;
+                txtHAccManagerNote.Text = oCheck.omodel.HAccManagerNote;
+                txtHProdMan.Text = oCheck.omodel.HProdMan;
+                txtHProdManNote.Text = oCheck.omodel.HProdManNote;
+                txtHLstManager.Text = oCheck.omodel.HLstManager;
+                txtHLstManagerNote.Text = oCheck.omodel.HLstManagerNote;
+            }
+
+            ClsA3_Material_View oMater = new ClsA3_Material_View();
+            ClsA3_Unit_View oUnit = new ClsA3_Unit_View();
+            int iMain = 0, iSub = 0;
+            foreach (ClsXs_SeProdPlanBillSub oSub in BillOld.DetailColl)
+            {
+                // Accessory lines were saved with entry IDs from 500 up (see Sub_SaveBill).
+                DataGridView oGrid = oSub.HEntryID >= 500 ? grdSub : grdMain;
+                int i = oSub.HEntryID >= 500 ? iSub++ : iMain++;
+                if (i >= oGrid.RowCount - 1)
+                {
+                    oGrid.Rows.Add();
+                }
+                DataGridViewRow oRow = oGrid.Rows[i];
+                oRow.Cells[HTagCol].Value = "*";
+                oRow.Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                oRow.Cells[HMaterNumberCol].Value = oSub.HMaterNumber;
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    oRow.Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    oRow.Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                oRow.Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                oRow.Cells[HUnitNumberCol].Value = oSub.HUnitNumber;
+                oRow.Cells[HUnitNameCol].Value = oUnit.GetInfoByID(oSub.HUnitID) ? oUnit.omodel.HName : "";
+                oRow.Cells[HSecUnitIDCol].Value = oSub.HSecUnitID.ToString();
+                oRow.Cells[HSecUnitNumberCol].Value = oSub.HSecUnitNumber;
+                oRow.Cells[HSecUnitNameCol].Value = oUnit.GetInfoByID(oSub.HSecUnitID) ? oUnit.omodel.HName : "";
+                oRow.Cells[HColorCol].Value = oSub.HColor;
+                oRow.Cells[HDisposeCol].Value = oSub.HDispose;
+                oRow.Cells[HQtyCol].Value = oSub.HQty.ToString();
+                oRow.Cells[HSecUnitRateCol].Value = oSub.HSecUnitRate.ToString();
+                oRow.Cells[HSecQtyCol].Value = oSub.HSecQty.ToString();
+                oRow.Cells[HOtherQtyCol].Value = oSub.HOtherQty.ToString();
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty.ToString();
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney.ToString();
+                oRow.Cells[HTypeCol].Value = oSub.HType;
+            }
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Xt_BaseBillFun.SetSumGrid(oSumGrid2);
+            Sub_OperStatus();
+        }
         private bool Sub_AllowSave()
         {
             if (ClsPub.isStrNull(txtHDeptID.Text) == "")
@@ -1568,6 +1678,17 @@ namespace CRM
 
 
         }
+        /// <summary>
+        /// 设置打印模板
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         /// <summary>
         /// Only material lines from grdMain are sent to the report. Accessory lines are not
         /// printed.

@@ -431,6 +431,16 @@ namespace CRM
                  Report.PrintPreview(true);
              }
         }
+        /// <summary>
+        /// 设置打印模板
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private void ReportFetchRecordByDataTable()
         {
             Utility.FillRecordToReport(Report, grdMain,grdPrint,Fun_GetCol("HMaterID"));

@@ -1114,6 +1114,130 @@ namespace CRM
         /// 保存单据
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// 显示单据
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            ClsA3_Department_View oDept = new ClsA3_Department_View();
+            ClsA3_Customer_View oCus = new ClsA3_Customer_View();
+            ClsA3_Employee_View oEmp = new ClsA3_Employee_View();
+            ClsA3_Currency_View oCur = new ClsA3_Currency_View();
+            ClsGy_SellStyle_View oSellS = new ClsGy_SellStyle_View();
+            ClsCrm_LinkManBill_View oLink = new ClsCrm_LinkManBill_View();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHCusID.Text = oCus.GetInfoByID(BillOld.omodel.HCusID) ? oCus.omodel.HName : "";
+            txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
+            txtHCusNumber.Text = BillOld.omodel.HCusNumber;
+            txtHLinkManID.Text = oLink.GetInfoByID(BillOld.omodel.HLinkManID) ? oLink.omodel.HName : "";
+            txtHLinkManID.Tag = BillOld.omodel.HLinkManID.ToString();
+            txtHCurID.Text = oCur.GetInfoByID(BillOld.omodel.HCurID) ? oCur.omodel.HName : "";
+            txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
+            txtHCurNumber.Text = BillOld.omodel.HCurNumber;
+            txtHExRate.Text = BillOld.omodel.HExRate.ToString();
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHEmpNumber.Text = BillOld.omodel.HEmpNumber;
+            txtHMangerID.Text = oEmp.GetInfoByID(BillOld.omodel.HMangerID) ? oEmp.omodel.HName : "";
+            txtHMangerID.Tag = BillOld.omodel.HMangerID.ToString();
+            txtHMangerNumber.Text = BillOld.omodel.HMangerNumber;
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHDeptNumber.Text = BillOld.omodel.HDeptNumber;
+            txtHSellSID.Text = oSellS.GetInfoByID(BillOld.omodel.HSellSID) ? oSellS.omodel.HName : "";
+            txtHSellSID.Tag = BillOld.omodel.HSellSID.ToString();
+            txtHSellSNumber.Text = BillOld.omodel.HSellSNumber;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHInnerBillNo2.Text = BillOld.omodel.HInnerBillNo2;
+            txtHContractName.Text = BillOld.omodel.HContractName;
+            dtpHQuotationDate.Value = BillOld.omodel.HQuotationDate;
+            txtHCondition.Text = BillOld.omodel.HCondition;
+            cmbHQuotationStatus.Text = BillOld.omodel.HQuotationStatus;
+            txtHCarriage.Text = BillOld.omodel.HCarriage.ToString();
+            txtHCommision.Text = BillOld.omodel.HCommision.ToString();
+            txtHSellBonus.Text = BillOld.omodel.HSellBonus.ToString();
+            txtHOtherMoney.Text = BillOld.omodel.HOtherMoney.ToString();
+            txtHExportRemark1.Text = BillOld.omodel.HExportRemark1;
+            txtHExportRemark2.Text = BillOld.omodel.HExportRemark2;
+            txtHPackMoney.Text = BillOld.omodel.HPackMoney.ToString();
+            txtHCarryBillMoney.Text = BillOld.omodel.HCarryBillMoney.ToString();
+            txtHTrailerMoney.Text = BillOld.omodel.HTrailerMoney.ToString();
+            txtHFileMoney.Text = BillOld.omodel.HFileMoney.ToString();
+            txtHORC.Text = BillOld.omodel.HORC.ToString();
+            txtHSurrogateMoney.Text = BillOld.omodel.HSurrogateMoney.ToString();
+            txtHApplyMoney.Text = BillOld.omodel.HApplyMoney.ToString();
+            txtHBuildMoney.Text = BillOld.omodel.HBuildMoney.ToString();
+            txtHProduceAreaCard.Text = BillOld.omodel.HProduceAreaCard.ToString();
+            txtHExportOtherMoney.Text = BillOld.omodel.HExportOtherMoney.ToString();
+            txtHSumMoney.Text = BillOld.omodel.HSumMoney.ToString();
+            txtHArkModel.Text = BillOld.omodel.HArkModel;
+            txtHArkQty.Text = BillOld.omodel.HArkQty.ToString();
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+
+            ClsA3_Material_View oMater = new ClsA3_Material_View();
+            ClsA3_Unit_View oUnit = new ClsA3_Unit_View();
+            int iMain = 0, iSub = 0;
+            foreach (ClsXs_SeQuotationBillSub oSub in BillOld.DetailColl)
+            {
+                // Accessory lines were saved with entry IDs from 500 up (see Sub_SaveBill).
+                DataGridView oGrid = oSub.HEntryID >= 500 ? grdSub : grdMain;
+                int i = oSub.HEntryID >= 500 ? iSub++ : iMain++;
+                if (i >= oGrid.RowCount - 1)
+                {
+                    oGrid.Rows.Add();
+                }
+                DataGridViewRow oRow = oGrid.Rows[i];
+                oRow.Cells[HTagCol].Value = "*";
+                oRow.Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                oRow.Cells[HMaterNumberCol].Value = oSub.HMaterNumber;
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    oRow.Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    oRow.Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                oRow.Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                oRow.Cells[HUnitNumberCol].Value = oSub.HUnitNumber;
+                oRow.Cells[HUnitNameCol].Value = oUnit.GetInfoByID(oSub.HUnitID) ? oUnit.omodel.HName : "";
+                oRow.Cells[HDisposeRateCol].Value = oSub.HDisposeRate.ToString();
+                oRow.Cells[HRateCol].Value = oSub.HRate.ToString();
+                oRow.Cells[HPriceCol].Value = oSub.HPrice.ToString();
+                oRow.Cells[HRelPriceCol].Value = oSub.HRelPrice.ToString();
+                oRow.Cells[HAllMoneyCol].Value = oSub.HAllMoney.ToString();
+                oRow.Cells[HMoneyCol].Value = oSub.HMoney.ToString();
+                oRow.Cells[HQtyCol].Value = oSub.HQty.ToString();
+                oRow.Cells[HDateCol].Value = oSub.HDate.ToShortDateString();
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty.ToString();
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney.ToString();
+                oRow.Cells[HTypeCol].Value = oSub.HType;
+            }
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid1);
+            Sub_OperStatus();
+        }
+
         private bool Sub_AllowSave()
         {
             // The department is checked by its Text, not its Tag, unlike the other lookups.
@@ -1950,6 +2074,17 @@ namespace CRM
             this.Report.FieldByName("部门").AsString = this.txtHEmpID.Text;
             this.Report.FieldByName("表头备注").AsString = this.txtHRemark.Text;
 
+        }
+
+        /// <summary>
+        /// 设置打印模板
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
 
         private void ReportFetchRecordByDataTable()

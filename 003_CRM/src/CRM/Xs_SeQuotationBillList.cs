@@ -466,6 +466,16 @@ namespace CRM
             }
         }
         /// <summary>
+        /// 设置打印模板
+        /// </summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
+        /// <summary>
         /// 列表打印
         /// </summary>
         private void ReportFetchRecordByDataTable()

@@ -700,6 +700,98 @@ namespace CRM
                                   break;
                           }
                       }
+                      /// <summary>
+                      /// 显示单据
+                      /// </summary>
+                      public void Sub_ShowBill()
+                      {
+                          if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+                          {
+                              MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                              return;
+                          }
+                          Sub_ClearBill();
+                          ClsA3_Department_View oDept = new ClsA3_Department_View();
+                          ClsA3_Customer_View oCus = new ClsA3_Customer_View();
+                          ClsA3_Employee_View oEmp = new ClsA3_Employee_View();
+                          ClsCrm_LinkManBill_View oLink = new ClsCrm_LinkManBill_View();
+                          txtHBillNo.Text = BillOld.omodel.HBillNo;
+                          dtpHDate.Value = BillOld.omodel.HDate;
+                          txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+                          txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+                          txtHDeptNumber.Text = BillOld.omodel.HDeptNumber;
+                          txtHReceDept.Text = oDept.GetInfoByID(BillOld.omodel.HReceDept) ? oDept.omodel.HName : "";
+                          txtHReceDept.Tag = BillOld.omodel.HReceDept.ToString();
+                          txtHReceDeptNumber.Text = BillOld.omodel.HReceDeptNumber;
+                          dtpHRequstDate.Value = BillOld.omodel.HRequstDate;
+                          dtpHConsignDate.Value = BillOld.omodel.HConsignDate;
+                          txtHCusID.Text = oCus.GetInfoByID(BillOld.omodel.HCusID) ? oCus.omodel.HName : "";
+                          txtHCusID.Tag = BillOld.omodel.HCusID.ToString();
+                          txtHCusNumber.Text = BillOld.omodel.HCusNumber;
+                          txtHLinkManID.Text = oLink.GetInfoByID(BillOld.omodel.HLinkManID) ? oLink.omodel.HName : "";
+                          txtHLinkManID.Tag = BillOld.omodel.HLinkManID.ToString();
+                          txtHLinkPhone.Text = BillOld.omodel.HLinkPhone;
+                          txtHAddress.Text = BillOld.omodel.HAddress;
+                          txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+                          txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+                          txtHEmpNumber.Text = BillOld.omodel.HEmpNumber;
+                          cmbHCarryWay.Text = BillOld.omodel.HCarryWay;
+                          chkHLogo.Checked = BillOld.omodel.HLogo;
+                          txtHPackNeed.Text = BillOld.omodel.HPackNeed;
+                          txtHRemark.Text = BillOld.omodel.HRemark;
+                          txtHMaker.Text = BillOld.omodel.HMaker;
+                          txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+                          txtHChecker.Text = BillOld.omodel.HChecker;
+                          txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+                          txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+                          txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+                          txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+                          txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+                          txtHUpDater.Text = BillOld.omodel.HUpDater;
+                          txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+
+                          ClsA3_Material_View oMater = new ClsA3_Material_View();
+                          ClsA3_Unit_View oUnit = new ClsA3_Unit_View();
+                          int i = 0;
+                          foreach (Model.ClsXs_SeSampleBillSub oSub in BillOld.DetailColl)
+                          {
+                              if (i >= grdMain.RowCount - 1)
+                              {
+                                  grdMain.Rows.Add();
+                              }
+                              DataGridViewRow oRow = grdMain.Rows[i];
+                              oRow.Cells[HTagCol].Value = "*";
+                              oRow.Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                              oRow.Cells[HMaterNumberCol].Value = oSub.HMaterNumber;
+                              if (oMater.GetInfoByID(oSub.HMaterID))
+                              {
+                                  oRow.Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                                  oRow.Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                              }
+                              oRow.Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                              oRow.Cells[HUnitNumberCol].Value = oSub.HUnitNumber;
+                              oRow.Cells[HUnitNameCol].Value = oUnit.GetInfoByID(oSub.HUnitID) ? oUnit.omodel.HName : "";
+                              oRow.Cells[HSecUnitIDCol].Value = oSub.HSecUnitID.ToString();
+                              oRow.Cells[HSecUnitNumberCol].Value = oSub.HSecUnitNumber;
+                              oRow.Cells[HSecUnitNameCol].Value = oUnit.GetInfoByID(oSub.HSecUnitID) ? oUnit.omodel.HName : "";
+                              oRow.Cells[HColorCol].Value = oSub.HColor;
+                              oRow.Cells[HDisposeCol].Value = oSub.HDispose;
+                              oRow.Cells[HQtyCol].Value = oSub.HQty.ToString();
+                              oRow.Cells[HSecUnitRateCol].Value = oSub.HSecUnitRate.ToString();
+                              oRow.Cells[HSecQtyCol].Value = oSub.HSecQty.ToString();
+                              oRow.Cells[HOtherQtyCol].Value = oSub.HOtherQty.ToString();
+                              oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                              oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                              oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                              oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                              oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                              oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty.ToString();
+                              oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney.ToString();
+                              i++;
+                          }
+                          Xt_BaseBillFun.SetSumGrid(oSumGrid);
+                          Sub_OperStatus();
+                      }
                       private bool Sub_AllowSave()
                       {
 
@@ -1186,6 +1278,17 @@ namespace CRM
                   Report.FieldByName("部门").AsString = txtHEmpID.Text;
                   Report.FieldByName("表头备注").AsString = txtHRemark.Text;
               }
+              /// <summary>
+              /// 设置打印模板
+              /// </summary>
+              private void Sub_SetReport(string sOpenTmp)
+              {
+                  Report = new grproLib.GridppReport();
+                  Report.LoadFromFile(sOpenTmp);
+                  Report.BeforePostRecord += ReportBeforePostRecord;
+                  Report.FetchRecord += ReportFetchRecordByDataTable;
+              }
+
               private void ReportFetchRecordByDataTable()
               {
                   // 18 is passed with the main and hidden print grids to fill the report records.

@@ -42,7 +42,7 @@ namespace Pub_Class
         /// <summary>Lays the sums grid out like the main grid and fills it.</summary>
         public void SetGridsum()
         {
-            if (ogrdMain == null || oGridsum == null || Changelock) return;
+            if (ogrdMain == null || oGridsum == null || Changelock || ogrdMain.ColumnCount == 0) return;
             oGridsum.ColumnHeadersVisible = false;
             oGridsum.AllowUserToAddRows = false;
             oGridsum.ReadOnly = true;
@@ -99,7 +99,7 @@ namespace Pub_Class
 
         public void SetGridsum()
         {
-            if (ogrdMain == null || oGridsum == null) return;
+            if (ogrdMain == null || oGridsum == null || ogrdMain.ColumnCount == 0) return;
             oGridsum.ColumnHeadersVisible = false;
             oGridsum.AllowUserToAddRows = false;
             oGridsum.ReadOnly = true;

@@ -33,7 +33,7 @@ namespace Pub_Class
             Xz_Bill_Edit, Xz_Bill_List, billAdd, billAdding, billBrow, billEdit, billOperating, bmsAdd,
             bmsDoQuit, bmsModify, bmsNormal, bmsSaveOther, bsAdd, bsEdit, bsModify, bsNone, bsSave, bsView, eAdd,
             eBrowser, enumAdd, enumShow, enumUpdate, iAddStatus, iAppend, iBrow, iModiStauts, iModify,
-            iShowStatus, sbsAdd, sbsBrowser, sbsEdit, 单据修改, 单据新增, 审核修改, 新增, 选单生成,
+            iShowStatus, sbsAdd, sbsBrowser, 单据修改, 单据新增, 审核修改, 新增, 选单生成,
             查看 = eBrowser,
             billView = eBrowser,
             Editing = billOperating,
@@ -42,6 +42,7 @@ namespace Pub_Class
             反审 = billOperating,
             客户下单选择 = sbsBrowser,
             浏览 = NotCommit,
+            sbsEdit = NotCommit,
             Null = ModifyByList,
             View = Bill_Show,
         }
