@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Pub_Class;
 using Xunit;
@@ -65,7 +66,7 @@ namespace CRM.Tests
                 Assert.Equal("陈经理", Get<TextBox>(form, "txtHLinkManID").Text);
                 Assert.Equal("设备异响", Get<TextBox>(form, "txtHProblem").Text);
                 var grid = Get<DataGridView>(form, "grdMain");
-                Assert.Equal(2, grid.RowCount);
+                Assert.Equal(2, grid.Rows.Cast<DataGridViewRow>().Count(r => r.Cells[Crm_WorkNoteBill.HRemarkCol].Value != null));
                 Assert.Equal("现场调试", grid.Rows[1].Cells[Crm_WorkNoteBill.HRemarkCol].Value);
 
                 string preview = null;

@@ -99,6 +99,7 @@ namespace CRM.Tests
             var bill = new DAL.ClsXs_SeSampleBill();
             string err = "";
             Assert.True(bill.ShowBill(billNo, ref err), err);
+            Assert.Equal(new[] { 0, 1 }, bill.DetailColl.Select(l => l.HEntryID));
             using (var form = Open(new Xs_SeSampleBill { BillOld = bill, BillStatus = ClsPub.Enum_BillStatus.FmStatus_View }))
             {
                 Assert.Equal("上海华联机械有限公司", Get<TextBox>(form, "txtHCusID").Text);
@@ -225,6 +226,11 @@ namespace CRM.Tests
                 Assert.Equal("滤芯", Get<DataGridView>(form, "grdSub").Rows[1].Cells[Xs_SeProdPlanBill.HSubMaterNameCol].Value);
                 Assert.Equal("admin", Get<Label>(form, "txtHChecker").Text);
                 Assert.Equal("admin", Get<Label>(form, "txtHProdMan").Text);
+                var shown = ClsPub.Enum_BillStatus.sbsAdd;
+                int receive = -1;
+                Click(form, "sh_Click", d => { Handle(d, "timer1_Tick"); shown = ((Xs_SeSampleBill_Extend)d).BillStatus; receive = Get<ComboBox>(d, "cmbHReceiveStatus").SelectedIndex; d.Close(); });
+                Assert.Equal(ClsPub.Enum_BillStatus.浏览, shown);
+                Assert.Equal(1, receive);
             }
         }
 
@@ -288,6 +294,11 @@ namespace CRM.Tests
                 Click(form, "fz_Click");
                 Assert.StartsWith("SEORD", Get<TextBox>(form, "txtHBillNo").Text);
                 Assert.Equal("", Get<Label>(form, "txtHManager").Text);
+            }
+            using (var form = new A3_SeOrderBill { BillOld = new DAL.ClsA3_SeOrderBill(), BillStatus = ClsPub.Enum_BillStatus.查看 })
+            {
+                StandIn.Load(form);
+                Assert.Equal(new[] { "单据不存在！" }, Click(form, "timer1_Tick"));
             }
         }
 

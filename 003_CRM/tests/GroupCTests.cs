@@ -411,7 +411,10 @@ namespace CRM.Tests
         public void Service_order_needs_a_customer()
         {
             using (var form = Open<Sec_ServiceBill>("服务单"))
+            {
+                Get<TextBox>(form, "txtHLinkPhone").Text = "021-62880000";
                 Assert.Equal(new[] { "客户没有选择！" }, Run(form, "bc_Click"));
+            }
         }
 
         [Fact]
@@ -450,6 +453,7 @@ namespace CRM.Tests
             using (var form = Open<Sec_ServiceSendWorkBill>("服务派工单"))
             {
                 Pick(form, "cmdHCusID_Click");
+                Get<TextBox>(form, "txtHAddress").Text = "上海市";
                 Assert.Equal(new[] { "部门没有选择！" }, Run(form, "bc_Click"));
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Pub_Class;
 using Xunit;
@@ -78,7 +79,7 @@ namespace CRM.Tests
                 Assert.Equal("销售部", Text(form, "txtHDeptID"));
                 Assert.Equal("张三", Text(form, "txtHArtManagerID"));
                 var grid = Get<DataGridView>(form, "grdMain");
-                Assert.Equal(2, grid.RowCount);
+                Assert.Equal(2, grid.Rows.Cast<DataGridViewRow>().Count(r => r.Cells[Pro_ProjectRequestBill.HRemarkCol].Value != null));
                 Assert.Equal("第二行", grid.Rows[1].Cells[Pro_ProjectRequestBill.HRemarkCol].Value);
 
                 Assert.Empty(StandIn.Modal(() => StandIn.Click(form, "sh_Click")));
@@ -135,7 +136,7 @@ namespace CRM.Tests
                 Assert.Equal("仓库改造", Text(form, "txtHProjectName"));
                 Assert.Equal("合格", Text(form, "txtHResult"));
                 Assert.Equal("张三", Text(form, "txtHManagerID"));
-                Assert.Equal(2, Get<DataGridView>(form, "grdMain").RowCount);
+                Assert.Equal(2, Get<DataGridView>(form, "grdMain").Rows.Cast<DataGridViewRow>().Count(r => r.Cells[Pro_ProjectCheckBill.HRemarkCol].Value != null));
 
                 Assert.Empty(StandIn.Modal(() => StandIn.Click(form, "sh_Click")));
                 Assert.Equal(new[] { "此单据已经被审核，不允许修改" }, StandIn.Modal(() => StandIn.Click(form, "xg_Click")));

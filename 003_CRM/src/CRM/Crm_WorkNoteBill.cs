@@ -1119,9 +1119,10 @@ namespace CRM
             txtHUpDateDate.Text = m.HUpDateDate;
             oSumGrid.Changelock = true;
             initGrid();
+            int n = 0;
             foreach (Model.ClsCrm_WorkNoteBillSub oSub in BillOld.DetailColl)
             {
-                int i = grdMain.Rows.Add();
+                int i = n++; if (i >= grdMain.RowCount - 1) grdMain.Rows.Add();
                 grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
                 grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
                 grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;

@@ -827,9 +827,10 @@ namespace CRM
             txtHUpDater.Text = BillOld.omodel.HUpDater;
             txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
             oSumGrid.Changelock = true;
+            int n = 0;
             foreach (ClsPro_ProjectRequestBillSub oSub in BillOld.DetailColl)
             {
-                int i = grdMain.Rows.Add();
+                int i = n++; if (i >= grdMain.RowCount - 1) grdMain.Rows.Add();
                 grdMain.Rows[i].Cells[HSnoCol].Value = i + 1;
                 grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
                 grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;

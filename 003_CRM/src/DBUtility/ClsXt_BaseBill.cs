@@ -132,11 +132,12 @@ namespace DBUtility
                     if (list == null) continue;
                     var dcols = Columns(d.Table, d.Model).Where(c => !c.Equals(KeyField, StringComparison.OrdinalIgnoreCase)).ToList();
                     int entry = 0;
+                    bool numbered = list.Cast<object>().Any(m => dcols.Any(c => c.Equals("HEntryID", StringComparison.OrdinalIgnoreCase) && Pub_Class.ClsPub.isLong(Value(m, c)) != 0));
                     foreach (object m in list)
                     {
                         entry++;
                         var dv = new List<object> { Key };
-                        dv.AddRange(dcols.Select(c => c.Equals("HEntryID", StringComparison.OrdinalIgnoreCase) && Pub_Class.ClsPub.isLong(Value(m, c)) == 0 ? entry : Value(m, c)));
+                        dv.AddRange(dcols.Select(c => c.Equals("HEntryID", StringComparison.OrdinalIgnoreCase) && !numbered ? entry : Value(m, c)));
                         string dsql = "insert into " + d.Table + " (" + KeyField + "," + string.Join(",", dcols) + ") values (" + string.Join(",", Enumerable.Range(0, dv.Count).Select(i => "@p" + i)) + ")";
                         if (oCn.Execute(dsql, dv.ToArray()) < 0) throw new Exception(oCn.LastError);
                     }

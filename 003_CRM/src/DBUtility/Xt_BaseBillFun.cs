@@ -53,7 +53,8 @@ namespace DBUtility
             foreach (DataGridViewColumn c in oGrd.Columns) c.Width = 100;
         }
 
-        /// <summary>First half of a bill grid's set-up: drops the rows and sets the common look.</summary>
+        /// <summary>First half of a bill grid's set-up: drops the rows, leaves five empty lines to type into (the forms
+        /// read them, e.g. row 1, and skip them through IsNullRow) and sets the common look.</summary>
         public static void initGridFst(DataGridView oGrd, string sFormName)
         {
             GridForm.Remove(oGrd);
@@ -68,6 +69,7 @@ namespace DBUtility
                 c.SortMode = DataGridViewColumnSortMode.NotSortable;
                 c.Width = 100;
             }
+            oGrd.Rows.Add(5);
         }
 
         /// <summary>Second half: the editable columns and the summed columns (comma lists of indexes), then the saved layout.</summary>

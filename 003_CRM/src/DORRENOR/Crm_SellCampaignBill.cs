@@ -830,9 +830,10 @@ namespace DORRENOR
             txtHUpDateDate.Text = m.HUpDateDate;
             oSumGrid.Changelock = true;
             initGrid();
+            int n = 0;
             foreach (Model.ClsCrm_SellCampaignBillSub oSub in BillOld.DetailColl)
             {
-                int i = grdMain.Rows.Add();
+                int i = n++; if (i >= grdMain.RowCount - 1) grdMain.Rows.Add();
                 grdMain.Rows[i].Cells[HEntryIDCol].Value = oSub.HEntryID;
                 grdMain.Rows[i].Cells[HCusIDCol].Value = oSub.HCusID;
                 grdMain.Rows[i].Cells[HCusNameCol].Value = oCus.GetInfoByID(oSub.HCusID) ? oCus.omodel.HName : "";
