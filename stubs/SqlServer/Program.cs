@@ -38,7 +38,7 @@ sealed class Server
     }
 
     /// <summary>Opens the database's SQLite file, creating it from the schema scripts the first time.</summary>
-    public Session Open(string db, IOut output, int spid)
+    public Session Open(string db, IOut output, int spid, bool views = true)
     {
         string safe = string.Concat(db.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c));
         string path = Path.Combine(DataDir, safe + ".db");
@@ -47,13 +47,13 @@ sealed class Server
         lock (gate)
         {
             bool fresh = !File.Exists(path);
-            var session = new Session(path, db, output, spid);
+            var session = new Session(path, db, output, spid) { Server = this };
             if (fresh)
             {
                 session.Prepare(true);
                 LoadSchemas(db, session);
             }
-            return session;
+            return fresh || !views ? session : session.RestoreViews();
         }
     }
 

@@ -43,6 +43,9 @@ sealed class Session : IDisposable
     readonly Dictionary<string, string> colTypes = new(StringComparer.OrdinalIgnoreCase);
     readonly Dictionary<int, string> prepared = new();
     static readonly Dictionary<string, ProcDef> procCache = new();
+    public Server Server;
+    readonly HashSet<string> attached = new(StringComparer.OrdinalIgnoreCase);
+    bool restoring;
 
     public Session(string path, string dbName, IOut output, int spid)
     {
@@ -135,6 +138,47 @@ sealed class Session : IDisposable
             return cols.Count > 0 && Convert.ToInt32(all.ExecuteScalar()) > cols.Count ? cols : null;
         }
         catch (SqliteException) { return null; }
+    }
+
+    /// <summary>Attaches another database of the data folder (made from its schema scripts first when new) under its own name; false for this session's database.</summary>
+    public bool Attach(string db)
+    {
+        if (Server == null || db.Equals(dbName, StringComparison.OrdinalIgnoreCase)) return false;
+        if (attached.Contains(db)) return true;
+        string file;
+        using (var other = Server.Open(db, new NullOut(), Spid, false)) file = other.conn.DataSource;
+        using var q = new SqliteCommand("ATTACH $f AS \"" + db.Replace("\"", "\"\"") + "\"", conn);
+        q.Parameters.AddWithValue("$f", file);
+        q.ExecuteNonQuery();
+        attached.Add(db);
+        return true;
+    }
+
+    /// <summary>Makes again, on this connection, the saved views that read other databases (SQLite keeps those as TEMP views only).</summary>
+    public Session RestoreViews()
+    {
+        var defs = new List<string>();
+        try
+        {
+            using var q = new SqliteCommand("SELECT def FROM __views ORDER BY rowid", conn);
+            using var r = q.ExecuteReader();
+            while (r.Read()) defs.Add(r.GetString(0));
+        }
+        catch (SqliteException) { return this; }
+        restoring = true;
+        try { foreach (var d in defs) RunSchemaBatch(d, "saved view"); }
+        finally { restoring = false; }
+        return this;
+    }
+
+    void SaveView(string name, string def)
+    {
+        if (restoring) return;
+        Run("CREATE TABLE IF NOT EXISTS __views(name TEXT PRIMARY KEY COLLATE NOCASE, def TEXT)");
+        using var q = new SqliteCommand(def == null ? "DELETE FROM __views WHERE name = $n" : "INSERT OR REPLACE INTO __views(name, def) VALUES ($n, $d)", conn);
+        q.Parameters.AddWithValue("$n", name);
+        if (def != null) q.Parameters.AddWithValue("$d", def);
+        q.ExecuteNonQuery();
     }
 
     void Run(string sql)
@@ -563,6 +607,8 @@ sealed class Session : IDisposable
         string sql = rw.Rewrite(t);
         int cmd = kind switch { "INSERT" => INSERT, "UPDATE" => UPDATE, "DELETE" => DELETE, "MERGE" => INSERT, "SELECT" => SELECT, _ => 0 };
         Execute(sql, f, rw.HintTypes, cmd, true, rw.BlankNames);
+        if (rw.ViewName != null) SaveView(rw.ViewName, rw.CrossDb ? x.Text : null);
+        if (kind == "DROP" && t.Count > 2 && t[1].Is("VIEW")) SaveView(t.Last(y => y.IsName).Text, null);
         foreach (var extra in rw.Extra) Execute(extra, f, null, 0, false);
     }
 

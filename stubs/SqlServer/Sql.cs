@@ -467,6 +467,9 @@ sealed class Rewriter
     public string[] HintTypes;
     public bool[] BlankNames;
     public List<string> Extra = new();
+    /// <summary>Set when a name reached another database (db.schema.name, db..name); ViewName is the view a CREATE/ALTER VIEW makes.</summary>
+    public bool CrossDb;
+    public string ViewName;
     bool ddl;
     static readonly HashSet<string> ExprKeywords = new(StringComparer.OrdinalIgnoreCase) { "SELECT", "WHERE", "AND", "OR", "NOT", "THEN", "ELSE", "WHEN", "CASE", "LIKE", "IN", "BETWEEN", "ON", "HAVING", "RETURN", "DISTINCT", "IS", "EXISTS", "ESCAPE", "ALL", "RETURNING", "VALUES", "SET" };
 
@@ -490,10 +493,18 @@ sealed class Rewriter
                     i += 2; continue;
                 }
                 // db.schema.name or schema.name
-                if (i + 4 < t.Count && t[i + 3].IsOp(".") && t[i + 4].IsName && s.IsSchema(t[i + 2].Text)) { i += 3; continue; }
+                if (i + 4 < t.Count && t[i + 3].IsOp(".") && t[i + 4].IsName && s.IsSchema(t[i + 2].Text))
+                {
+                    if (s.Attach(x.Text)) { CrossDb = true; o.Add(new Tok(K.QWord, x.Text, x.Pos, x.EndPos)); o.Add(t[i + 1]); }
+                    i += 3; continue;
+                }
                 if (s.IsSchema(x.Text)) { i += 1; continue; }
             }
-            if (x.IsName && i + 3 < t.Count && t[i + 1].IsOp(".") && t[i + 2].IsOp(".") && t[i + 3].IsName) { i += 2; continue; }
+            if (x.IsName && i + 3 < t.Count && t[i + 1].IsOp(".") && t[i + 2].IsOp(".") && t[i + 3].IsName)
+            {
+                if (s.Attach(x.Text)) { CrossDb = true; o.Add(new Tok(K.QWord, x.Text, x.Pos, x.EndPos)); o.Add(t[i + 1]); }
+                i += 2; continue;
+            }
             if (x.Kind == K.Word && SqliteWords.Contains(x.Text) && !(x.U is "REPLACE" or "ISNULL" && i + 1 < t.Count && t[i + 1].IsOp("(")) && !(x.Is("OFFSET") && OffsetClause(t, i)))
                 x = new Tok(K.QWord, x.Text, x.Pos, x.EndPos);
             o.Add(x);
@@ -605,26 +616,29 @@ sealed class Rewriter
     static List<Tok> JoinFrom(List<Tok> t, int target, int setAt, int fromAt, int whereAt, bool upd)
     {
         string alias = t[target].Text;
-        Tok table = null, name = null;
+        List<Tok> table = null;
+        Tok name = null;
         for (int j = fromAt + 1, d = 0; j < whereAt; j++)
         {
             if (t[j].IsOp("(")) d++; else if (t[j].IsOp(")")) d--;
             if (d != 0 || !t[j].IsName || !(j == fromAt + 1 || t[j - 1].Is("JOIN") || t[j - 1].IsOp(","))) continue;
-            var a = j + 2 < whereAt && t[j + 1].Is("AS") ? t[j + 2]
-                : j + 1 < whereAt && t[j + 1].IsName && !(t[j + 1].Kind == K.Word && t[j + 1].U is "JOIN" or "INNER" or "LEFT" or "RIGHT" or "FULL" or "CROSS" or "OUTER" or "ON" or "WITH" or "WHERE") ? t[j + 1] : null;
-            if ((a ?? t[j]).Text.Equals(alias, StringComparison.OrdinalIgnoreCase)) { table = t[j]; name = a ?? t[j]; break; }
-            if (table == null && t[j].Text.Equals(alias, StringComparison.OrdinalIgnoreCase)) { table = t[j]; name = a; }
+            int k = j + 2 < whereAt && t[j + 1].IsOp(".") && t[j + 2].IsName ? j + 3 : j + 1;
+            var a = k + 1 < whereAt && t[k].Is("AS") ? t[k + 1]
+                : k < whereAt && t[k].IsName && !(t[k].Kind == K.Word && t[k].U is "JOIN" or "INNER" or "LEFT" or "RIGHT" or "FULL" or "CROSS" or "OUTER" or "ON" or "WITH" or "WHERE") ? t[k] : null;
+            if ((a ?? t[k - 1]).Text.Equals(alias, StringComparison.OrdinalIgnoreCase)) { table = t.GetRange(j, k - j); name = a ?? t[k - 1]; break; }
+            if (table == null && t[k - 1].Text.Equals(alias, StringComparison.OrdinalIgnoreCase)) { table = t.GetRange(j, k - j); name = a; }
         }
         var src = t.GetRange(fromAt + 1, whereAt - fromAt - 1);
         if (table == null)
         {
             if (upd) return null;
-            table = name = t[target];
-            src = new List<Tok> { table, O(",") }.Concat(src).ToList();
+            name = t[target];
+            table = new List<Tok> { name };
+            src = new List<Tok> { name, O(",") }.Concat(src).ToList();
         }
         var rest = t.Skip(whereAt).ToList();
         if (!upd)
-            return new List<Tok> { t[0], W("FROM"), table }.Concat(t.GetRange(target + 1, fromAt - target - 1))
+            return new List<Tok> { t[0], W("FROM") }.Concat(table).Concat(t.GetRange(target + 1, fromAt - target - 1))
                 .Concat(new[] { W("WHERE"), W("rowid"), W("IN"), O("("), W("SELECT"), name, O("."), W("rowid"), W("FROM") }).Concat(src).Concat(rest).Append(O(")")).ToList();
         int setEnd = fromAt;
         for (int j = setAt + 1, d = 0; j < fromAt; j++)
@@ -647,7 +661,7 @@ sealed class Rewriter
             if (item[op].Text != "=") vals.Add(O(")"));
             vals.Add(W("AS")); vals.Add(W("__v" + n));
         }
-        return new List<Tok> { t[0], table, W("AS"), W("__u"), t[setAt] }.Concat(sets).Concat(t.GetRange(setEnd, fromAt - setEnd))
+        return new List<Tok> { t[0] }.Concat(table).Concat(new[] { W("AS"), W("__u"), t[setAt] }).Concat(sets).Concat(t.GetRange(setEnd, fromAt - setEnd))
             .Concat(new[] { W("FROM"), O("(") }).Concat(vals).Append(W("FROM")).Concat(src).Concat(rest)
             .Concat(new[] { O(")"), W("AS"), W("__j"), W("WHERE"), W("__u"), O("."), W("rowid"), O("="), W("__j"), O("."), W("__rid") }).ToList();
     }
@@ -1133,6 +1147,9 @@ sealed class Rewriter
         var name = t[v + 1];
         string cols = t[v + 2].IsOp("(") ? Lexer.Render(t.GetRange(v + 2, Lexer.Match(t, v + 2) - v - 1)) : "";
         var body = Transform(t, asAt + 1, t.Count, true);
+        ViewName = name.Text;
+        // SQLite keeps a view that reads another database only as a TEMP view; the session saves it and makes it again on every connection.
+        if (CrossDb) return $"DROP VIEW IF EXISTS temp.{name}; CREATE TEMP VIEW {name}{cols} AS " + Lexer.Render(Concat(body));
         return (t[0].Is("ALTER") || t[1].Is("OR") ? $"DROP VIEW IF EXISTS {name}; " : "") + $"CREATE VIEW {name}{cols} AS " + Lexer.Render(Concat(body));
     }
 }
