@@ -368,6 +368,16 @@ namespace CRM.Tests
                 Assert.Equal("已收款", Get<Label>(form, "txtHAccManagerNote").Text);
                 Assert.Equal("admin", Get<Label>(form, "txtHLstManager").Text);
             }
+            long id = ClsPub.CreateBillID("3003", ref err);
+            Cn.Execute("insert into Sec_ServiceSendWorkBillMain (HInterID, HBillNo, HCusID, HDeptID) values (@p0, @p1, 1, 2)", id, "PG" + id);
+            Cn.Execute("insert into Sec_ServiceSendWorkBillSub (HInterID, HEntryID, HMaterID, HUnitID, HWHID, HQty, HPrice, HMoney) values (@p0, 1, 2, 1, 2, 3, 10, 30)", id);
+            using (var form = Open(new A3_SellOutBill()))
+            {
+                StandIn.Call(form, "FillSelectData", new List<DBUtility.BillSelect> { new DBUtility.BillSelect { BillMainID = id, BillSubID = 1, BillType = "3003" } });
+                Assert.Equal("上海华联机械有限公司", Get<TextBox>(form, "txtFSupplyID").Text);
+                var line = Get<DataGridView>(form, "grdMain").Rows[0];
+                Assert.Equal(new object[] { "2.01", "滤芯", 3.0, "PG" + id }, new[] { line.Cells[A3_SellOutBill.FItemNumberCol].Value, line.Cells[A3_SellOutBill.FItemNameCol].Value, line.Cells[A3_SellOutBill.FAuxQtyCol].Value, line.Cells[A3_SellOutBill.FSourceBillNoCol].Value });
+            }
         }
 
         [Fact]
