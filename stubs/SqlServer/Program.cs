@@ -212,6 +212,7 @@ static class Functions
         c.CreateFunction("tleft", (object a, object n) => N(a) is object o ? Conv.ToStr(o)[..Math.Clamp((int)Conv.ToLong(n), 0, Conv.ToStr(o).Length)] : null, true);
         c.CreateFunction("tright", (object a, object n) => N(a) is object o ? Conv.ToStr(o)[^Math.Clamp((int)Conv.ToLong(n), 0, Conv.ToStr(o).Length)..] : null, true);
         c.CreateFunction("concat", (object[] args) => string.Concat(args.Select(a => N(a) is string s && Conv.IsCanonicalDate(s) ? Conv.DateAsText(Conv.ToDate(s).Value) : Conv.ToStr(N(a)))), true);
+        c.CreateFunction("tblank", (object v) => N(v) switch { null => null, long l => l == 0 ? 1L : 0L, double d => d == 0 ? 1L : 0L, string s => s.TrimEnd(' ').Length == 0 ? 1L : 0L, byte[] b => b.Length == 0 ? 1L : 0L, _ => (object)0L }, true);
         c.CreateFunction("ceiling", (object v) => N(v) is object o ? (object)Math.Ceiling(Conv.ToDouble(o)) : null, true);
         c.CreateFunction("floor", (object v) => N(v) is object o ? (object)Math.Floor(Conv.ToDouble(o)) : null, true);
         c.CreateFunction("year", (object v) => Conv.ToDate(N(v)) is DateTime d ? d.Year : (object)null, true);

@@ -566,7 +566,28 @@ sealed class Rewriter
         }
         if (k == "UPDATE" || k == "DELETE") t = AliasFrom(t);
         var o = Transform(t, 0, t.Count, true);
-        return Lexer.Render(Concat(o));
+        return Lexer.Render(Blank(Concat(o)));
+    }
+
+    /// <summary>"x = ''" and "x <> ''" as SQL Server compares them: '' is 0 next to a number and trailing blanks do not count (tblank).</summary>
+    static List<Tok> Blank(List<Tok> o)
+    {
+        for (int p = o.Count - 1; p >= 2; p--)
+        {
+            if (o[p].Kind != K.Str || o[p].Text.Trim(' ') != "" || !(o[p - 1].IsOp("=") || o[p - 1].IsOp("<>") || o[p - 1].IsOp("!="))) continue;
+            int end = p + 2 < o.Count && o[p + 1].Is("COLLATE") ? p + 2 : p, start = OperandStart(o, p - 2);
+            var next = end + 1 < o.Count ? o[end + 1] : null;
+            if (!(next == null || next.Kind == K.Op && next.Text is ")" or "," or ";" || next.Kind == K.Word && next.U is "AND" or "OR" or "THEN" or "ORDER" or "GROUP" or "HAVING" or "UNION" or "EXCEPT" or "INTERSECT" or "ELSE" or "END" or "WHEN" or "LIMIT" or "RETURNING")) continue;
+            var prev = start > 0 ? o[start - 1] : null;
+            if (!(prev == null || prev.IsOp("(") || prev.Kind == K.Word && prev.U is "WHERE" or "AND" or "OR" or "NOT" or "ON" or "WHEN" or "HAVING")) continue;
+            var r = new List<Tok> { W("tblank"), O("(") };
+            r.AddRange(o.GetRange(start, p - 1 - start));
+            r.AddRange(new[] { O(")"), O("="), new Tok(K.Num, o[p - 1].IsOp("=") ? "1" : "0") });
+            o.RemoveRange(start, end + 1 - start);
+            o.InsertRange(start, r);
+            p = start;
+        }
+        return o;
     }
 
     /// <summary>UPDATE a SET a.x = ... FROM T AS a WHERE ... and DELETE FROM a FROM T AS a WHERE ... (one table) become SQLite's UPDATE/DELETE on "T AS a".</summary>
@@ -1149,7 +1170,7 @@ sealed class Rewriter
         var body = Transform(t, asAt + 1, t.Count, true);
         ViewName = name.Text;
         // SQLite keeps a view that reads another database only as a TEMP view; the session saves it and makes it again on every connection.
-        if (CrossDb) return $"DROP VIEW IF EXISTS temp.{name}; CREATE TEMP VIEW {name}{cols} AS " + Lexer.Render(Concat(body));
-        return (t[0].Is("ALTER") || t[1].Is("OR") ? $"DROP VIEW IF EXISTS {name}; " : "") + $"CREATE VIEW {name}{cols} AS " + Lexer.Render(Concat(body));
+        if (CrossDb) return $"DROP VIEW IF EXISTS temp.{name}; CREATE TEMP VIEW {name}{cols} AS " + Lexer.Render(Blank(Concat(body)));
+        return (t[0].Is("ALTER") || t[1].Is("OR") ? $"DROP VIEW IF EXISTS {name}; " : "") + $"CREATE VIEW {name}{cols} AS " + Lexer.Render(Blank(Concat(body)));
     }
 }
