@@ -21,7 +21,7 @@ export SQL_PORT
 # The program's settings, as the tests read them, point at the stand-in's port.
 sed -i -E "s/Data Source=127\.0\.0\.1(,[0-9]+)?;/Data Source=127.0.0.1,$SQL_PORT;/" 003_CRM/tests/bin/Debug/net48/CRM.Tests.dll.config
 status=0
-dotnet test CRM.sln --no-build -nologo 2>&1 | tee "$DATA/test.log" || status=$?
+dotnet test CRM.sln --no-build -nologo --blame-hang-timeout 10m 2>&1 | tee "$DATA/test.log" || status=$?
 grep -hoE 'Failed: +[0-9]+, Passed: +[0-9]+' "$DATA/test.log" | awk '{f+=$2; p+=$4} END {printf "%d passed, %d failed\n", p, f}'
 if [ $status -ne 0 ]; then echo "--- stand-in log ---"; tail -n 50 "$DATA/server.log"; fi
 exit $status
