@@ -181,14 +181,14 @@ FROM Xs_SeQuotationBillMain m JOIN Xs_SeQuotationBillSub s ON s.HInterID = m.HIn
     LEFT JOIN A3_Customer c ON c.HNumber = m.HCusNumber LEFT JOIN A3_Material t ON t.HNumber = s.HMaterNumber
 GO
 CREATE VIEW h_v_Xs_SeProdPlanBillTitleList AS
-SELECT m.HInterID AS hmainid, s.HEntryID AS hsubid, m.HBillNo AS [单据号], m.HDate AS [日期], m.HCusNumber AS [客户代码], isnull(c.HName, '') AS [客户名称],
+SELECT m.HInterID AS hmainid, s.HEntryID AS hsubid, m.HBillNo AS [单据号], m.HDate AS [日期], isnull(c.HNumber, '') AS [客户代码], isnull(c.HName, '') AS [客户名称],
     s.HMaterID, s.HMaterNumber AS [物料代码], isnull(t.HName, '') AS [物料名称], s.HType AS [类型], s.HQty AS [长度规格], s.HSecQty AS [数量], s.HOtherQty AS [总数],
     s.HSourceBillNo AS [源单单号], isnull(x.HItemID, 0) AS HCheckerID, m.HChecker AS [审核人],
     CASE WHEN x.HItemID IS NULL THEN '' WHEN x.HStatus = 99 THEN N'已终审' WHEN x.HStatus = 2 THEN N'业务经理' WHEN x.HStatus = 3 THEN N'财务'
         WHEN x.HStatus = 4 THEN N'总经理' ELSE N'生管' END AS [待审核],
     isnull(x.HBacker, '') AS [退回人]
 FROM Xs_SeProdPlanBillMain m JOIN Xs_SeProdPlanBillSub s ON s.HInterID = m.HInterID
-    LEFT JOIN A3_Customer c ON c.HNumber = m.HCusNumber LEFT JOIN A3_Material t ON t.HNumber = s.HMaterNumber
+    LEFT JOIN A3_Customer c ON c.HItemID = m.HCusID LEFT JOIN A3_Material t ON t.HNumber = s.HMaterNumber
     LEFT JOIN Xs_SeSampleBill_Extend x ON x.HBillNo = m.HBillNo
 GO
 CREATE VIEW h_v_A3_SeOrderBillMain AS

@@ -94,12 +94,20 @@ namespace CRM.Tests
             {
                 billNo = Get<TextBox>(form, "txtHBillNo").Text;
                 Assert.Equal(new[] { "联系人没有选择！" }, Fill(form, order, false));
-                Assert.Equal(new[] { "单据存盘完毕!单据号:" + billNo }, Fill(form, order, true));
+                Assert.Equal(new[] { "单据存盘完毕!单据号:" + billNo }, Fill(form, order, true, grid =>
+                {
+                    Assert.True(StandIn.Type(grid, 0, Xs_SeSampleBill.HQtyCol, "3"));
+                    Assert.True(StandIn.Type(grid, 1, Xs_SeSampleBill.HRemarkCol, "加急"));
+                    Assert.False(StandIn.Type(grid, 1, Xs_SeSampleBill.HMaterNameCol, "x"));
+                    StandIn.Press(grid, 2, Xs_SeSampleBill.HMaterNumberCol, Keys.F7, PickFirst);
+                }));
             }
             var bill = new DAL.ClsXs_SeSampleBill();
             string err = "";
             Assert.True(bill.ShowBill(billNo, ref err), err);
-            Assert.Equal(new[] { 0, 1 }, bill.DetailColl.Select(l => l.HEntryID));
+            Assert.Equal(new[] { 0, 1, 2 }, bill.DetailColl.Select(l => l.HEntryID));
+            Assert.Equal(new[] { 3d, 5, 1 }, bill.DetailColl.Select(l => l.HQty));
+            Assert.Equal("加急", bill.DetailColl[1].HRemark);
             using (var form = Open(new Xs_SeSampleBill { BillOld = bill, BillStatus = ClsPub.Enum_BillStatus.FmStatus_View }))
             {
                 Assert.Equal("上海华联机械有限公司", Get<TextBox>(form, "txtHCusID").Text);
@@ -107,10 +115,12 @@ namespace CRM.Tests
                 var grid = Get<DataGridView>(form, "grdMain");
                 Assert.Equal("空压机", grid.Rows[0].Cells[Xs_SeSampleBill.HMaterNameCol].Value);
                 Assert.Equal("滤芯", grid.Rows[1].Cells[Xs_SeSampleBill.HMaterNameCol].Value);
+                Assert.Equal("空压机", grid.Rows[2].Cells[Xs_SeSampleBill.HMaterNameCol].Value);
                 Assert.Equal(order, grid.Rows[1].Cells[Xs_SeSampleBill.HSourceBillNoCol].Value);
                 Assert.Empty(Click(form, "sh_Click"));
                 Assert.Equal("admin", Get<Label>(form, "txtHChecker").Text);
                 Assert.Equal(new[] { "此单据已经被审核，不允许修改" }, Click(form, "xg_Click"));
+                Assert.False(StandIn.Type(grid, 0, Xs_SeSampleBill.HQtyCol, "9"));
             }
         }
 
@@ -195,6 +205,7 @@ namespace CRM.Tests
             {
                 Assert.Equal(4, Rows(list).Rows.Count);
                 Assert.Equal("", Cell(list, 0, "待审核"));
+                Assert.Equal("01|上海华联机械有限公司", Cell(list, 0, "客户代码") + "|" + Cell(list, 0, "客户名称"));
                 Select(list, 0);
                 string shown = null;
                 Click(list, "dj_Click", d => { StandIn.Click(d, "timer1_Tick"); shown = Get<TextBox>(d, "txtHBillNo").Text + "|" + Get<Label>(d, "txtHMaker").Text; d.Close(); });
@@ -206,7 +217,7 @@ namespace CRM.Tests
                 {
                     Assert.Equal(ClsPub.Enum_BillStatus.新增, sheet.BillStatus);
                     StandIn.Click(sheet, "timer1_Tick");
-                    Assert.Equal(billNo, Get<TextBox>(sheet, "txtHBillNo").Text);
+                    Assert.Equal(billNo + "|01", Get<TextBox>(sheet, "txtHBillNo").Text + "|" + Get<TextBox>(sheet, "txtHCusNumber").Text);
                     Assert.Equal(new[] { "收款状态没有选择！" }, Click(sheet, "bc_Click"));
                     Get<ComboBox>(sheet, "cmbHReceiveStatus").SelectedIndex = 1;
                     Assert.Equal(new[] { "单据存盘完毕!单据号:" + billNo }, Click(sheet, "bc_Click"));
@@ -450,7 +461,7 @@ namespace CRM.Tests
         }
 
         /// <summary>Fills the sample bill from the order through its own pickers and saves it.</summary>
-        static List<string> Fill(Xs_SeSampleBill form, string order, bool withLinkMan)
+        static List<string> Fill(Xs_SeSampleBill form, string order, bool withLinkMan, Action<DataGridView> typeLines = null)
         {
             Get<ComboBox>(form, "cmbSourceBillType").Text = "销售订单";
             Click(form, "cmdSourceBillNo_Click", PickBill(order));
@@ -459,6 +470,7 @@ namespace CRM.Tests
             Click(form, "cmdHManager_Click", PickFirst);
             Click(form, "cmdHCusID_Click", PickFirst);
             if (withLinkMan) Click(form, "cmdHLinkManID_Click", PickFirst);
+            typeLines?.Invoke(Get<DataGridView>(form, "grdMain"));
             return Click(form, "bc_Click");
         }
     }

@@ -286,12 +286,15 @@ namespace CRM.Tests
                 StandIn.Modal(() => StandIn.Click(form, "cmdHEmpID_Click"), PickFirst);
                 StandIn.Modal(() => StandIn.Click(form, "cmdHDeptID_Click"), PickFirst);
                 Get<TextBox>(form, "txtHName").Text = "新品推广";
-                TwoLines(form, DORRENOR.Crm_SellCampaignBill.HNoteCol, "产品演示", "上门拜访");
                 var grid = Get<DataGridView>(form, "grdMain");
+                StandIn.Click(form, "AddRow_Click");
+                StandIn.Click(form, "AddRow_Click");
+                string[] notes = { "产品演示", "上门拜访" }, customers = { "上海华联", "广州南方" }, workers = { "张三", "李四" };
                 for (int i = 0; i < 2; i++)
                 {
-                    grid.Rows[i].Cells[DORRENOR.Crm_SellCampaignBill.HCusIDCol].Value = (i + 1).ToString();
-                    grid.Rows[i].Cells[DORRENOR.Crm_SellCampaignBill.HEmpIDCol].Value = (i + 1).ToString();
+                    Assert.True(StandIn.Type(grid, i, DORRENOR.Crm_SellCampaignBill.HNoteCol, notes[i]));
+                    StandIn.Press(grid, i, DORRENOR.Crm_SellCampaignBill.HCusNameCol, Keys.F7, Filter(customers[i]));
+                    StandIn.Press(grid, i, DORRENOR.Crm_SellCampaignBill.HEmpNameCol, Keys.F7, Filter(workers[i]));
                 }
                 billNo = Save(form);
             }
@@ -304,6 +307,7 @@ namespace CRM.Tests
                 AssertLines(form, DORRENOR.Crm_SellCampaignBill.HEmpNameCol, "张三", "李四");
                 Assert.Empty(StandIn.Modal(() => StandIn.Click(form, "sh_Click")));
                 Assert.Equal(new[] { "此单据已经被审核，不允许修改" }, StandIn.Modal(() => StandIn.Click(form, "xg_Click")));
+                Assert.False(StandIn.Type(Get<DataGridView>(form, "grdMain"), 0, DORRENOR.Crm_SellCampaignBill.HNoteCol, "x"));
             }
         }
 

@@ -425,7 +425,8 @@ namespace CRM.Tests
             {
                 billNo = Text(form, "txtHBillNo");
                 StandIn.Call(form, "FillSelectData", MoveStockLines());
-                AddRow(form, "grdMainSec").Rows[0].Cells[Sec_ServiceSendWorkBill.SecHEmpIDCol].Value = "1";
+                Assert.True(StandIn.Type(Get<DataGridView>(form, "grdMain"), 0, Sec_ServiceSendWorkBill.HRemarkCol, "带滤芯"));
+                StandIn.Press(AddRow(form, "grdMainSec"), 0, Sec_ServiceSendWorkBill.SecHEmpNumberCol, Keys.F7, PickFirst);
                 Get<TextBox>(form, "txtHAddress").Text = "上海市";
                 Assert.Equal(new[] { Saved(form) }, Run(form, "bc_Click"));
             }
@@ -440,6 +441,7 @@ namespace CRM.Tests
                 var grid = Get<DataGridView>(form, "grdMain");
                 Assert.Equal("KY-100", grid.Rows[1].Cells[Sec_ServiceSendWorkBill.HMaterModelCol].Value);
                 Assert.Equal("配件仓", grid.Rows[0].Cells[Sec_ServiceSendWorkBill.HWHNameCol].Value);
+                Assert.Equal("带滤芯", grid.Rows[0].Cells[Sec_ServiceSendWorkBill.HRemarkCol].Value);
                 Assert.Equal("张三", Get<DataGridView>(form, "grdMainSec").Rows[0].Cells[Sec_ServiceSendWorkBill.SecHEmpNameCol].Value);
                 Run(form, "sh_Click");
                 Run(form, "gb_Click");

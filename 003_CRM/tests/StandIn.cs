@@ -80,6 +80,28 @@ namespace CRM.Tests
             return messages;
         }
 
+        /// <summary>
+        /// Types text into a line cell as the user does: the cell made current, its editor opened,
+        /// the text entered and the edit ended. False when the grid refuses the edit.
+        /// </summary>
+        public static bool Type(DataGridView grid, int row, int col, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[col];
+            if (!grid.BeginEdit(true)) return false;
+            grid.EditingControl.Text = text;
+            return grid.EndEdit();
+        }
+
+        /// <summary>Presses a key (F7: the column's picker) in a line cell's editor; the dialogs it opens go to onDialog.</summary>
+        public static List<string> Press(DataGridView grid, int row, int col, Keys key, Action<Form> onDialog)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[col];
+            Assert.True(grid.BeginEdit(true));
+            var messages = Modal(() => Call(grid.EditingControl, "OnKeyDown", new KeyEventArgs(key)), onDialog);
+            grid.EndEdit();
+            return messages;
+        }
+
         /// <summary>Calls a form's event handler (e.g. a toolbar button's bc_Click) as its click would.</summary>
         public static void Click(Form form, string handler) => Call(form, handler, form, EventArgs.Empty);
     }

@@ -54,12 +54,14 @@ namespace DBUtility
         }
 
         /// <summary>First half of a bill grid's set-up: drops the rows, leaves five empty lines to type into (the forms
-        /// read them, e.g. row 1, and skip them through IsNullRow) and sets the common look.</summary>
+        /// read them, e.g. row 1, and skip them through IsNullRow), leaves the grid editable (the forms' CellBeginEdit locks
+        /// cells outside EditCols and in browse state) and sets the common look.</summary>
         public static void initGridFst(DataGridView oGrd, string sFormName)
         {
             GridForm.Remove(oGrd);
             GridForm.Add(oGrd, sFormName);
             oGrd.Rows.Clear();
+            oGrd.ReadOnly = false;
             oGrd.AllowUserToAddRows = false;
             oGrd.AllowUserToDeleteRows = false;
             oGrd.SelectionMode = DataGridViewSelectionMode.CellSelect;
