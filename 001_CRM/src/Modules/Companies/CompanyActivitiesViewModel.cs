@@ -42,7 +42,12 @@ namespace CRM.Modules.Companies {
                 if (DataHasPendingUpdates) {
                     // Asynchronous load: the callback clears the pending flag and raises the
                     // change so the binding reads again and takes the else branch.
+                    var requestedCompany = selectedCompany;
                     ActivityRepository.GetActivitiesByCompany(selectedCompany, items => {
+                        if (requestedCompany != selectedCompany) {
+                            RaisePropertyChanged("SelectedCompanyAppointments");
+                            return;
+                        }
                         DataHasPendingUpdates = false;
                         selectedCompanyActivities = items;
 
@@ -58,8 +63,8 @@ namespace CRM.Modules.Companies {
                 }
                 else {
                     // Each activity becomes a zero-length appointment at its due date; an activity
-                    // with a null DueDate throws here.
-                    return new ObservableCollection<Appointment>(selectedCompanyActivities.Select(activity => new Appointment {
+                    // with a null DueDate is skipped.
+                    return new ObservableCollection<Appointment>(selectedCompanyActivities.Where(activity => activity.DueDate.HasValue).Select(activity => new Appointment {
                         Start = activity.DueDate.Value,
                         End = activity.DueDate.Value,
                         Subject = activity.Description
