@@ -621,9 +621,8 @@ namespace CRM
         /// </summary>
         public void Sub_OperStatus()
         {
-            // Maps the bill state to toolbar buttons, header lock and grid edit flag. In browse,
-            // the review, close and cancel buttons are left as they were. Add and edit turn them
-            // off.
+            // Maps the bill state to toolbar buttons, header lock and grid edit flag. Browse turns
+            // the review, close and cancel buttons on; add and edit turn them off.
             switch (BillStatus)
             {
                 case ClsPub.Enum_BillStatus.eBrowser:
@@ -641,6 +640,12 @@ namespace CRM
                     mz.Enabled = true;
                     tc.Enabled = true;
                     fz.Enabled = true;
+                    sh.Enabled = true;
+                    qsh.Enabled = true;
+                    gb.Enabled = true;
+                    hf.Enabled = true;
+                    zf.Enabled = true;
+                    zc.Enabled = true;
                     Sub_LrtextStatus(false);
                     grdStatus = false;
                     break;
@@ -838,7 +843,7 @@ namespace CRM
                 grdMain.Rows[lngRow].Cells[HRemarkCol].Value = oSub.HRemark.Trim();
 
                 grdMain.Rows[lngRow].Cells[HPriceCol].Value = oSub.HPrice.ToString();
-                grdMain.Rows[lngRow].Cells[HTaxPriceCol].Value = oSub.HTaxRate.ToString();
+                grdMain.Rows[lngRow].Cells[HTaxPriceCol].Value = (oSub.HPrice * (1 + oSub.HTaxRate / 100)).ToString();
                 grdMain.Rows[lngRow].Cells[HQtyCol].Value = oSub.HQty.ToString();
 
                 grdMain.Rows[lngRow].Cells[HTaxRateCol].Value = oSub.HTaxRate.ToString();
