@@ -730,6 +730,12 @@ namespace CRM
                     this.fq.Enabled = false;
                     this.tc.Enabled = true;
                     this.fz.Enabled = true;
+                    this.sh.Enabled = true;
+                    this.qsh.Enabled = true;
+                    this.gb.Enabled = true;
+                    this.hf.Enabled = true;
+                    this.zf.Enabled = true;
+                    this.zc.Enabled = true;
                     //TextEnable
                     Sub_LrtextStatus(false);
                     grdStatus = false;
