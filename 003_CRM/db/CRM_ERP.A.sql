@@ -219,6 +219,8 @@ INSERT INTO Gy_UserRight (HUserName, HRightName) VALUES (N'admin', N'A3_SeOrderB
 GO
 INSERT INTO Gy_UserRight (HUserName, HRightName) VALUES (N'admin', N'A3_SellOutBill_CheckExtend_Check')
 GO
+INSERT INTO Gy_UserRight (HUserName, HRightName) VALUES (N'admin', N'A3_SellOutBill_CheckExtend_Edit')
+GO
 INSERT INTO Gy_UserRight (HUserName, HRightName) VALUES (N'admin', N'A3_SellOutBill_CheckExtend_Close')
 GO
 INSERT INTO Gy_UserRight (HUserName, HRightName) VALUES (N'admin', N'A3_SellOutBill_CheckExtend_Delete')
@@ -234,6 +236,8 @@ GO
 INSERT INTO Gy_UserRight (HUserName, HRightName) VALUES (N'admin', N'Xs_SeQuotationBill_Check')
 GO
 INSERT INTO Gy_UserRight (HUserName, HRightName) VALUES (N'admin', N'Xs_SeSampleBill_Extend_Check')
+GO
+INSERT INTO Gy_UserRight (HUserName, HRightName) VALUES (N'admin', N'Xs_SeSampleBill_Extend_Edit')
 GO
 INSERT INTO Gy_UserRight (HUserName, HRightName) VALUES (N'admin', N'Xs_SeSampleBill_Extend_Close')
 GO

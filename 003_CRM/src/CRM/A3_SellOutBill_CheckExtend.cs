@@ -74,6 +74,8 @@ namespace CRM
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            { return; }
             this.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.billOperating;
             this.Sub_OperStatus();
             this.txtHUpDater.Text = Pub_Class.ClsPub.CurUserName;
@@ -84,6 +86,8 @@ namespace CRM
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            { return; }
             if ((MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK))
             {
                 // Deletion is by the loaded record's HItemID; on failure the form is left
@@ -94,6 +98,7 @@ namespace CRM
                     MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                this.BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // After deletion the form tries the next sheet, then the previous one, and clears
                 // if neither exists; HItemID 0 means nothing was loaded.
@@ -188,6 +193,7 @@ namespace CRM
             BillStatus = Pub_Class.ClsPub.Enum_BillStatus.billOperating;
             if (BillOld.GetPrevousBill(ref Pub_Class.ClsPub.sExeReturnInfo, this.txtHBillNo.Text))
             {
+                this.SeBillNo = BillOld.omodel.HBillNo;
                 this.Sub_ShowBill();
             }
         }
@@ -199,6 +205,7 @@ namespace CRM
             BillStatus = Pub_Class.ClsPub.Enum_BillStatus.billOperating;
             if (BillOld.GetNextBill(ref Pub_Class.ClsPub.sExeReturnInfo, this.txtHBillNo.Text))
             {
+                this.SeBillNo = BillOld.omodel.HBillNo;
                 this.Sub_ShowBill();
             }
         }
@@ -211,6 +218,7 @@ namespace CRM
             BillOld = new DAL.ClsA3_SellOutBill_CheckExtend_Ctl();
             if (BillOld.GetLastBill(ref Pub_Class.ClsPub.sExeReturnInfo))
             {
+                this.SeBillNo = BillOld.omodel.HBillNo;
                 this.Sub_ShowBill();
             }
         }
@@ -223,6 +231,8 @@ namespace CRM
         /// </summary>
         private void Sub_CheckBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
+            { return; }
             DateTime dCheckDate;
             string sCheckNote;
             string gHDateBack;
@@ -277,8 +287,8 @@ namespace CRM
         /// </summary>
         private void Sub_AbandonCheck()
         {
-            // Undoing approval, restoring and voiding check the matching right through
-            // Security_Log before acting; approving and returning are not checked here.
+            // Approving, undoing approval, returning, restoring and voiding check the matching
+            // right through Security_Log before acting.
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
             { return; }
             if (BillOld.AbandonCheck(BillOld.omodel.HItemID, ref Pub_Class.ClsPub.sExeReturnInfo))
@@ -298,6 +308,8 @@ namespace CRM
         /// </summary>
         private void Sub_CloseBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameClose, 1, true, Pub_Class.ClsPub.CurUserName))
+            { return; }
             // Returning the sheet is by order number; on success the returner name is shown and
             // buttons are locked by Sub_OperStatus.
             if (BillOld.CloseBill(this.SeBillNo, ref Pub_Class.ClsPub.sExeReturnInfo))
