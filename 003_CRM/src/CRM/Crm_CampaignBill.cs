@@ -104,6 +104,7 @@ namespace CRM
             {
                 if (BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
+                    this.BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // BillOld is replaced before navigating, so its HInterID is 0. The steps below
                     // still find neighbours through the deleted bill number left in txtHBillNo. If
@@ -760,8 +761,8 @@ namespace CRM
             {
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();                                       //单据号
             BillNew.omodel.HDate = dtpHDate.Value;                                           //单据日期
             BillNew.omodel.HCampaignName = this.txtHCampaignName.Text.Trim();      //活动名称
@@ -1023,7 +1024,7 @@ namespace CRM
             if (BillOld.CheckBill_Status(BillOld.omodel.HInterID, "激活", ref ClsPub.sExeReturnInfo))
             {
                 this.BillChange = true;
-                Sub_OperStatus();
+                Sub_ShowBill();
             }
             else
             {
@@ -1036,7 +1037,7 @@ namespace CRM
             if (BillOld.CheckBill_Status(BillOld.omodel.HInterID, "完成", ref ClsPub.sExeReturnInfo))
             {
                 this.BillChange = true;
-                Sub_OperStatus();
+                Sub_ShowBill();
             }
             else
             {
@@ -1049,7 +1050,7 @@ namespace CRM
             if (BillOld.CheckBill_Status(BillOld.omodel.HInterID, "取消", ref ClsPub.sExeReturnInfo))
             {
                 this.BillChange = true;
-                Sub_OperStatus();
+                Sub_ShowBill();
             }
             else
             {
@@ -1062,7 +1063,7 @@ namespace CRM
             if (BillOld.CheckBill_Status(BillOld.omodel.HInterID, "禁止", ref ClsPub.sExeReturnInfo))
             {
                 this.BillChange = true;
-                Sub_OperStatus();
+                Sub_ShowBill();
             }
             else
             {
