@@ -109,6 +109,7 @@ namespace CRM
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // BillOld is reset before moving. The delete then tries the next record, then the
                 // previous one, and clears the form only when neither exists, which leaves
@@ -736,8 +737,8 @@ namespace CRM
                 // record. In add mode it stays unset until AddBill.
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
             BillNew.omodel.HConText = txtHContext.Text.Trim();
