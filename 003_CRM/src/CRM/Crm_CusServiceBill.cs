@@ -122,6 +122,7 @@ namespace CRM
                     MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // A fresh object has HInterID 0. The checks below read that 0 as "navigation found
                 // nothing". txtHBillNo still holds the deleted number, so Sub_Next and Sub_Prev
@@ -875,8 +876,8 @@ namespace CRM
             {
                 BillNew.omodel.HInterID = this.BillOld.omodel.HInterID;
             }
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            BillNew.omodel.HYear = this.dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = this.dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = this.txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = this.dtpHDate.Value;
             BillNew.omodel.HConText = this.txtHContext.Text.Trim();
