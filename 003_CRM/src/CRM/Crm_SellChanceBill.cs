@@ -124,6 +124,7 @@ namespace CRM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     BillOld = new ClsCrm_SellChanceBill();
                     // Sub_Next searches from the bill number still shown in txtHBillNo, which is
@@ -843,9 +844,9 @@ namespace CRM
             // In edit mode the existing internal ID is carried over, so ModifyBill updates that
             // record. In add mode it stays at the fresh object's default.
             if (BillStatus == ClsPub.Enum_BillStatus.billEdit) { BillNew.omodel.HInterID = BillOld.omodel.HInterID; }
-            // Year and period are fixed values here, not derived from dtpHDate.
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            // Year and period are derived from dtpHDate.
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
 
@@ -1266,12 +1267,12 @@ namespace CRM
 
         private void cg_Click(object sender, EventArgs e)
         {
-            // The status texts passed here match items of cmbHChanceStatus. On success the
-            // combobox itself is not reloaded.
+            // The status texts passed here match items of cmbHChanceStatus, which shows the new
+            // status once the bill is reloaded.
             if (BillOld.CheckBill_Status(BillOld.omodel.HInterID, "成功", ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
-                Sub_OperStatus();
+                Sub_ShowBill();
             }
             else
             {
@@ -1285,7 +1286,7 @@ namespace CRM
             if (BillOld.CheckBill_Status(BillOld.omodel.HInterID, "失败", ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
-                Sub_OperStatus();
+                Sub_ShowBill();
             }
             else
             {
@@ -1299,7 +1300,7 @@ namespace CRM
             if (BillOld.CheckBill_Status(BillOld.omodel.HInterID, "搁置", ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
-                Sub_OperStatus();
+                Sub_ShowBill();
             }
             else
             {
@@ -1313,7 +1314,7 @@ namespace CRM
             if (BillOld.CheckBill_Status(BillOld.omodel.HInterID, "失效", ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
-                Sub_OperStatus();
+                Sub_ShowBill();
             }
             else
             {
