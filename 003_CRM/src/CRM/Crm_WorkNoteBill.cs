@@ -121,6 +121,7 @@ namespace CRM
                     return;
                 }
 
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // A fresh object has HInterID 0. After the Next and Prev attempts, 0 still means
                 // no neighbouring bill was found.
@@ -753,8 +754,8 @@ namespace CRM
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
 
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
             BillNew.omodel.HConText = txtHContext.Text.Trim();
