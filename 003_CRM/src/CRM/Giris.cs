@@ -1,5 +1,7 @@
 using System;
 using System.Data.SqlClient;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 
 namespace CRM
@@ -32,7 +34,7 @@ namespace CRM
                     {
                         Kullanici.Default.Hatirla = cbSifremiHatirla.Checked;
                         Kullanici.Default.KullaniciAdi = txtKullaciAdi.Text;
-                        Kullanici.Default.Sifre = txtSifre.Text;
+                        Kullanici.Default.Sifre = SifreKoru(txtSifre.Text);
                         Kullanici.Default.UserID = sqlRdr["LOGICALREF"].ToString();
                         Kullanici.Default.CariKod = sqlRdr["CODE"].ToString();
                         Kullanici.Default.SecilenKullaniciAdi = txtKullaciAdi.Text;
@@ -76,10 +78,35 @@ namespace CRM
             }
         }
 
+        private static string SifreKoru(string sifre)
+        {
+            byte[] veri = ProtectedData.Protect(Encoding.UTF8.GetBytes(sifre), null, DataProtectionScope.CurrentUser);
+            return Convert.ToBase64String(veri);
+        }
+
+        private static string SifreCoz(string kayit)
+        {
+            if (string.IsNullOrEmpty(kayit))
+                return kayit;
+            try
+            {
+                byte[] veri = ProtectedData.Unprotect(Convert.FromBase64String(kayit), null, DataProtectionScope.CurrentUser);
+                return Encoding.UTF8.GetString(veri);
+            }
+            catch (FormatException)
+            {
+                return kayit;
+            }
+            catch (CryptographicException)
+            {
+                return kayit;
+            }
+        }
+
         private void Giris_Load(object sender, EventArgs e)
         {
             cbSifremiHatirla.Checked = Kullanici.Default.Hatirla;
-            txtSifre.Text = Kullanici.Default.Sifre;
+            txtSifre.Text = SifreCoz(Kullanici.Default.Sifre);
             txtKullaciAdi.Text = Kullanici.Default.KullaniciAdi; 
             if (!cbSifremiHatirla.Checked)
             {
