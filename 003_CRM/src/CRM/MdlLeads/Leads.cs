@@ -104,9 +104,7 @@ namespace CRM.MdlLeads
                 if(Convert.ToInt16(conn.State)==0)
                     conn.Open();
 
-                // The session id is captured here so that the count read near the end of this
-                // method is taken from the same server session. That later query filters on this
-                // id.
+                // The session id of this connection is captured here.
                 string time = new SqlCommand("SELECT @@SPID AS 'ID'", conn).ExecuteScalar().ToString();
                 string username = mainform.user_id == mainform.cmain.admin_id ? "1=1 and" : "l.user_id=@uid and";
 
@@ -273,13 +271,16 @@ namespace CRM.MdlLeads
                     // lead_id lists exactly the leads on the current page. Clearing it first stops
                     // ids from an earlier page from hiding cards on this one.
                     lead_id.Clear();
+                    // Queries that select t.taskdate can return one lead several times, once per
+                    // task date. Only the first row for each lead counts toward r, so r ends as
+                    // the number of leads.
+                    HashSet<string> counted = new HashSet<string>();
                     while (rdr1.Read())
                     {
+                        if (!counted.Add(rdr1[0].ToString()))
+                            continue;
                         if (r >= first && r < last)
                         {
-                            // Queries that select t.taskdate can return one lead several times,
-                            // once per task date. Only the first row for each lead becomes a card,
-                            // although every duplicate still counts toward r.
                             if (!lead_id.Contains(rdr1[0].ToString()))
                             {
                                 UCLeads.UCLeadTemplate lt = new UCLeads.UCLeadTemplate(rdr1[0].ToString(), rdr1[1].ToString(), rdr1[2].ToString(),
@@ -290,11 +291,6 @@ namespace CRM.MdlLeads
                                 lead_id.Add(rdr1[0].ToString());
                             }
                         }
-
-                        // Reading stops at the first row past the page window, so later rows are
-                        // never fetched.
-                        if (r == last)
-                            break;
 
                         r++;
                     }
@@ -379,12 +375,10 @@ namespace CRM.MdlLeads
                 else
                     q = te1;
 
-                // @@ROWCOUNT is read in the same session captured at the start, after the list
-                // reader has closed. It therefore reports the rows of the last statement run on
-                // this connection.
+                // The lead count is r, the number of leads the list query returned.
                 if (q != string.Empty)
                 {
-                    lblcount.Text = new SqlCommand("SELECT @@ROWCOUNT WHERE @@SPID=" + time, conn).ExecuteScalar().ToString();
+                    lblcount.Text = r.ToString();
                     // In modes 0 and 2, no rows read gives page "0". Otherwise the page becomes
                     // "1" when the page total was "0", and keeps the current page in the other
                     // cases. Mode 1 always keeps the typed page.
@@ -483,6 +477,8 @@ namespace CRM.MdlLeads
         /// </summary>
         internal void findnewleads(string pageno)
         {
+            if (Convert.ToInt16(conn.State) == 0)
+                conn.Open();
             string username = mainform.user_id == mainform.cmain.admin_id ? " 1=1" : " user_id=@uid";
 
             string q = "SELECT TOP 1 LEAD_ID FROM LEADS WHERE " + username + " ORDER BY LEAD_ID DESC";
@@ -565,6 +561,7 @@ namespace CRM.MdlLeads
                 btnBack.Enabled = (!(lblCPage.Text == "0" || lblCPage.Text == "1") ? true : false);
                 btnNext.Enabled = (Convert.ToInt32(lblCPage.Text) + 1 > Convert.ToInt32(lblPage.Text) ? false : true);
             }
+            conn.Close();
         }
 
         internal void lblCPage_KeyUp(object sender, KeyEventArgs e)
@@ -606,9 +603,12 @@ namespace CRM.MdlLeads
                     lblCPage.Text = lblCPage.Text.Length > 1 ? lblCPage.Text.Remove(lblCPage.Text.Length - 1) : "1";
                 else
                 {
-                    // Text that starts or ends with a non-digit is replaced by "1".
+                    // Text that starts or ends with a non-digit, or is not a whole number, is
+                    // replaced by "1".
+                    long pg = 0;
                     lblCPage.Text = ((int.TryParse(lblCPage.Text[0].ToString(), out q)) &&
-                    int.TryParse(lblCPage.Text[lblCPage.Text.Length > 0 ? lblCPage.Text.Length - 1 : lblCPage.Text.Length].ToString(), out q)) ?
+                    int.TryParse(lblCPage.Text[lblCPage.Text.Length > 0 ? lblCPage.Text.Length - 1 : lblCPage.Text.Length].ToString(), out q) &&
+                    long.TryParse(lblCPage.Text, out pg)) ?
                     lblCPage.Text : "1";
                     lblCPage.Text = Convert.ToInt64(lblCPage.Text).ToString();
                     // A page beyond the total resets to 1, or to 0 when there are no leads. In
