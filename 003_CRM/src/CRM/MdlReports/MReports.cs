@@ -132,10 +132,10 @@ namespace CRM.MdlReports
                         // The start date is cut to midnight, so the time part of the picker never
                         // drops entries from the first day.
                         rpt.Parameters.AddWithValue("@from", dtpFrom.Value.Date);
-                        // The end date is pushed to 23:59:59.999 so that BETWEEN takes in the
+                        // The end date is pushed to 23:59:59.997 so that BETWEEN takes in the
                         // whole last day. Picking 5 Mar to 7 Mar gives @from 5 Mar 00:00 and @to 7
-                        // Mar 23:59:59.999, so a task at 7 Mar 18:00 is counted.
-                        rpt.Parameters.AddWithValue("@to", dtpTo.Value.Date.Add(new TimeSpan(0, 23, 59, 59, 999)));
+                        // Mar 23:59:59.997, so a task at 7 Mar 18:00 is counted.
+                        rpt.Parameters.AddWithValue("@to", dtpTo.Value.Date.Add(new TimeSpan(0, 23, 59, 59, 997)));
                         // Only one reader can be open on this connection. It must be closed before
                         // the next loop's ExecuteScalar.
                         dr1 = rpt.ExecuteReader();
@@ -210,7 +210,7 @@ namespace CRM.MdlReports
                         SqlCommand rpt = new SqlCommand(emp_qry, conn);
                         rpt.Parameters.AddWithValue("@id", id);
                         rpt.Parameters.AddWithValue("@from", dtpFrom.Value.Date);
-                        rpt.Parameters.AddWithValue("@to", dtpTo.Value.Date.Add(new TimeSpan(0, 23, 59, 59, 999)));
+                        rpt.Parameters.AddWithValue("@to", dtpTo.Value.Date.Add(new TimeSpan(0, 23, 59, 59, 997)));
                         // The reader is closed below before the next iteration reuses the
                         // connection.
                         dr1 = rpt.ExecuteReader();
