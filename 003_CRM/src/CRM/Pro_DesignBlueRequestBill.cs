@@ -216,6 +216,7 @@ namespace CRM
 					MessageBox.Show("删除失败,原因:"+ClsPub.sExeReturnInfo,"提示");
 					return;
 				}
+				BillChange=true;
 				MessageBox.Show("删除成功","提示");
 				// A fresh object has HInterID 0. If the navigation below finds nothing, it stays
 				// 0, and the checks after it rely on that.
@@ -2293,8 +2294,8 @@ namespace CRM
 				// new bill leaves it for AddBill to assign.
 				BillNew.omodel.HInterID=BillOld.omodel.HInterID;
 			}
-			BillNew.omodel.HYear=2011;
-			BillNew.omodel.HPeriod=1;
+			BillNew.omodel.HYear=dtpHDate.Value.Year;
+			BillNew.omodel.HPeriod=dtpHDate.Value.Month;
 			BillNew.omodel.HBillNo=txtHBillNo.Text.Trim();
 			BillNew.omodel.HDate=dtpHDate.Value;
             // IDs come from Tag, the value set by the lookup buttons. The text shows only the
@@ -2557,7 +2558,7 @@ namespace CRM
 			// Field names must match the names in the report template exactly.
 			Report.FieldByName("单据号").AsString=txtHBillNo.Text;
 			Report.FieldByName("日期").AsString=dtpHDate.Value.ToString();
-			Report.FieldByName("部门").AsString=txtHEmpID.Text;
+			Report.FieldByName("部门").AsString=txtHDeptID.Text;
 			Report.FieldByName("表头备注").AsString=txtHRemark.Text;
 			//明细信息存储于grdprint表格中。
 		}
