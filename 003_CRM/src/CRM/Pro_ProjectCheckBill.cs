@@ -251,6 +251,7 @@ namespace CRM
 					MessageBox.Show("删除失败,原因:"+ClsPub.sExeReturnInfo,"提示");
 					return;
 				}
+				BillChange=true;
 				MessageBox.Show("删除成功","提示");
 				// A fresh object resets HInterID to 0. The two checks below rely on that 0 to tell
 				// whether navigation found another bill.
@@ -1004,8 +1005,8 @@ namespace CRM
 				BillNew.omodel.HInterID=BillOld.omodel.HInterID;
 			}
 			//表头
-			BillNew.omodel.HYear=2011;
-			BillNew.omodel.HPeriod=1;
+			BillNew.omodel.HYear=dtpHDate.Value.Year;
+			BillNew.omodel.HPeriod=dtpHDate.Value.Month;
 			BillNew.omodel.HBillNo=txtHBillNo.Text.Trim();
 			BillNew.omodel.HDate=dtpHDate.Value;
             BillNew.omodel.HProjectNo = txtHProjectNo.Text.Trim();
@@ -1294,7 +1295,7 @@ namespace CRM
         {
             Report.FieldByName("单据号").AsString = txtHBillNo.Text;
             Report.FieldByName("日期").AsString = dtpHDate.Value.ToString();
-            Report.FieldByName("部门").AsString = txtHManagerID.Text;
+            Report.FieldByName("部门").AsString = txtHDeptID.Text;
             Report.FieldByName("业务员").AsString = txtHProjectNo.Text;
             Report.FieldByName("表头备注").AsString = txtHRemark.Text;
         }
