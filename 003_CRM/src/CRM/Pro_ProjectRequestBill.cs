@@ -15,8 +15,7 @@ namespace CRM
     public partial class Pro_ProjectRequestBill : Form
     {
         /// <summary>
-        /// Set to true after any successful save, approval, close or void, and after a failed
-        /// delete.
+        /// Set to true after any successful save, approval, close, void or delete.
         /// </summary>
         public bool BillChange = false;//是否进行操作，true-进行过操作has changed，false-未进行操作
         public Pub_Class.ClsPub.Enum_BillStatus BillStatus;//单据状态：浏览、增加、修改
@@ -118,11 +117,10 @@ namespace CRM
             {
                 if (BillOld.DeleteBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo) == false)
                 {
-                    // BillChange is set even when the delete fails.
-                    this.BillChange = true;
                     MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                this.BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // BillOld is reset before paging, so a failed lookup leaves HInterID at 0. That 0
                 // is how the two checks below detect that no neighbouring bill exists.
@@ -928,8 +926,8 @@ namespace CRM
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
 
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
             BillNew.omodel.HProjectNo = txtHProjectNo.Text.Trim();
@@ -1190,8 +1188,8 @@ namespace CRM
         {
             Report.FieldByName("单据号").AsString = txtHBillNo.Text;
             Report.FieldByName("日期").AsString = dtpHDate.Value.ToString();
-            Report.FieldByName("部门").AsString = txtHManagerID.Text;
-            Report.FieldByName("业务员").AsString = txtHProjectNo.Text;
+            Report.FieldByName("部门").AsString = txtHDeptID.Text;
+            Report.FieldByName("业务员").AsString = txtHEmpID.Text;
             Report.FieldByName("表头备注").AsString = txtHRemark.Text;
         }
 
