@@ -120,7 +120,8 @@ namespace CRM
         public const string ModName = "3001";
         public const string ModCaption = "服务单";
         /// <summary>
-        /// Right names passed to ClsPub.Security_Log before check, close and void actions.
+        /// Right names passed to ClsPub.Security_Log before edit, delete, check, close and void
+        /// actions.
         /// </summary>
         public const string ModRightName = "Sec_ServiceBill";
         public const string ModRightNameEdit = "Sec_ServiceBill_Edit";
@@ -2409,6 +2410,8 @@ namespace CRM
         /// </summary>
         private void Sub_EditBill()
         {
+            if (ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName) == false)
+                return;
             string sInfo = "";
 
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sInfo) == false)
@@ -2448,6 +2451,8 @@ namespace CRM
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName) == false)
+                return;
             string sInfo = "";
 
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sInfo) == false)
@@ -2480,6 +2485,7 @@ namespace CRM
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // After a delete, shows the next bill. If there is none (HInterID stays 0), it
                 // shows the previous one. If there is still none, it clears the form.
@@ -3663,7 +3669,7 @@ namespace CRM
                         dSumMoney = dSumMoney + ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
             }
 
-            txtHBarCode.Text =ClsPub.isDoule( dSumMoney.ToString(), 2);
+            txtHSumMoney.Text =ClsPub.isDoule( dSumMoney.ToString(), 2);
         }
 
         /// <summary>
@@ -4086,7 +4092,7 @@ namespace CRM
         private void grdMainSec_CellEndEdit(System.Object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             Xt_BaseBillFun.SetSumGrid(oSumGridSec);
-            RowCount(e.RowIndex, 0);
+            RowCount(e.RowIndex, 1);
             if (EditingControl != null)
             {
                 EditingControl.KeyDown -= EditingControl_KeyDownSec;
@@ -4097,7 +4103,7 @@ namespace CRM
         private void grdMainThr_CellEndEdit(System.Object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             Xt_BaseBillFun.SetSumGrid(oSumGridThr);
-            RowCount(e.RowIndex, 0);
+            RowCount(e.RowIndex, 1);
             if (EditingControl != null)
             {
                 EditingControl.KeyDown -= EditingControl_KeyDownThr;
