@@ -117,6 +117,8 @@ namespace CRM
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(Sec_ServiceSendWorkBill.ModRightNameEdit, (int)ClsPub.SecurityLog.secBrowse, true, ClsPub.CurUserName))
+            { return; }
             string readMessage = "";
             // Reloads from the database before the checks, so the audit and status tests use
             // current data and not the copy on screen.
@@ -150,6 +152,8 @@ namespace CRM
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(Sec_ServiceSendWorkBill.ModRightNameEdit, (int)ClsPub.SecurityLog.secBrowse, true, ClsPub.CurUserName))
+            { return; }
             string readMessage = "";
             // Reload first so the checks see the stored state.
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref readMessage))
@@ -179,6 +183,7 @@ namespace CRM
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // After deleting, try the next bill, then the previous one. If neither exists, the
                 // form is cleared. The navigation relies on txtHBillNo still holding the deleted
@@ -1692,9 +1697,9 @@ namespace CRM
         private void grdMainSec_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             Xt_BaseBillFun.SetSumGrid(oSumGridSec);
-            // This passes the employee grid's row index into RowCount, which reads grdMain. The
-            // material row with that index gets its money recomputed.
-            RowCount(e.RowIndex, 0);
+            // RowCount reads grdMain. A tag of 1 only re-totals it, so the employee grid's row
+            // index is not used to recompute any material row.
+            RowCount(e.RowIndex, 1);
 
             //大宗处理方式
             //消除对网格控件KEYDOWN事件的注册
