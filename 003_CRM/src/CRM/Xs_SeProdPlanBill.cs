@@ -188,6 +188,7 @@ namespace CRM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // The deleted bill's object is replaced, so a failed Next/Prev leaves HInterID
                     // at zero, and the checks below test for that.
@@ -943,8 +944,8 @@ namespace CRM
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
 
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
             BillNew.omodel.HDeptID = ClsPub.isLong(txtHDeptID.Tag);
@@ -1279,7 +1280,7 @@ namespace CRM
                                 }
                                 else
                                 {
-                                    grdMain.Rows[sRow].Cells[HMaterIDCol].Value = 0;
+                                    grdMain.Rows[sRow].Cells[HMaterIDCol].Value = "";
                                     grdMain.Rows[sRow].Cells[HMaterNumberCol].Value = "";
                                     grdMain.Rows[sRow].Cells[HMaterNameCol].Value = "";
                                     grdMain.Rows[sRow].Cells[HMaterModelCol].Value = "";
@@ -1287,7 +1288,7 @@ namespace CRM
                             }
                             else
                             {
-                                grdMain.Rows[sRow].Cells[HMaterIDCol].Value = 0;
+                                grdMain.Rows[sRow].Cells[HMaterIDCol].Value = "";
                                 grdMain.Rows[sRow].Cells[HMaterNumberCol].Value = "";
                                 grdMain.Rows[sRow].Cells[HMaterNameCol].Value = "";
                                 grdMain.Rows[sRow].Cells[HMaterModelCol].Value = "";
@@ -1358,7 +1359,7 @@ namespace CRM
                                 }
                                 else
                                 {
-                                    grdSub.Rows[sRow].Cells[HSubMaterIDCol].Value = 0;
+                                    grdSub.Rows[sRow].Cells[HSubMaterIDCol].Value = "";
                                     grdSub.Rows[sRow].Cells[HSubMaterNumberCol].Value = "";
                                     grdSub.Rows[sRow].Cells[HSubMaterNameCol].Value = "";
                                     grdSub.Rows[sRow].Cells[HSubMaterModelCol].Value = "";
@@ -1366,7 +1367,7 @@ namespace CRM
                             }
                             else
                             {
-                                grdSub.Rows[sRow].Cells[HSubMaterIDCol].Value = 0;
+                                grdSub.Rows[sRow].Cells[HSubMaterIDCol].Value = "";
                                 grdSub.Rows[sRow].Cells[HSubMaterNumberCol].Value = "";
                                 grdSub.Rows[sRow].Cells[HSubMaterNameCol].Value = "";
                                 grdSub.Rows[sRow].Cells[HSubMaterModelCol].Value = "";
