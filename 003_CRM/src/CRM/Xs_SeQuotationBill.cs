@@ -361,6 +361,7 @@ namespace CRM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete, BillOld is reset and the form moves to the next bill. If
                     // there is none, it moves to the previous one. If that fails too, the form is
@@ -1246,29 +1247,28 @@ namespace CRM
                 MessageBox.Show("部门没有选择！", "提示");
                 return false;
             }
-            if (ClsPub.isStrNull(txtHCurID.Tag) == "")
+            if (ClsPub.isLong(txtHCurID.Tag) == 0)
             {
                 MessageBox.Show("币别没有选择！", "提示");
                 return false;
             }
-            if (ClsPub.isStrNull(txtHCusID.Tag) == "")
+            if (ClsPub.isLong(txtHCusID.Tag) == 0)
             {
                 MessageBox.Show("客户没有选择！", "提示");
                 return false;
             }
-            // The contact is checked by numeric ID, 0 meaning none. The other lookups are checked
-            // only for an empty Tag, so a Tag of "0" passes them.
+            // The contact and the other lookups are checked by numeric ID, 0 meaning none.
             if (ClsPub.isLong(txtHLinkManID.Tag) == 0)
             {
                 MessageBox.Show("联系人没有选择！", "提示");
                 return false;
             }
-            if (ClsPub.isStrNull(txtHEmpID.Tag) == "")
+            if (ClsPub.isLong(txtHEmpID.Tag) == 0)
             {
                 MessageBox.Show("业务员没有选择！", "提示");
                 return false;
             }
-            if (ClsPub.isStrNull(txtHMangerID.Tag) == "")
+            if (ClsPub.isLong(txtHMangerID.Tag) == 0)
             {
                 MessageBox.Show("负责人没有选择！", "提示");
                 return false;
@@ -1339,9 +1339,9 @@ namespace CRM
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
 
-            // Every save writes year 2011 and period 1 whatever the bill date is.
-            this.BillNew.omodel.HYear = 2011;
-            this.BillNew.omodel.HPeriod = 1;
+            // The year and period are taken from the bill date.
+            this.BillNew.omodel.HYear = this.dtpHDate.Value.Year;
+            this.BillNew.omodel.HPeriod = this.dtpHDate.Value.Month;
             this.BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             this.BillNew.omodel.HDate = this.dtpHDate.Value;
             this.BillNew.omodel.HCusID = ClsPub.isLong(txtHCusID.Tag);
@@ -2070,8 +2070,7 @@ namespace CRM
             this.Report.FieldByName("单据号").AsString = this.txtHBillNo.Text;
             this.Report.FieldByName("日期").AsString = this.dtpHDate.Value.ToString();
 
-            // The department report field is filled from the salesperson box.
-            this.Report.FieldByName("部门").AsString = this.txtHEmpID.Text;
+            this.Report.FieldByName("部门").AsString = this.txtHDeptID.Text;
             this.Report.FieldByName("表头备注").AsString = this.txtHRemark.Text;
 
         }
