@@ -138,6 +138,7 @@ namespace CRM
                           MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                           return;
                       }
+                      BillChange = true;
                       MessageBox.Show("删除成功", "提示");
                       // After a delete, BillOld is reset, then the next bill is tried, then the
                       // previous one. If neither exists (HInterID still 0), the form is cleared.
@@ -870,8 +871,8 @@ namespace CRM
                               BillNew.omodel.HInterID = BillOld.omodel.HInterID;
                           }
 
-                          BillNew.omodel.HYear = 2011;
-                          BillNew.omodel.HPeriod = 1;
+                          BillNew.omodel.HYear = this.dtpHDate.Value.Year;
+                          BillNew.omodel.HPeriod = this.dtpHDate.Value.Month;
                           BillNew.omodel.HBillNo = this.txtHBillNo.Text.Trim();
                           BillNew.omodel.HDate = this.dtpHDate.Value;
                           BillNew.omodel.HDeptID = ClsPub.isLong(this.txtHDeptID.Tag);
@@ -1142,11 +1143,11 @@ namespace CRM
                   int i = -1;
                   foreach (DBUtility.BillSelect_A3 oModel in oList)
                   {
-                      i = i + 1;
                       // Only lines of type "A3_Order" are read from the view. The row index i
-                      // still advances for every list item.
+                      // advances only for rows actually added.
                       if (oModel.BillType == "A3_Order")
                       {
+                          i = i + 1;
                           grdMain.Rows.Add();
                           grdMain.Rows[i].Cells[0].Value = "*";
 
@@ -1275,7 +1276,7 @@ namespace CRM
               {
                   Report.FieldByName("单据号").AsString = txtHBillNo.Text;
                   Report.FieldByName("日期").AsString = dtpHDate.Value.ToString();
-                  Report.FieldByName("部门").AsString = txtHEmpID.Text;
+                  Report.FieldByName("部门").AsString = txtHDeptID.Text;
                   Report.FieldByName("表头备注").AsString = txtHRemark.Text;
               }
               /// <summary>
