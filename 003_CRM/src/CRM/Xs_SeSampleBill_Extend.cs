@@ -12,8 +12,8 @@ namespace CRM
 	public class Xs_SeSampleBill_Extend : System.Windows.Forms.Form
 	{
 		/// <summary>
-		/// Permission keys passed to Security_Log. The check, close and delete actions each test
-		/// their own key.
+		/// Permission keys passed to Security_Log. Modify and delete test the edit key; check, close
+		/// and void each test their own key.
 		/// </summary>
 		public const string ModRightName = "Xs_SeSampleBill_Extend";
 		public const string ModRightNameEdit = "Xs_SeSampleBill_Extend_Edit";
@@ -181,6 +181,10 @@ namespace CRM
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             this.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.NotCommit;
             this.Sub_OperStatus();
             this.txtHUpDater.Text = Pub_Class.ClsPub.CurUserName;
@@ -191,6 +195,10 @@ namespace CRM
 		/// </summary>
 		private void Sub_DeleteBill()
 		{
+			if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+			{
+				return;
+			}
 			if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
 			{
 				// On failure, BillChange is still set so the caller refreshes its list.
@@ -201,6 +209,7 @@ namespace CRM
 				}
 				else
 				{
+					this.BillChange = true;
 					MessageBox.Show("删除成功", "提示");
 					// A fresh controller leaves HItemID at 0, so the checks below can tell whether
 					// navigation found a bill.
@@ -275,6 +284,7 @@ namespace CRM
             // nothing is found, the display stays unchanged.
             if (this.BillOld.GetPrevousBill(ref Pub_Class.ClsPub.sExeReturnInfo, this.txtHBillNo.Text))
 			{
+				this.SeBillNo = this.BillOld.omodel.HBillNo;
 				this.Sub_ShowBill();
 			}
 		}
@@ -283,6 +293,7 @@ namespace CRM
             BillStatus = Pub_Class.ClsPub.Enum_BillStatus.NotCommit;
             if (this.BillOld.GetNextBill(ref Pub_Class.ClsPub.sExeReturnInfo, this.txtHBillNo.Text))
 			{
+				this.SeBillNo = this.BillOld.omodel.HBillNo;
 				this.Sub_ShowBill();
 			}
 		}
@@ -292,6 +303,7 @@ namespace CRM
             this.BillOld = new DAL.ClsXs_SeSampleBill_Extend_Ctl();
             if (this.BillOld.GetLastBill(ref Pub_Class.ClsPub.sExeReturnInfo))
 			{
+				this.SeBillNo = this.BillOld.omodel.HBillNo;
 				this.Sub_ShowBill();
 			}
 		}
@@ -303,6 +315,10 @@ namespace CRM
 		/// </summary>
 		private void Sub_CheckBill()
 		{
+			if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
+			{
+				return;
+			}
             string sNote, sReceiveStatus;
             double dReceiveMoney;
 			string sReturnInfo = "";
@@ -400,6 +416,10 @@ namespace CRM
 		/// </summary>
 		private void Sub_CloseBill()
 		{
+			if (!Pub_Class.ClsPub.Security_Log(ModRightNameClose, 1, true, Pub_Class.ClsPub.CurUserName))
+			{
+				return;
+			}
             if (this.BillOld.CloseBill(this.SeBillNo, ref Pub_Class.ClsPub.sExeReturnInfo))
 			{
 				this.BillChange = true;
