@@ -146,6 +146,10 @@ namespace PayM
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(Sec_ProductRepairBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string ReturnMess = "";
             //Begin 单据编辑功能功能
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ReturnMess))
@@ -191,6 +195,10 @@ namespace PayM
 
         private void Sub_DeleteBill()//删除单据
         {
+            if (!ClsPub.Security_Log(Sec_ProductRepairBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string ReturnMess = "";
             // Delete uses the same fresh reload and the same checker and status gates as edit, so
             // a bill approved elsewhere cannot be deleted from a stale screen.
@@ -229,6 +237,7 @@ namespace PayM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", ClsPub.mTiShi);
                     // After a delete the old object is replaced. Navigation then starts from the
                     // number still in txtHBillNo, which no longer exists in storage.
@@ -1558,6 +1567,7 @@ namespace PayM
                     SumMoney = SumMoney + ClsPub.isDoule(grdMain.Rows[i].Cells[Sec_ProductRepairBill.HMoneyCol].Value);
                 }
             }
+            txtHSumMoney.Text = SumMoney.ToString();
 
         }
         public bool CheckGridCell(Cell oCell)
@@ -1941,7 +1951,7 @@ namespace PayM
         private void grdMainSec_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             Xt_BaseBillFun.SetSumGrid(oSumGridSec);
-            RowCount(e.RowIndex, 0);
+            RowCount(e.RowIndex, 1);
 
             if (EditingControl != null)
             {
@@ -1953,7 +1963,7 @@ namespace PayM
         private void grdMainThr_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             Xt_BaseBillFun.SetSumGrid(oSumGridThr);
-            RowCount(e.RowIndex, 0);
+            RowCount(e.RowIndex, 1);
 
             if (EditingControl != null)
             {
