@@ -492,6 +492,10 @@ namespace WarM
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErr = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
             {
@@ -562,6 +566,7 @@ namespace WarM
                     MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // BillOld is reset so its HInterID is 0. The checks below can then tell whether
                 // Next or Prev found a bill.
@@ -1087,8 +1092,8 @@ namespace WarM
                         MessageBox.Show("第" + Pub_Class.ClsPub.isStrNull(i + 1) + "行，申请数量不能为0或者小于0");
                         return false;
                     }
-                    oModelLineNew.HPrice = Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[HPriceCol].Value);
-                    oModelLineNew.HMoney = Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[HMoneyCol].Value);
+                    oModelLineNew.HPrice = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[HPriceCol].Value);
+                    oModelLineNew.HMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
                     oModelLineNew.HRebate= Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[13].Value);
                     oModelLineNew.HRelMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[14].Value);
                     oModelLineNew.HBatchNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[i].Cells[HBatchNoCol].Value);
