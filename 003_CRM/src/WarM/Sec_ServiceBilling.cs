@@ -91,6 +91,10 @@ namespace WarM
 
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErrInfo = "";
 
             // The bill is reloaded first so the checker and status checks below use the stored
@@ -166,6 +170,7 @@ namespace WarM
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
 
                 BillOld = new ClsSec_ServiceBilling();
@@ -991,8 +996,8 @@ namespace WarM
                         MessageBox.Show("第" + ClsPub.isStrNull(i + 1) + "行，申请数量不能为0或者小于0");
                         return false;
                     }
-                    DetailModel1.HPrice = ClsPub.isLong(grdMain.Rows[i].Cells[HPriceCol].Value);
-                    DetailModel1.HMoney = ClsPub.isLong(grdMain.Rows[i].Cells[HMoneyCol].Value);
+                    DetailModel1.HPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[HPriceCol].Value);
+                    DetailModel1.HMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
                     DetailModel1.HRelMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelMoneyCol].Value);
                     DetailModel1 .HBatchNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HBatchNoCol].Value);
                     DetailModel1 .HBarCode = ClsPub.isStrNull(grdMain.Rows[i].Cells[HBarCodeCol].Value);
