@@ -53,6 +53,7 @@ namespace System.ServiceModel.DomainServices.Client
         public bool IsComplete { get; private set; }
         public Exception Error { get; private set; }
         public bool HasError { get { return Error != null; } }
+        public bool IsErrorHandled { get; private set; }
         public object UserState { get; internal set; }
 
         public event EventHandler Completed
@@ -69,6 +70,11 @@ namespace System.ServiceModel.DomainServices.Client
             {
                 lock (sync) completed -= value;
             }
+        }
+
+        public void MarkErrorAsHandled()
+        {
+            IsErrorHandled = true;
         }
 
         internal void Complete(Exception error)

@@ -39,9 +39,16 @@ namespace CRM.Repositories
             onCompleted = new EventHandler((s, args) =>
                 {
                     LoadOperation<T> operation = s as LoadOperation<T>;
-                    // Runs even when the load failed, so callers may receive an empty or partial
-                    // set of entities.
-                    callback.Invoke(operation.Entities);
+                    // Runs only when the load succeeded; a failed load is marked handled and the
+                    // callback is not invoked.
+                    if (operation.HasError)
+                    {
+                        operation.MarkErrorAsHandled();
+                    }
+                    else
+                    {
+                        callback.Invoke(operation.Entities);
+                    }
                     operation.Completed -= onCompleted; // remove the event
                 });            
             
