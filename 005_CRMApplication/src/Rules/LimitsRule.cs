@@ -38,8 +38,8 @@ namespace CRM.Application.Rules
                         {
                             tx.IsLimitApplied = true;
                             // Trims to the remaining allowance, e.g. limit 50 with 45 won leaves
-                            // 5; it turns negative when won exceeds the limit.
-                            tx.TotalQualifiedTickets = ((int)vc.LimitedTo.Value - won);
+                            // 5; it stays at zero when won exceeds the limit.
+                            tx.TotalQualifiedTickets = Math.Max(0, (int)vc.LimitedTo.Value - won);
                         }
                     }
                     break;
@@ -54,7 +54,7 @@ namespace CRM.Application.Rules
                             if (totTickets > edc.LimitedTo)
                             {
                                 tx.IsLimitApplied = true;
-                                tx.TotalQualifiedTickets = ((int)edc.LimitedTo.Value - won);
+                                tx.TotalQualifiedTickets = Math.Max(0, (int)edc.LimitedTo.Value - won);
                             }
                         }
                     // Other item types have no promotion-wide cap here.
