@@ -114,9 +114,11 @@ namespace CRM.Application.Services
 
                 if (participantsAreGroups)
                 {
-                    // Find returns null for an account with no group member, and reading GroupID
-                    // on that null throws, which aborts the whole run before anything is written.
+                    // An account with no group member gets group 0 and, like a transaction whose
+                    // tier code matches no tier, is skipped entirely.
                     groupId = GetGroupID(tx.AccountNumber, groupMembers);
+                    if (groupId == 0)
+                        continue;
                     // Can be null when no participant carries this group; it is passed to the
                     // criteria rule as is.
                     participant = promotionItem.PromotionItemParticipants.Find(x => x.GroupID == groupId);
@@ -156,7 +158,7 @@ namespace CRM.Application.Services
 
         private int GetGroupID(string accountNumber, List<GroupMember> groupMembers)
         {
-            return groupMembers.Find(x => x.AccountNumber == accountNumber).GroupID;
+            return groupMembers.Find(x => x.AccountNumber == accountNumber)?.GroupID ?? 0;
         }
 
 
