@@ -668,6 +668,10 @@ namespace Telerik.OpenAccess.Ria
 				if (typeof(ICollection<>).IsAssignableFrom(gtd)) return true;
 				if (typeof(IList<>).IsAssignableFrom(gtd)) return true;
 				if (typeof(IDictionary<,>).IsAssignableFrom(gtd)) return true;
+				if (t.GetInterfaces().Any(i => i.IsGenericType
+					&& (i.GetGenericTypeDefinition() == typeof(ICollection<>)
+						|| i.GetGenericTypeDefinition() == typeof(IList<>)
+						|| i.GetGenericTypeDefinition() == typeof(IDictionary<,>)))) return true;
 			}
 			else
 			{
