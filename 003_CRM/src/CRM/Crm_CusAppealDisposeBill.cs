@@ -54,7 +54,10 @@ namespace CRM
         /// </summary>
         private void Sub_EditBill()
         {
-
+            if (!ClsPub.Security_Log(Crm_CusAppealDisposeBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sRet = "";
             // The bill is reloaded from the database before the checks, so the approval and status
             // tests use the stored state, not what the screen shows.
@@ -99,6 +102,10 @@ namespace CRM
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(Crm_CusAppealDisposeBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sRet = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sRet))
             {
@@ -138,6 +145,7 @@ namespace CRM
                         MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                         return;
                     }
+                    this.BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // The model is replaced, so its ID is 0. The bill-number text box still shows
                     // the deleted number and serves as the anchor for finding a neighbour.

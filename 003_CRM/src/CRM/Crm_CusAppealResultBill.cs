@@ -96,6 +96,10 @@ namespace CRM
 
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, (int)ClsPub.SecurityFlag.Modify, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string ErrInfo = "";
             // The bill is reloaded from the database before the checks, so a check or close made
             // elsewhere since the form was filled is seen here.
@@ -178,6 +182,7 @@ namespace CRM
                 return;
             }                                    
             
+            BillChange = true;
             MessageBox.Show("删除成功", "提示");
             BillOld = new DAL.ClsCrm_CusAppealResultBill();
             // BillOld is a fresh object here, but txtHBillNo still holds the deleted bill's

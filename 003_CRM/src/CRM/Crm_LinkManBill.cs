@@ -247,6 +247,7 @@ namespace CRM
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 BillOld = new DAL.ClsCrm_LinkManBill();
 
@@ -970,8 +971,8 @@ namespace CRM
           if(BillStatus == ClsPub.Enum_BillStatus.Xz_Bill_Edit)
             ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HInterID = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID;
           //表头数据
-          ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HYear = 2011;
-          ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HPeriod = 1;
+          ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HYear = dtpHDate.Value.Year;
+          ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HPeriod = dtpHDate.Value.Month;
           ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HBillNo = txtHBillNo.Text.Trim();
           ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HDate = dtpHDate.Value;
           
@@ -1243,7 +1244,7 @@ namespace CRM
             // The date goes to the report as DateTime.ToString text in the current culture's
             // format.
             Report.FieldByName("日期").AsString = dtpHDate.Value.ToString() ;
-            Report.FieldByName("部门").AsString = txtHEngName.Text;
+            Report.FieldByName("部门").AsString = txtHDept.Text;
             Report.FieldByName("业务员").AsString = txtHName.Text;
             Report.FieldByName("表头备注").AsString = txtHRemark.Text;
         }

@@ -113,6 +113,7 @@ namespace CRM
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // A fresh object ensures that a HInterID of 0 after navigation means nothing was
                 // found, not the deleted record.
@@ -739,8 +740,8 @@ namespace CRM
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
             //表头赋值
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
             BillNew.omodel.HChanceName  = txtHChanceName.Text.Trim();

@@ -24,8 +24,8 @@ namespace CRM
         public string ModCaption = "工作计划";      //模块名称
 
         /// <summary>
-        /// Set after any successful save, approve, close or void, so a caller holding this form can
-        /// tell that its bill list needs reloading.
+        /// Set after any successful save, delete, approve, close or void, so a caller holding this
+        /// form can tell that its bill list needs reloading.
         /// </summary>
         public bool BillChange = false;             //标志 单据值是否改变-用于刷新单据列表
         public ClsPub.Enum_BillStatus BillStatus;   //单据状态
@@ -143,6 +143,7 @@ namespace CRM
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // BillOld is reset so HInterID becomes 0, and stays 0 whenever a move finds
                 // nothing.
@@ -850,8 +851,8 @@ namespace CRM
 
             #region 给类中的相关属性赋值
             //当前窗体的属性
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
             BillNew.omodel.HConText =txtHContext.Text.Trim();

@@ -92,6 +92,7 @@ namespace DORRENOR
         #region ...操作事件...
         private void Sub_EditBill()//修改单据
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName)) return;
             string sErr = "";
             // The bill is reloaded from the store before the checks, so approval or status changes
             // made elsewhere since it was shown are taken into account.
@@ -169,6 +170,7 @@ namespace DORRENOR
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // A fresh instance has HInterID 0, so after Sub_Next and Sub_Prev a zero means
                     // neither found a neighbouring bill.

@@ -143,6 +143,7 @@ namespace SolreVel
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // A new empty BillOld has ID 0; the bill number box still holds the deleted
                 // number, which Sub_Next and Sub_Prev use to find a neighbour.

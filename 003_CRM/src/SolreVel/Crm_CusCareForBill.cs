@@ -106,8 +106,8 @@ namespace SolreVel
 		public const short HRelationQtyCol = 7;
 		public const short HRelationMoneyCol = 8;
 		/// <summary>
-		/// Set to true after saves and status changes, and also when a delete fails. Nothing here
-		/// sets it back to false.
+		/// Set to true after saves, deletes and status changes, and also when a delete fails. Nothing
+		/// here sets it back to false.
 		/// </summary>
 		public bool BillChange;
 		public ClsPub.Enum_BillStatus BillStatus;
@@ -222,6 +222,7 @@ namespace SolreVel
 					MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
 					return;
 				}
+				BillChange = true;
 				MessageBox.Show("删除成功", "提示");
 				// Navigation below searches from txtHBillNo.Text, which still holds the deleted
 				// bill's number, so the neighbour of the removed bill is found. A fresh BillOld

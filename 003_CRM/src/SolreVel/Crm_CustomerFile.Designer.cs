@@ -3016,6 +3016,7 @@ namespace SolreVel
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     BillOld = new DAL.ClsCrm_CustomerFile();
                     Sub_Next();
@@ -3181,7 +3182,7 @@ namespace SolreVel
         {
             Report.FieldByName("单据号").AsString = txtHBillNo.Text;
             Report.FieldByName("日期").AsString = dtpHDate.Value.ToString();
-            Report.FieldByName("部门").AsString = txtHComTradeID.Text;
+            Report.FieldByName("部门").AsString = txtHDeptID.Text;
             Report.FieldByName("表头备注").AsString = txtHRemark.Text;
         }
 

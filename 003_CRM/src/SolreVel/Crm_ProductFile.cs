@@ -33,7 +33,7 @@ namespace SolreVel
         public string ModName = "4020";       //模块代码
         public string ModCaption = "产品档案单";  //模块名称
         /// <summary>
-        /// Set to true after any successful change in the store (save, delete failure aside, audit,
+        /// Set to true after any successful change in the store (save, delete, audit,
         /// close, void), so the code that opened the form can tell that data changed.
         /// </summary>
         public Boolean BillChange = false;    //单据是否有变动
@@ -123,6 +123,7 @@ namespace SolreVel
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // A fresh object has HInterID 0. That zero is how the steps below detect that no
                 // neighbouring bill was found.

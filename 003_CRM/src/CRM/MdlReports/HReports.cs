@@ -156,7 +156,7 @@ namespace CRM.MdlReports
                         // becomes "03-05-2024 00:00:00:000" when the year is 2024. The range is
                         // inclusive of both days.
                         cmd.Parameters.AddWithValue("@from", dtpFrom.Value.ToString("MM-dd-yyyy") + " 00:00:00:000");
-                        cmd.Parameters.AddWithValue("@to", dtpTo.Value.ToString("MM-dd-yyyy") + " 23:59:59:999");
+                        cmd.Parameters.AddWithValue("@to", dtpTo.Value.ToString("MM-dd-yyyy") + " 23:59:59:997");
                         dr = cmd.ExecuteReader();
                         // Each query returns a single row of scalar subqueries, so this adds
                         // exactly one grid row per person.
@@ -222,7 +222,7 @@ namespace CRM.MdlReports
                         cmd = new SqlCommand(query, conn);
                         cmd.Parameters.AddWithValue("@uid", uid);
                         cmd.Parameters.AddWithValue("@from", dtpFrom.Value.ToString("MM-dd-yyyy") + " 00:00:00:000");
-                        cmd.Parameters.AddWithValue("@to", dtpTo.Value.ToString("MM-dd-yyyy") + " 23:59:59:999");
+                        cmd.Parameters.AddWithValue("@to", dtpTo.Value.ToString("MM-dd-yyyy") + " 23:59:59:997");
                         dr = cmd.ExecuteReader();
                         if (dr.HasRows)
                         {
