@@ -52,6 +52,7 @@ namespace CRM.Tests
                 StandIn.Click(form, "AddRow_Click");
                 grid.Rows[0].Cells[Crm_WorkNoteBill.HRemarkCol].Value = "拜访客户";
                 grid.Rows[1].Cells[Crm_WorkNoteBill.HRemarkCol].Value = "现场调试";
+                Get<DateTimePicker>(form, "dtpHDate").Value = new DateTime(2024, 5, 10);
                 var saved = StandIn.Modal(() => StandIn.Click(form, "bc_Click"));
                 Assert.Equal(new[] { "单据存盘完毕!单据号:" + billNo }, saved);
             }
@@ -59,6 +60,8 @@ namespace CRM.Tests
             var bill = new DAL.ClsCrm_WorkNoteBill();
             string err = "";
             Assert.True(bill.ShowBill(billNo, ref err), err);
+            Assert.Equal(2024, bill.omodel.HYear);
+            Assert.Equal(5, bill.omodel.HPeriod);
             using (var form = Open(bill))
             {
                 Assert.Equal(billNo, Get<TextBox>(form, "txtHBillNo").Text);

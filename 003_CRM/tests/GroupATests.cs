@@ -160,6 +160,7 @@ namespace CRM.Tests
             var saved = new List<string>();
             string billNo = NewQuotation(order, null, saved);
             Assert.Equal(new[] { "单据存盘完毕!单据号:" + billNo }, saved);
+            Assert.Equal(DateTime.Today.Year * 100 + DateTime.Today.Month, ClsPub.isLong(Cn.Query("select HYear * 100 + HPeriod from Xs_SeQuotationBillMain where HBillNo=@p0", billNo).Tables[0].Rows[0][0]));
 
             using (var list = OpenList(new Xs_SeQuotationBillList(), billNo))
             {
@@ -182,6 +183,10 @@ namespace CRM.Tests
             var dup = new List<string>();
             NewQuotation(order, f => Get<TextBox>(f, "txtHBillNo").Text = billNo, dup);
             Assert.Equal(new[] { "单据号重复！" }, dup);
+
+            var noManager = new List<string>();
+            NewQuotation(order, f => Click(f, "cmdHMangerID_Click"), noManager);
+            Assert.Equal(new[] { "负责人没有选择！" }, noManager);
         }
 
 
@@ -221,9 +226,16 @@ namespace CRM.Tests
                     Assert.Equal(new[] { "收款状态没有选择！" }, Click(sheet, "bc_Click"));
                     Get<ComboBox>(sheet, "cmbHReceiveStatus").SelectedIndex = 1;
                     Assert.Equal(new[] { "单据存盘完毕!单据号:" + billNo }, Click(sheet, "bc_Click"));
+                    ClsPub.CurUserName = "李四";
+                    Assert.Equal(new[] { "您没有[Xs_SeSampleBill_Extend_Check]的权限！" }, Click(sheet, "sh_Click"));
+                    ClsPub.CurUserName = "admin";
                     foreach (string step in new[] { "审核成功！", "审核成功！", "审核成功！", "终审完毕！" })
                         Assert.Equal(new[] { step }, Click(sheet, "sh_Click"));
                     Assert.Equal(new[] { "单据已经终审！" }, Click(sheet, "sh_Click"));
+                    string idErr = "";
+                    Cn.Execute("insert into Xs_SeSampleBill_Extend (HItemID, HBillNo) values (@p0, @p1)", ClsPub.CreateBillID("4510", ref idErr), billNo + "-2");
+                    Click(sheet, "xyz_Click");
+                    Assert.Equal(billNo + "-2", Get<TextBox>(sheet, "txtHBillNo").Text);
                     sheet.Close();
                 }
             }
@@ -274,6 +286,7 @@ namespace CRM.Tests
                 var grid = Get<DataGridView>(form, "grdMain");
                 Assert.Equal("空压机", grid.Rows[0].Cells[A3_SeOrderBill.HMaterNameCol].Value);
                 Assert.Equal("个", grid.Rows[1].Cells[A3_SeOrderBill.HUnitNameCol].Value);
+                Assert.Equal("100", grid.Rows[0].Cells[A3_SeOrderBill.HTaxPriceCol].Value);
                 grid.CurrentCell = grid.Rows[0].Cells[A3_SeOrderBill.HMaterNumberCol];
 
                 string preview = null;
@@ -305,6 +318,8 @@ namespace CRM.Tests
                 Click(form, "fz_Click");
                 Assert.StartsWith("SEORD", Get<TextBox>(form, "txtHBillNo").Text);
                 Assert.Equal("", Get<Label>(form, "txtHManager").Text);
+                Handle(form, "sz_Click");
+                Assert.True(Get<ToolStripButton>(form, "sh").Enabled);
             }
             using (var form = new A3_SeOrderBill { BillOld = new DAL.ClsA3_SeOrderBill(), BillStatus = ClsPub.Enum_BillStatus.查看 })
             {
@@ -368,11 +383,17 @@ namespace CRM.Tests
                     Assert.Equal("上海华联机械有限公司", Get<TextBox>(sheet, "txtHCusName").Text);
                     Assert.Equal(new[] { "单据存盘完毕!单据号:" + note }, Click(sheet, "bc_Click"));
                     Get<TextBox>(sheet, "txtHAccManagerNote").Text = "已收款";
+                    ClsPub.CurUserName = "李四";
+                    Assert.Equal(new[] { "您没有[A3_SellOutBill_CheckExtend_Check]的权限！" }, Click(sheet, "sh_Click"));
+                    ClsPub.CurUserName = "admin";
                     Assert.Equal(new[] { "审核成功！" }, Click(sheet, "sh_Click"));
                     Assert.Equal(new[] { "终审完毕！" }, Click(sheet, "sh_Click"));
                     Assert.Equal(new[] { "单据已经终审！" }, Click(sheet, "sh_Click"));
                     Assert.Empty(Click(sheet, "gb_Click"));
                     Assert.Equal("admin", Get<Label>(sheet, "txtHCloseMan").Text);
+                    Cn.Execute("insert into A3_SellOutBill_CheckExtend (HItemID, HBillNo) values (@p0, @p1)", ClsPub.CreateBillID("4510", ref err), note + "-2");
+                    Click(sheet, "xyz_Click");
+                    Assert.Equal(note + "-2", Get<TextBox>(sheet, "txtHBillNo").Text);
                     sheet.Close();
                 }
                 form.Sub_ShowBill();
@@ -388,6 +409,8 @@ namespace CRM.Tests
                 Assert.Equal("上海华联机械有限公司", Get<TextBox>(form, "txtFSupplyID").Text);
                 var line = Get<DataGridView>(form, "grdMain").Rows[0];
                 Assert.Equal(new object[] { "2.01", "滤芯", 3.0, "PG" + id }, new[] { line.Cells[A3_SellOutBill.FItemNumberCol].Value, line.Cells[A3_SellOutBill.FItemNameCol].Value, line.Cells[A3_SellOutBill.FAuxQtyCol].Value, line.Cells[A3_SellOutBill.FSourceBillNoCol].Value });
+                Handle(form, "sz_Click");
+                Assert.True(Get<ToolStripButton>(form, "sh").Enabled);
             }
         }
 

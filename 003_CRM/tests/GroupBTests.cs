@@ -166,15 +166,19 @@ namespace CRM.Tests
                 Assert.Equal("上海华联机械有限公司", Text(form, "txtHCusID"));
                 StandIn.Modal(() => StandIn.Click(form, "cmdHLinkManID_Click"), PickFirst);
                 TwoLines(form, Crm_SellChanceBill.HRemarkCol, "需求调研", "报价");
+                Get<DateTimePicker>(form, "dtpHDate").Value = new DateTime(2024, 5, 10);
                 billNo = Save(form);
             }
             using (var form = Reopen<Crm_SellChanceBill>(new DAL.ClsCrm_SellChanceBill(), billNo, ClsPub.Enum_BillStatus.billBrow))
             {
                 Assert.Equal("生产线改造需求", Text(form, "txtHChanceName"));
                 Assert.Equal("1", Text(form, "lblHMainID"));
+                Assert.Equal(2024, form.BillOld.omodel.HYear);
+                Assert.Equal(5, form.BillOld.omodel.HPeriod);
                 AssertLines(form, Crm_SellChanceBill.HRemarkCol, "需求调研", "报价");
                 Assert.Empty(StandIn.Modal(() => StandIn.Click(form, "cg_Click")));
                 Assert.Equal("成功", form.BillOld.omodel.HChanceStatus);
+                Assert.Equal("成功", Text(form, "cmbHChanceStatus"));
             }
         }
 
@@ -271,6 +275,7 @@ namespace CRM.Tests
                 Assert.Equal("5000", Text(form, "txtHPlanCost"));
                 Assert.Empty(StandIn.Modal(() => StandIn.Click(form, "jh_Click")));
                 Assert.Equal("激活", form.BillOld.omodel.HCampaignStatus);
+                Assert.Equal("激活", Text(form, "cmbHCampaignStatus"));
                 Assert.Empty(StandIn.Modal(() => StandIn.Click(form, "sh_Click")));
                 Assert.Equal("admin", Text(form, "txtHChecker"));
             }

@@ -66,11 +66,14 @@ namespace CRM.Tests
                 Pick(form, "cmdHLinkManID_Click");
                 Get<ComboBox>(form, "cmbHServiceType").Text = "故障排除";
                 Get<TextBox>(form, "txtHServiceContent").Text = "更换滤芯";
+                Get<DateTimePicker>(form, "dtpHDate").Value = new DateTime(2024, 5, 10);
                 Assert.Equal(new[] { Saved(form) }, Run(form, "bc_Click"));
             }
             var bill = new DAL.ClsCrm_CusServiceBill();
             string err = "";
             Assert.True(bill.ShowBill(billNo, ref err), err);
+            Assert.Equal(2024, bill.omodel.HYear);
+            Assert.Equal(5, bill.omodel.HPeriod);
             using (var form = Open<Crm_CusServiceBill>(null, f => { f.BillOld = bill; f.BillStatus = ClsPub.Enum_BillStatus.iShowStatus; }))
             {
                 Assert.Equal("张三", Text(form, "txtHManager"));
@@ -145,11 +148,14 @@ namespace CRM.Tests
                 StandIn.Modal(() => StandIn.Click(form, "cmdSourceBillNo_Click_1"), PickAll);
                 Assert.Equal("上海华联机械有限公司", Text(form, "txtHCusID"));
                 Get<ComboBox>(form, "cmbHLev").Text = "紧急";
+                Get<DateTimePicker>(form, "dtpHDate").Value = new DateTime(2024, 5, 10);
                 Assert.Equal(new[] { Saved(form) }, Run(form, "bc_Click"));
             }
             var bill = new DAL.ClsCrm_CusAppealBill();
             string err = "";
             Assert.True(bill.ShowBill(billNo, ref err), err);
+            Assert.Equal(2024, bill.omodel.HYear);
+            Assert.Equal(5, bill.omodel.HPeriod);
             using (var form = Open<Crm_CusAppealBill>(null, f => { f.BillOld = bill; f.BillStatus = ClsPub.Enum_BillStatus.InitialStatus; }))
             {
                 var grid = Get<DataGridView>(form, "grdMain");
@@ -381,7 +387,13 @@ namespace CRM.Tests
                 Assert.Equal("1", Get<TextBox>(form, "txtHCusID").Tag);
                 Assert.Equal("配件仓", Get<DataGridView>(form, "grdMain").Rows[0].Cells[Sec_ServiceBill.HWHNameCol].Value);
                 AddRow(form, "grdMainThr").Rows[0].Cells[Sec_ServiceBill.ThrHMaintainIDCol].Value = "1";
-                AddRow(form, "grdMainSec").Rows[0].Cells[Sec_ServiceBill.SecHEmpIDCol].Value = "2";
+                var workers = AddRow(form, "grdMainSec");
+                workers.Rows[0].Cells[Sec_ServiceBill.SecHEmpIDCol].Value = "2";
+                var parts = Get<DataGridView>(form, "grdMain");
+                while (workers.RowCount <= parts.RowCount) StandIn.Click(form, "AddRow_Click");
+                Assert.True(StandIn.Type(workers, parts.RowCount, Sec_ServiceBill.SecHAreaCol, "浦东"));
+                Assert.True(StandIn.Type(parts, 0, Sec_ServiceBill.HRemarkCol, "换滤芯"));
+                Assert.Equal("", Text(form, "txtHBarCode"));
                 Get<TextBox>(form, "txtHExhaust").Text = "正常";
                 Assert.Equal(new[] { Saved(form) }, Run(form, "bc_Click"));
             }
@@ -443,6 +455,10 @@ namespace CRM.Tests
                 Assert.Equal("配件仓", grid.Rows[0].Cells[Sec_ServiceSendWorkBill.HWHNameCol].Value);
                 Assert.Equal("带滤芯", grid.Rows[0].Cells[Sec_ServiceSendWorkBill.HRemarkCol].Value);
                 Assert.Equal("张三", Get<DataGridView>(form, "grdMainSec").Rows[0].Cells[Sec_ServiceSendWorkBill.SecHEmpNameCol].Value);
+                ClsPub.CurUserName = "张三";
+                Assert.Equal(new[] { "您没有[Sec_ServiceSendWorkBill_Edit]的权限！" }, Run(form, "xg_Click"));
+                Assert.Equal(new[] { "您没有[Sec_ServiceSendWorkBill_Edit]的权限！" }, Run(form, "sc_Click"));
+                ClsPub.CurUserName = "admin";
                 Run(form, "sh_Click");
                 Run(form, "gb_Click");
                 Assert.Equal("admin", Text(form, "txtHCloseMan"));
@@ -488,11 +504,13 @@ namespace CRM.Tests
             {
                 billNo = Text(form, "txtHBillNo");
                 FillSettlement(form, WarM.Sec_ServiceBalBill.HMaterIDCol, WarM.Sec_ServiceBalBill.HUnitIDCol, WarM.Sec_ServiceBalBill.HQtyCol, WarM.Sec_ServiceBalBill.HPriceCol, WarM.Sec_ServiceBalBill.HMoneyCol);
+                Get<DataGridView>(form, "grdMain").Rows[0].Cells[WarM.Sec_ServiceBalBill.HPriceCol].Value = "10.5";
                 Assert.Equal(new[] { Saved(form) }, Run(form, "bc_Click"));
             }
             var bill = new DAL.ClsSec_ServiceBalBill();
             string err = "";
             Assert.True(bill.ShowBill(billNo, ref err), err);
+            Assert.Equal(10.5, bill.DetailColl[0].HPrice);
             Assert.Equal(220, bill.omodel.HRelMoney);
             using (var form = Open<WarM.Sec_ServiceBalBill>(null, f => { f.BillOld = bill; f.BillStatus = ClsPub.Enum_BillStatus.BrowStatus; }))
             {
@@ -525,11 +543,13 @@ namespace CRM.Tests
                 billNo = Text(form, "txtHBillNo");
                 FillSettlement(form, WarM.Sec_ServiceBilling.HMaterIDCol, WarM.Sec_ServiceBilling.HUnitIDCol, WarM.Sec_ServiceBilling.HQtyCol, WarM.Sec_ServiceBilling.HPriceCol, WarM.Sec_ServiceBilling.HMoneyCol);
                 Get<TextBox>(form, "txtHInvoiceNo").Text = "FP0001";
+                Get<DataGridView>(form, "grdMain").Rows[0].Cells[WarM.Sec_ServiceBilling.HPriceCol].Value = "10.5";
                 Assert.Equal(new[] { Saved(form) }, Run(form, "bc_Click"));
             }
             var bill = new DAL.ClsSec_ServiceBilling();
             string err = "";
             Assert.True(bill.ShowBill(billNo, ref err), err);
+            Assert.Equal(10.5, bill.DetailColl[0].HPrice);
             Assert.Equal(220, bill.omodel.HRelMoney);
             using (var form = Open<WarM.Sec_ServiceBilling>(null, f => { f.BillOld = bill; f.BillStatus = ClsPub.Enum_BillStatus.View; }))
             {
@@ -564,6 +584,8 @@ namespace CRM.Tests
                 grid.Rows[0].Cells[PayM.Sec_ProductRepairBill.HQtyCol].Value = "2";
                 grid.Rows[1].Cells[PayM.Sec_ProductRepairBill.HMaterIDCol].Value = "1";
                 grid.Rows[1].Cells[PayM.Sec_ProductRepairBill.HQtyCol].Value = "1";
+                Assert.True(StandIn.Type(grid, 0, PayM.Sec_ProductRepairBill.HPriceCol, "12.5"));
+                Assert.Equal("25", Text(form, "txtHSumMoney"));
                 AddRow(form, "grdMainSec").Rows[0].Cells[PayM.Sec_ProductRepairBill.SecHEmpIDCol].Value = "1";
                 Assert.Equal(new[] { Saved(form) }, Run(form, "bc_Click"));
             }

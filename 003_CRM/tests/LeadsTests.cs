@@ -115,6 +115,14 @@ namespace CRM.Tests
             StandIn.Call(leads, "btnNext_Click", leads, EventArgs.Empty);
             Assert.Equal(50, In<UCLeadTemplate>(leads, "flowLayoutPanel1").Count());
             Assert.Equal("2", F<TextBox>(leads, "lblCPage").Text);
+            F<TextBox>(leads, "lblCPage").Text = "1a2";
+            Assert.Equal("1", F<TextBox>(leads, "lblCPage").Text);
+            // A lead with two open tasks today is one lead of today's category.
+            string lid = LeadDb.Lead(user.id, "Twice");
+            foreach (int hour in new[] { 10, 15 })
+                LeadDb.Scalar("INSERT INTO tasks (LEAD_ID, USER_ID, LTaskID, TASKDATE) VALUES (@p0, @p1, 1, @p2)", lid, user.id, DateTime.Today.AddHours(hour));
+            Show(leads, 1);
+            Assert.Equal("1 Leads in", F<Label>(leads, "lblcount").Text);
         }
 
         [Fact]

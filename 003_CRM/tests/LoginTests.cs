@@ -69,10 +69,11 @@ namespace CRM.Tests
             StandIn.Use();
             using (var giris = new Giris())
                 LogIn(giris, "ali@ornek.com", "1234", true).Dispose();
-            Assert.Equal("1234", Kullanici.Default.Sifre);
+            Assert.NotEqual("1234", Kullanici.Default.Sifre);
             using (var giris = new Giris())
             {
                 StandIn.Load(giris);
+                Assert.Equal("1234", StandIn.Field<TextBox>(giris, "txtSifre").Text);
                 StandIn.Field<CheckBox>(giris, "cbSifremiHatirla").Checked = false;
                 Assert.Equal("", StandIn.Field<TextBox>(giris, "txtKullaciAdi").Text);
                 Assert.Equal("", StandIn.Field<TextBox>(giris, "txtSifre").Text);

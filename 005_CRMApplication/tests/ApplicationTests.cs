@@ -114,6 +114,7 @@ public class ApplicationTests
     [Theory]
     [InlineData(8, 5, 2, true)]   // 8 won + 5 reach the voucher cap of 10: trimmed to the 2 left
     [InlineData(2, 5, 5, false)]  // under the cap
+    [InlineData(12, 5, 0, true)]  // 12 won are past the cap: none left
     public void LimitsRule_VoucherCap(int won, int qualified, int tickets, bool limitApplied)
     {
         using var scope = _f.Services.CreateScope();
@@ -143,6 +144,24 @@ public class ApplicationTests
         con.Execute("UPDATE PromotionTriggerHeaderTx SET LastExecuted = @Yesterday WHERE Id = @Id", new { Yesterday = DateTime.Now.AddDays(-1), header.Id });
         await Get<PromotionDependencyHelper>(scope).RunQuery(item);
         Assert.True(Get<PromotionDependencyHelper>(scope).TriggerHasRunToday(item));
+    }
+
+    [Fact]
+    public async Task DailyJob_GroupPromotion_SkipsGuestsOfNoGroup()
+    {
+        int item = Seed.Promotion(_f.Incenti5, promotionId: 6, authorised: false);
+        using var con = new SqlConnection(_f.Incenti5);
+        // Cy is in the item's group 60; the GOLD guests are in no group.
+        con.Execute("INSERT INTO Groups (ID) VALUES (60); INSERT INTO GroupMember (GroupID, AccountNumber) VALUES (60, 'G3')");
+        con.Execute("INSERT INTO PromotionItemParticipant (PromotionItemID, GroupID, Limited) VALUES (@item, 60, 0)", new { item });
+        con.Execute("INSERT INTO PointsCriteriaDetail (PointsCriteriaHeaderID, GroupID, PointsRequired, EntryCount) VALUES (@item, 60, 100, 1)", new { item });
+        using var scope = _f.Services.CreateScope();
+        await Get<PromotionDependencyHelper>(scope).RunQuery(item);
+
+        int header = con.QuerySingle<int>("SELECT Id FROM PromotionTriggerHeaderTx WHERE PromotionItemId = @item", new { item });
+        var txs = (await Get<IPromotionTriggerService>(scope).GetAllTriggerHeaderDetailTxsAsync(header)).Data;
+        // Cy: 4 tickets for 400 points and the bonus of 3; Ann, in no group, none.
+        Assert.Equal((7, 0), (txs.Single(t => t.AccountNumber == "G3").TotalQualifiedTickets, txs.Single(t => t.AccountNumber == "G1").TotalQualifiedTickets));
     }
 
     [Fact]
