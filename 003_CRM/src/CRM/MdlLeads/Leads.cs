@@ -104,8 +104,6 @@ namespace CRM.MdlLeads
                 if(Convert.ToInt16(conn.State)==0)
                     conn.Open();
 
-                // The session id of this connection is captured here.
-                string time = new SqlCommand("SELECT @@SPID AS 'ID'", conn).ExecuteScalar().ToString();
                 string username = mainform.user_id == mainform.cmain.admin_id ? "1=1 and" : "l.user_id=@uid and";
 
                 string q = string.Empty;
