@@ -194,7 +194,7 @@ namespace CRM
             bool Result;
             // The record is reloaded before editing, so the checked test below uses its current
             // stored state and not what the screen shows.
-            Result = ((DBUtility.ClsXt_BaseBill)BillOld).ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref sMessage);
+            Result = BillOld.ShowBill(BillOld.omodel.HInterID, ref sMessage);
             if (!Result)
             {
                 MessageBox.Show("此单据有错误！", "提示");
@@ -202,7 +202,7 @@ namespace CRM
             }
 
             // A checked record cannot be edited. It must be unchecked first.
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HChecker != "")
+            if (BillOld.omodel.HChecker != "")
             {
                 MessageBox.Show("此单据已经被审核，不允许修改", "提示");
                 return;
@@ -226,14 +226,14 @@ namespace CRM
             string sMessage = "";
             bool Result;
             // Deletion also reloads the record first and refuses once it has a checker.
-            Result = ((DBUtility.ClsXt_BaseBill)BillOld).ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref sMessage);
+            Result = BillOld.ShowBill(BillOld.omodel.HInterID, ref sMessage);
             if (!Result)
             {
                 MessageBox.Show("此单据有错误！", "提示");
                 return;
             }
 
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HChecker != "")
+            if (BillOld.omodel.HChecker != "")
             {
                 MessageBox.Show("此单据已经被审核，不允许审核", "提示");
                 return;
@@ -241,7 +241,7 @@ namespace CRM
 
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
-                if (!((DBUtility.ClsXt_BaseBill)BillOld).DeleteBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+                if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
@@ -256,9 +256,9 @@ namespace CRM
                 // number anchors the move. Try the next bill first, then the previous one, and
                 // clear the form only when neither exists.
                 Sub_Next();
-                if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID == 0)
+                if (BillOld.omodel.HInterID == 0)
                     Sub_Prev();
-                if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID == 0)
+                if (BillOld.omodel.HInterID == 0)
                     Sub_ClearBill();
 
                 BillStatus = ClsPub.Enum_BillStatus.Xz_Bill_List;
@@ -376,7 +376,7 @@ namespace CRM
             BillStatus = ClsPub.Enum_BillStatus.Xz_Bill_List;
             BillOld = new DAL.ClsCrm_LinkManBill();
             // With no records at all, the form goes straight into add mode.
-            if (((DBUtility.ClsXt_BaseBill)BillOld).GetFirstBill(ref ClsPub.sExeReturnInfo))
+            if (BillOld.GetFirstBill(ref ClsPub.sExeReturnInfo))
                 Sub_ShowBill();
             else
                 Sub_AddBill();
@@ -389,7 +389,7 @@ namespace CRM
             BillStatus = ClsPub.Enum_BillStatus.Xz_Bill_List;
             // Previous and next are found relative to the bill number currently shown in
             // txtHBillNo.
-            if (((DBUtility.ClsXt_BaseBill)BillOld).GetPrevousBill(ref ClsPub.sExeReturnInfo, txtHBillNo.Text))
+            if (BillOld.GetPrevousBill(ref ClsPub.sExeReturnInfo, txtHBillNo.Text))
                 Sub_ShowBill();
         }
         /// <summary>
@@ -398,7 +398,7 @@ namespace CRM
         private void Sub_Next()
         {
             BillStatus = ClsPub.Enum_BillStatus.Xz_Bill_List;
-            if (((DBUtility.ClsXt_BaseBill)BillOld).GetNextBill(ref ClsPub.sExeReturnInfo, txtHBillNo.Text))
+            if (BillOld.GetNextBill(ref ClsPub.sExeReturnInfo, txtHBillNo.Text))
                 Sub_ShowBill();
         }
         /// <summary>
@@ -409,7 +409,7 @@ namespace CRM
             BillStatus = ClsPub.Enum_BillStatus.Xz_Bill_List;
             // First and last start from an empty bill, so they do not depend on what is shown.
             BillOld = new DAL.ClsCrm_LinkManBill();
-            if (((DBUtility.ClsXt_BaseBill)BillOld).GetLastBill(ref ClsPub.sExeReturnInfo))
+            if (BillOld.GetLastBill(ref ClsPub.sExeReturnInfo))
                 Sub_ShowBill();
         }
         /// <summary>
@@ -417,14 +417,14 @@ namespace CRM
         /// </summary>
         private void Sub_CheckBill()
         {
-            if (((DBUtility.ClsXt_BaseBill)BillOld).CheckBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.CheckBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
 
                 // Sub_OperStatus decides which buttons to enable from the checker, closer and
                 // voider label texts, so these labels must be updated before it is called.
                 txtHChecker.Text = ClsPub.CurUserName;
-                txtHCheckDate.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HCheckDate;
+                txtHCheckDate.Text = BillOld.omodel.HCheckDate;
 
                 Sub_OperStatus();
             }
@@ -436,7 +436,7 @@ namespace CRM
         /// </summary>
         private void Sub_AbandonCheck()
         {
-            if (((DBUtility.ClsXt_BaseBill)BillOld).AbandonCheck(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCheck(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
 
@@ -452,12 +452,12 @@ namespace CRM
         /// </summary>
         private void Sub_CloseBill()
         {
-            if (((DBUtility.ClsXt_BaseBill)BillOld).CloseBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.CloseBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
 
                 txtHCloseMan.Text = ClsPub.CurUserName;
-                txtHCloseDate.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HCloseDate;
+                txtHCloseDate.Text = BillOld.omodel.HCloseDate;
                 Sub_OperStatus();
             }
             else
@@ -469,7 +469,7 @@ namespace CRM
         /// </summary>
         private void Sub_Cancel()
         {
-            if (((DBUtility.ClsXt_BaseBill)BillOld).CancelClose(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.CancelClose(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
 
@@ -485,12 +485,12 @@ namespace CRM
         /// </summary>
         private void Sub_Cancelltion()
         {
-            if (((DBUtility.ClsXt_BaseBill)BillOld).Cancelltion(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.Cancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
 
                 txtHDeleteMan.Text = ClsPub.CurUserName;
-                txtHDeleteDate.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HDeleteDate;
+                txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
                 Sub_OperStatus();
             }
             else
@@ -501,7 +501,7 @@ namespace CRM
         /// </summary>
         private void Sub_AbandonCancelltion()
         {
-            if (((DBUtility.ClsXt_BaseBill)BillOld).AbandonCancelltion(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
 
@@ -628,7 +628,7 @@ namespace CRM
             Sub_OperStatus();
 
             // The copy gets a new number, so it does not clash with the record it was taken from.
-            txtHBillNo.Text = ClsPub.CreateBillCode(((DBUtility.ClsXt_BaseBill)BillNew).BillType, ref ClsPub.sExeReturnInfo, true);
+            txtHBillNo.Text = ClsPub.CreateBillCode(BillNew.BillType, ref ClsPub.sExeReturnInfo, true);
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
             this.txtHMaker.Text = ClsPub.CurUserName;
@@ -683,7 +683,7 @@ namespace CRM
             Sub_OperStatus();
             Sub_ClearBill();
             // The bill number is issued for this bill type. It stays editable while adding.
-            txtHBillNo.Text = ClsPub.CreateBillCode(((DBUtility.ClsXt_BaseBill)BillNew).BillType, ref ClsPub.sExeReturnInfo, true);
+            txtHBillNo.Text = ClsPub.CreateBillCode(BillNew.BillType, ref ClsPub.sExeReturnInfo, true);
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
         }
@@ -856,7 +856,7 @@ namespace CRM
         {
             DAL.ClsIF_Customer_View CusView = new DAL.ClsIF_Customer_View();
             bool Result;
-            Result = ((DBUtility.ClsXt_BaseBill)BillOld).ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo);
+            Result = BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo);
             if (!Result)
             {
                 MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
@@ -895,17 +895,17 @@ namespace CRM
             this.txtHQQ.Text = BillOld.omodel.HQQ;
             this.txtHLead.Text = BillOld.omodel.HLead;
              
-            this.txtHRemark.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HRemark;
-            this.txtHMaker.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HMaker;
-            this.txtHMakeDate.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HMakeDate;
-            this.txtHChecker.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HChecker;
-            this.txtHCheckDate.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HCheckDate;
-            this.txtHCloseMan.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HCloseMan;
-            this.txtHCloseDate.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HCloseDate;
-            this.txtHDeleteMan.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HDeleteMan;
-            this.txtHDeleteDate.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HDeleteDate;
-            this.txtHUpDater.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HUpDater;
-            this.txtHUpDateDate.Text = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HUpDateDate;                           
+            this.txtHRemark.Text = BillOld.omodel.HRemark;
+            this.txtHMaker.Text = BillOld.omodel.HMaker;
+            this.txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            this.txtHChecker.Text = BillOld.omodel.HChecker;
+            this.txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            this.txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            this.txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            this.txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            this.txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            this.txtHUpDater.Text = BillOld.omodel.HUpDater;
+            this.txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;                           
            
             DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
             Sub_OperStatus();
@@ -940,7 +940,7 @@ namespace CRM
             }
             // The duplicate check gets the trimmed number, the current status and the loaded
             // record's internal ID together.
-            if (((DBUtility.ClsXt_BaseBill)BillNew).IsExistBillNo(ref ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus, ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID))
+            if (BillNew.IsExistBillNo(ref ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus, BillOld.omodel.HInterID))
             {
                 MessageBox.Show("单据号重复！", "提示");
                 return false;
@@ -969,12 +969,12 @@ namespace CRM
           // In edit mode the new model takes the loaded record's internal ID so ModifyBill updates
           // that record. In add mode the ID is left for AddBill to assign.
           if(BillStatus == ClsPub.Enum_BillStatus.Xz_Bill_Edit)
-            ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HInterID = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID;
+            BillNew.omodel.HInterID = BillOld.omodel.HInterID;
           //表头数据
-          ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HYear = dtpHDate.Value.Year;
-          ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HPeriod = dtpHDate.Value.Month;
-          ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HBillNo = txtHBillNo.Text.Trim();
-          ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HDate = dtpHDate.Value;
+          BillNew.omodel.HYear = dtpHDate.Value.Year;
+          BillNew.omodel.HPeriod = dtpHDate.Value.Month;
+          BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
+          BillNew.omodel.HDate = dtpHDate.Value;
           
           BillNew.omodel.HName = txtHName.Text.Trim();                 
           BillNew.omodel.HCallName = txtHCallName.Text.Trim();             
@@ -993,15 +993,15 @@ namespace CRM
           BillNew.omodel.HQQ = txtHQQ.Text.Trim();
           BillNew.omodel.HLead = txtHLead.Text.Trim();
 
-          ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HRemark = txtHRemark.Text.Trim();
+          BillNew.omodel.HRemark = txtHRemark.Text.Trim();
           bool Result;
           if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Xz_Bill_Add)
           {
-              Result = ((DBUtility.ClsXt_BaseBill)BillNew).AddBill(ref ClsPub.sExeReturnInfo);
+              Result = BillNew.AddBill(ref ClsPub.sExeReturnInfo);
           }
           else
           {
-              Result = ((DBUtility.ClsXt_BaseBill)BillNew).ModifyBill(((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HInterID, ref ClsPub.sExeReturnInfo);
+              Result = BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
           }
 
             if (Result)
@@ -1011,7 +1011,7 @@ namespace CRM
                 if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Xz_Bill_Add)
                 {
                     BillStatus = ClsPub.Enum_BillStatus.Xz_Bill_List;
-                    ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID = ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HInterID;
+                    BillOld.omodel.HInterID = BillNew.omodel.HInterID;
                     Sub_ShowBill();
                 }
                 else if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Xz_Bill_Edit)
