@@ -796,15 +796,15 @@ namespace CRM
             // Nine columns, one for each index constant from HTagCol (0) to HRelationMoneyCol (8).
             grdMain.ColumnCount = 9;
             Xt_BaseBillFun.initGridFst(grdMain,this.Name);
-            grdMain.Columns[(int)HSnoCol].HeaderText = "序号";
-            grdMain.Columns[(int)HRemarkCol].HeaderText = "备注";
-            grdMain.Columns[(int)HSourceInterIDCol].HeaderText = "源单主内码";
-            grdMain.Columns[(int)HSourceBillNoCol].HeaderText = "源单单号";
-            grdMain.Columns[(int)HSourceEntryIDCol].HeaderText = "源单子内码";
-            grdMain.Columns[(int)HSourceBillTypeCol].HeaderText = "源单类型";
-            grdMain.Columns[(int)HRelationQtyCol].HeaderText = "关联数量";
-            grdMain.Columns[(int)HRelationMoneyCol].HeaderText = "关联金额";
-            grdMain.Columns[(int)HTagCol].Visible = false;
+            grdMain.Columns[HSnoCol].HeaderText = "序号";
+            grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            grdMain.Columns[HSourceInterIDCol].HeaderText = "源单主内码";
+            grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            grdMain.Columns[HSourceEntryIDCol].HeaderText = "源单子内码";
+            grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            grdMain.Columns[HRelationQtyCol].HeaderText = "关联数量";
+            grdMain.Columns[HRelationMoneyCol].HeaderText = "关联金额";
+            grdMain.Columns[HTagCol].Visible = false;
             // The column indices are passed as strings.
             Xt_BaseBillFun.initGridLast(HRemarkCol.ToString(), HRelationQtyCol.ToString(), oSumGrid);
         }

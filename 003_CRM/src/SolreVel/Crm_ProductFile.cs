@@ -927,7 +927,7 @@ namespace SolreVel
 
             // Column 0 (HTagCol) is kept hidden. CheckGridCell writes "*" into it to mark a row as
             // changed.
-            this.grdMain.Columns[(int)HTagCol].Visible = false;
+            this.grdMain.Columns[HTagCol].Visible = false;
             short iLockCol = 2;
             iLockCol.ToString();
             short iLockRow = 7;
