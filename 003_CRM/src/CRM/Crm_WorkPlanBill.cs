@@ -941,15 +941,15 @@ namespace CRM
         {
             this.grdMain.ColumnCount = 9;
             Xt_BaseBillFun.initGridFst(grdMain,this.Name);
-            grdMain.Columns[1].HeaderText = "序号";
-            grdMain.Columns[2].HeaderText = "备注";
-            grdMain.Columns[3].HeaderText = "源单主内码";
-            grdMain.Columns[5].HeaderText = "源单单号";
-            grdMain.Columns[4].HeaderText = "源单子内码";
-            grdMain.Columns[6].HeaderText = "源单类型";
-            grdMain.Columns[7].HeaderText = "关联数量";
-            grdMain.Columns[8].HeaderText = "关联金额";
-            grdMain.Columns[0].Visible = false;
+            grdMain.Columns[HSnoCol].HeaderText = "序号";
+            grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            grdMain.Columns[HSourceInterIDCol].HeaderText = "源单主内码";
+            grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            grdMain.Columns[HSourceEntryIDCol].HeaderText = "源单子内码";
+            grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            grdMain.Columns[HRelationQtyCol].HeaderText = "关联数量";
+            grdMain.Columns[HRelationMoneyCol].HeaderText = "关联金额";
+            grdMain.Columns[HTagCol].Visible = false;
 
             // The remark and relation-quantity columns are passed on to the shared grid setup.
             Xt_BaseBillFun.initGridLast(HRemarkCol.ToString(), HRelationQtyCol.ToString(), oSumGrid);

@@ -950,7 +950,7 @@ namespace SolreVel
 
             // Marks the row as changed in the hidden tag column and ends edit mode in the sum
             // helper.
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             oSumGrid.EditStatus = false;
 
             return true;
