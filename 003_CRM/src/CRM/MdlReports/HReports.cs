@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using CRM.MdlCalling;
@@ -25,9 +26,8 @@ namespace CRM.MdlReports
         /// </summary>
         internal void loadEmployees()
         {
-            // A state value of 0 means Closed. The shared connection is opened only when needed
-            // and is closed again at the end.
-            if(Convert.ToInt16(conn.State)==0)
+            // The shared connection is opened only when needed and is closed again at the end.
+            if(conn.State==ConnectionState.Closed)
             {
                 conn.Open();
             }
@@ -92,7 +92,7 @@ namespace CRM.MdlReports
         {
             try
             {
-                if(Convert.ToInt16(conn.State)==0)
+                if(conn.State==ConnectionState.Closed)
                 {
                     conn.Open();
                 }
