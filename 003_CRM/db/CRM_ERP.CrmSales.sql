@@ -1,4 +1,4 @@
--- ERP database, bill group B (CRM sales, contacts, master files): numbering, the bills' tables, the sales-clue
+-- ERP database, CRM sales, contacts and master files: numbering, the bills' tables, the sales-clue
 -- source the opportunity picks from, and the selection views h_v_Crm_ClueBillList / h_v_Crm_SellChanceBillList.
 
 INSERT INTO Gy_BillCode (HBillType, HBillName, HPrefix, HLength, HCurNo, HCurID) VALUES (N'4001', N'销售机会', N'XSJH', 6, 0, 0)

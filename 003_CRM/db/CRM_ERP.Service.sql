@@ -1,4 +1,4 @@
--- Group C bills (complaints and service): tables, list views, split procedure.
+-- Complaint and service bills: tables, list views, split procedure.
 
 CREATE TABLE Crm_CusServiceBillMain (
     HInterID bigint NOT NULL PRIMARY KEY, HBillNo nvarchar(50) NOT NULL DEFAULT '', HDate datetime NULL, HYear int NOT NULL DEFAULT 0, HPeriod int NOT NULL DEFAULT 0, HRemark nvarchar(255) NULL, HBillStatus int NOT NULL DEFAULT 0,

@@ -1,4 +1,4 @@
--- Project bills (group D): 立项申请单 4701, 项目验收单 4702, 设计图纸申请单 4720 with its list view and check flow 4730.
+-- Project bills: 立项申请单 4701, 项目验收单 4702, 设计图纸申请单 4720 with its list view and check flow 4730.
 CREATE TABLE Pro_ProjectRequestBillMain (
     HInterID BIGINT NOT NULL PRIMARY KEY,
     HBillNo NVARCHAR(50) NOT NULL,

@@ -1,4 +1,4 @@
--- Runs after every other part of CRM_ERP: the seeded lead administrator (CRMLeads USERS 1,
+-- Runs after every other part of CRM_ERP (parts run in name order): the seeded lead administrator (CRMLeads USERS 1,
 -- "Ali Yilmaz", whom the main window makes the bills' current user after login) gets the
 -- rights of the ERP administrator.
 INSERT INTO Gy_User (HUserName, HEmpName) VALUES (N'Ali Yilmaz', N'Ali Yilmaz')

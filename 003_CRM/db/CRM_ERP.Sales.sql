@@ -1,4 +1,4 @@
--- ERP database, bill group A: the sales documents (A3 sales orders and delivery notes, their
+-- ERP database: the sales documents (A3 sales orders and delivery notes, their
 -- review sheets and extensions, quotations, sample and product requirements).
 
 -- 销售订单 of the A3 system: customer, department, salesman, currency, material and unit by number.
