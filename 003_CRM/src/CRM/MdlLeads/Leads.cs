@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Data;
 using System.Data.SqlClient;
 
 namespace CRM.MdlLeads
@@ -99,9 +100,9 @@ namespace CRM.MdlLeads
         {
             try
             {
-                // State 0 is ConnectionState.Closed. This one connection is shared by all methods,
+                // This one connection is shared by all methods,
                 // and each opens it when needed and closes it at its end.
-                if(Convert.ToInt16(conn.State)==0)
+                if(conn.State == ConnectionState.Closed)
                     conn.Open();
 
                 string username = mainform.user_id == mainform.cmain.admin_id ? "1=1 and" : "l.user_id=@uid and";
@@ -475,7 +476,7 @@ namespace CRM.MdlLeads
         /// </summary>
         internal void findnewleads(string pageno)
         {
-            if (Convert.ToInt16(conn.State) == 0)
+            if (conn.State == ConnectionState.Closed)
                 conn.Open();
             string username = mainform.user_id == mainform.cmain.admin_id ? " 1=1" : " user_id=@uid";
 
@@ -700,7 +701,7 @@ namespace CRM.MdlLeads
         /// </summary>
         internal void load_header(string lid, string name)
         {
-            if (Convert.ToInt16(conn.State)==0)
+            if (conn.State == ConnectionState.Closed)
                 conn.Open();
             
             lblCustName.Text = name + " - (#" + lid + ")";
@@ -827,7 +828,7 @@ namespace CRM.MdlLeads
         /// </summary>
         internal void loadcomments(string id, string name)
         {
-            if (Convert.ToInt16(conn.State) == 0)
+            if (conn.State == ConnectionState.Closed)
                 conn.Open();
             SqlCommand cmd = new SqlCommand(@"select TITLE,t.description,concat(datediff(d,t.TaskDate,getdate()),' day(s) ago on ',TaskDate),com_message
 									from tasks t inner join leads l
@@ -855,7 +856,7 @@ namespace CRM.MdlLeads
         /// </summary>
         internal void loadactivity(string lid)
         {
-            if (Convert.ToInt16(conn.State) == 0)
+            if (conn.State == ConnectionState.Closed)
                 conn.Open();
             SqlCommand cmd = new SqlCommand(@"SELECT TOP 1 task_id, LTaskName, TaskDate, Completed, CompletedAt 
 											FROM LTask lt inner join tasks t on lt.LTaskID=t.LTaskID

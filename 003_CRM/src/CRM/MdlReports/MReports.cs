@@ -28,7 +28,7 @@ namespace CRM.MdlReports
         {
             // Open is only called on a closed connection, because opening one that is already open
             // throws.
-            if (Convert.ToInt16(conn.State) == (int)ConnectionState.Closed)
+            if (conn.State == ConnectionState.Closed)
             {
                 conn.Open();
             }
@@ -69,7 +69,7 @@ namespace CRM.MdlReports
             {
                 // The connection may have been left open if an earlier search threw before
                 // reaching Close.
-                if (Convert.ToInt16(conn.State) == (int)ConnectionState.Closed)
+                if (conn.State == ConnectionState.Closed)
                 {
                     conn.Open();
                 }
