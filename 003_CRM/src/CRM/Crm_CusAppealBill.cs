@@ -890,7 +890,7 @@ namespace CRM
                 return false;
             }
             // Column 0 is marked "*" when a cell other than the row number column is checked.
-            grdMain.Rows[iRow].Cells[0].Value = "*";
+            grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
             oSumGrid.EditStatus = false;
 
             return true;
@@ -1163,7 +1163,7 @@ namespace CRM
                 }
                 if (oModel.BillType == "82")
                 {
-                    grdMain.Rows.Add(); grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows.Add(); grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDataSet = oCN.RunProcReturn("select * from h_v_Xs_SeOutStockBackBillList_K3  where hmainid=" + oModel.BillMainID + " and hsubid=" + oModel.BillSubID + "", "h_v_Xs_SeOutStockBackBillList_K3");
                     Sub_WriteInForm(oDataSet.Tables[0], i);
                 }
@@ -1178,7 +1178,7 @@ namespace CRM
             txtHCusID.Tag = oTable.Rows[0]["HCusID"].ToString();
             txtHCusNumber.Text = oTable.Rows[0]["客户代码"].ToString();
             txtHCusID.Text = oTable.Rows[0]["客户"].ToString();
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["产品代码"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["产品名称"].ToString();

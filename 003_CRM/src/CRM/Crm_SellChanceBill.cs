@@ -935,18 +935,18 @@ namespace CRM
 
             Xt_BaseBillFun.initGridFst(this.grdMain, this.Name);//先处理状态栏列
             //细单表格结构 按以下顺序
-            grdMain.Columns[1].HeaderText = "序号";
-            grdMain.Columns[2].HeaderText = "备注";
-            grdMain.Columns[3].HeaderText = "源单主内码";
-            grdMain.Columns[5].HeaderText = "源单单号";
-            grdMain.Columns[4].HeaderText = "源单子内码";
-            grdMain.Columns[6].HeaderText = "源单类型";
-            grdMain.Columns[7].HeaderText = "关联数量";
-            grdMain.Columns[8].HeaderText = "关联金额";
+            grdMain.Columns[HSnoCol].HeaderText = "序号";
+            grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            grdMain.Columns[HSourceInterIDCol].HeaderText = "源单主内码";
+            grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            grdMain.Columns[HSourceEntryIDCol].HeaderText = "源单子内码";
+            grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            grdMain.Columns[HRelationQtyCol].HeaderText = "关联数量";
+            grdMain.Columns[HRelationMoneyCol].HeaderText = "关联金额";
 
             // Column 0 is the row tag column. It is hidden, and CheckGridCell writes "*" into it
             // to mark a non-empty row.
-            grdMain.Columns[0].Visible = false;
+            grdMain.Columns[HTagCol].Visible = false;
 
 
             string MRPSet, PurchaseSet;
@@ -988,7 +988,7 @@ namespace CRM
             }
 
             //非空行，标识符填入*
-            grdMain.Rows[iRow].Cells[0].Value = "*";
+            grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
             oSumGrid.EditStatus = false;
             return true;
         }
