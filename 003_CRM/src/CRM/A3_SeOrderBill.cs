@@ -538,7 +538,7 @@ namespace CRM
 
             // The procedure returns the next number as the first cell of the first table. An empty
             // result would throw here.
-            DataSet ds = (DataSet)oSqlHelper.RunProcReturn("exec HX_GetICBillNo 1," + ModName.ToString(), "t_billcodeby");
+            DataSet ds = oSqlHelper.RunProcReturn("exec HX_GetICBillNo 1," + ModName.ToString(), "t_billcodeby");
             txtHBillNo.Text = ds.Tables[0].Rows[0][0].ToString().Trim();
             // The new number stays editable and gets focus so the user can change it before
             // saving.
@@ -610,7 +610,7 @@ namespace CRM
             Sub_ClearBill();
             // Same numbering call as Sub_CopyBill. The number must be fetched after Sub_ClearBill,
             // which would otherwise wipe it.
-            DataSet ds = (DataSet)oSqlHelper.RunProcReturn("exec HX_GetICBillNo 1," + ModName.ToString(), "t_billcodeby");
+            DataSet ds = oSqlHelper.RunProcReturn("exec HX_GetICBillNo 1," + ModName.ToString(), "t_billcodeby");
             txtHBillNo.Text = ds.Tables[0].Rows[0][0].ToString().Trim();
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
@@ -1326,7 +1326,7 @@ namespace CRM
 
             // Grid rows go to the report, with the material ID column given as the column that
             // marks a line.
-            BLL.Utility.FillRecordToReport((grproLib.IGridppReport)Report, grdMain, inDt, HMaterIDCol);
+            BLL.Utility.FillRecordToReport(Report, grdMain, inDt, HMaterIDCol);
 
         }
 

@@ -958,7 +958,7 @@ namespace CRM
             grdMain.Columns[HRelationMoneyCol].HeaderText = "关联金额";
             grdMain.Columns[HTagCol].Visible = false;
             // Passes the remark and quantity column indexes as strings to the grid helper.
-            Xt_BaseBillFun.initGridLast(((Int16)HRemarkCol).ToString(), ((Int16)HRelationQtyCol).ToString(), this.oSumGrid);
+            Xt_BaseBillFun.initGridLast(HRemarkCol.ToString(), HRelationQtyCol.ToString(), this.oSumGrid);
         }
         private void RowCount(int sRow, int sTag)
         {

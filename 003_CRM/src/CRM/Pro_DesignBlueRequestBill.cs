@@ -2396,8 +2396,8 @@ namespace CRM
 
 		public bool CheckGridCell(Pub_Class.Cell oCell)
 		{
-			int Row=(int)oCell.Row;
-			int Col=(int)oCell.Col;
+			int Row=oCell.Row;
+			int Col=oCell.Col;
 			//序号列不检查
 			if (Col==HSnoCol) {return false;}
 			// Marks the row as changed in the hidden tag column.
@@ -2463,7 +2463,7 @@ namespace CRM
 		/// </summary>
 		private void grdMain_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
 		{
-			int Col=(int)grdMain.CurrentCell.ColumnIndex;
+			int Col=grdMain.CurrentCell.ColumnIndex;
 			if (Xt_BaseBillFun.AllowEdit(grdStatus,oSumGrid,Col)) {e.Cancel=true;}
 		}
 
@@ -2508,7 +2508,7 @@ namespace CRM
 		void EditingControl_KeyDown(object sender, KeyEventArgs e)
 		{
 			Sub_GridKey(e.KeyValue,grdMain.CurrentRow.Index,
-				(int)grdMain.CurrentCell.ColumnIndex,EditingControl);
+				grdMain.CurrentCell.ColumnIndex,EditingControl);
 		}
 		
 

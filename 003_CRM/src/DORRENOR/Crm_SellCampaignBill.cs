@@ -993,11 +993,11 @@ namespace DORRENOR
             bool sCon = false;
             if (BillStatus == Enum_BillStatus.BillAddNew)//新增单据
             {
-                sCon = (bool)BillNew.AddBill(ref ClsPub.sExeReturnInfo);
+                sCon = BillNew.AddBill(ref ClsPub.sExeReturnInfo);
             }
             else
             {
-                sCon = (bool)BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
+                sCon = BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
             }
             if (sCon)
             {
