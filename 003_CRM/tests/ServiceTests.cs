@@ -7,8 +7,8 @@ using Xunit;
 
 namespace CRM.Tests
 {
-    /// <summary>Group C bills (complaints and service), each driven through its own handlers on the stand-in.</summary>
-    public class GroupCTests
+    /// <summary>Complaint and service bills, each driven through its own handlers on the stand-in.</summary>
+    public class ServiceTests
     {
         /// <summary>A new bill from the main window, or a loaded one shown the way its openers show it.</summary>
         static T Open<T>(string caption, Action<T> show = null) where T : Form, new()

@@ -9,7 +9,7 @@ using Xunit;
 namespace CRM.Tests
 {
     /// <summary>The sales documents (A3 orders and delivery notes, quotations, sample and product requirements) through their own forms.</summary>
-    public class GroupATests
+    public class SalesBillTests
     {
         static T Open<T>(T form) where T : Form
         {

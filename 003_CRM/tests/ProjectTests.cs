@@ -7,7 +7,7 @@ using Xunit;
 namespace CRM.Tests
 {
     /// <summary>The project bills (立项申请单, 项目验收单, 设计图纸申请单 and its list), driven by their own handlers.</summary>
-    public class GroupDTests
+    public class ProjectTests
     {
         static T Open<T>(string caption) where T : Form
         {

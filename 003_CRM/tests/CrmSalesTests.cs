@@ -5,8 +5,8 @@ using Xunit;
 
 namespace CRM.Tests
 {
-    /// <summary>Bill group B (CRM sales, contacts, master files), each bill through its own form's handlers.</summary>
-    public class GroupBTests
+    /// <summary>CRM sales, contact and master-file bills, each bill through its own form's handlers.</summary>
+    public class CrmSalesTests
     {
         /// <summary>Opens a bill form as the main window does, or, given a loaded bill and the form's view status, as an opener shows it.</summary>
         static T Open<T>(DBUtility.ClsXt_BaseBill shown = null, ClsPub.Enum_BillStatus view = 0) where T : Form, new()
