@@ -83,19 +83,6 @@ namespace CRM.Tests
             return billNo;
         }
 
-        /// <summary>Previews through the form's own button with its first template; returns the report's text.</summary>
-        static string Preview(Form form)
-        {
-            string text = null;
-            StandIn.Modal(() => StandIn.Click(form, "yl_Click"), d =>
-            {
-                if (d is BLL.Gy_OpenTmp pick) { pick.cmdOK.PerformClick(); return; }
-                text = d.Controls[0].Text;
-                d.DialogResult = DialogResult.Cancel;
-            });
-            return text;
-        }
-
         static void AssertLines(Form form, int remarkCol, params string[] remarks)
         {
             var grid = Get<DataGridView>(form, "grdMain");
@@ -121,7 +108,7 @@ namespace CRM.Tests
                 Assert.Equal("陈经理", Text(form, "txtHLinkManID"));
                 Assert.Equal("上海浦东", Text(form, "txtHAddr"));
                 AssertLines(form, Crm_WorkPlanBill.HRemarkCol, "上门拜访", "方案讲解");
-                string preview = Preview(form);
+                string preview = StandIn.Preview(form);
                 Assert.Contains("单据号：" + billNo, preview);
                 Assert.Contains("方案讲解", preview);
                 Assert.Empty(StandIn.Modal(() => StandIn.Click(form, "sh_Click")));

@@ -53,18 +53,6 @@ namespace CRM.Tests
 
         static string Text(Form form, string name) => Get<Control>(form, name).Text;
 
-        /// <summary>The text of the form's print preview with the named template.</summary>
-        static string Preview(Form form, string template)
-        {
-            string preview = "";
-            StandIn.Modal(() => StandIn.Click(form, "yl_Click"), d =>
-            {
-                if (d is BLL.Gy_OpenTmp open) { open.lstTmp.SelectedItem = template; open.cmdOK.PerformClick(); }
-                else { preview = d.Controls[0].Text; d.DialogResult = DialogResult.Cancel; }
-            });
-            return preview;
-        }
-
         [Fact]
         public void Project_request_is_saved_with_two_lines_reloaded_checked_closed_and_reopened()
         {
@@ -88,7 +76,7 @@ namespace CRM.Tests
             using (var form = Show(new Pro_ProjectRequestBill(), bill, ClsPub.Enum_BillStatus.iBrow))
             {
                 Assert.Equal("新厂房", Text(form, "txtHProjectName"));
-                string preview = Preview(form, "4701立项申请单");
+                string preview = StandIn.Preview(form, "4701立项申请单");
                 Assert.Contains("部门：销售部", preview);
                 Assert.Contains("业务员：" + Text(form, "txtHEmpID") + "\r", preview);
                 Assert.Equal("1500.5", Text(form, "txtHProjectMoney"));
@@ -151,7 +139,7 @@ namespace CRM.Tests
             using (var form = Show(new Pro_ProjectCheckBill(), bill, ClsPub.Enum_BillStatus.View))
             {
                 Assert.Equal("仓库改造", Text(form, "txtHProjectName"));
-                Assert.Contains("部门：销售部", Preview(form, "4720项目验收单"));
+                Assert.Contains("部门：销售部", StandIn.Preview(form, "4720项目验收单"));
                 Assert.Equal("合格", Text(form, "txtHResult"));
                 Assert.Equal("张三", Text(form, "txtHManagerID"));
                 Assert.Equal(2, Get<DataGridView>(form, "grdMain").Rows.Cast<DataGridViewRow>().Count(r => r.Cells[Pro_ProjectCheckBill.HRemarkCol].Value != null));
@@ -251,7 +239,7 @@ namespace CRM.Tests
             Assert.Equal(DateTime.Today.Year, bill.omodel.HYear);
             using (var form = Show(new Pro_DesignBlueRequestBill(), bill, ClsPub.Enum_BillStatus.Bill_Show))
             {
-                Assert.Contains("部门：销售部", Preview(form, "4720设计图纸申请单"));
+                Assert.Contains("部门：销售部", StandIn.Preview(form, "4720设计图纸申请单"));
                 Assert.Empty(StandIn.Modal(() => StandIn.Click(form, "sh_Click")));
             }
             using (var list = Open<Pro_DesignBlueRequestBillList>("设计图纸申请单列表"))

@@ -104,5 +104,23 @@ namespace CRM.Tests
 
         /// <summary>Calls a form's event handler (e.g. a toolbar button's bc_Click) as its click would.</summary>
         public static void Click(Form form, string handler) => Call(form, handler, form, EventArgs.Empty);
+
+        /// <summary>Previews through the form's own button with the named template (else the first); returns the report's text.</summary>
+        public static string Preview(Form form, string template = null)
+        {
+            string text = null;
+            Modal(() => Click(form, "yl_Click"), d =>
+            {
+                if (d is BLL.Gy_OpenTmp pick)
+                {
+                    if (template != null) pick.lstTmp.SelectedItem = template;
+                    pick.cmdOK.PerformClick();
+                    return;
+                }
+                text = d.Controls[0].Text;
+                d.DialogResult = DialogResult.Cancel;
+            });
+            return text;
+        }
     }
 }
