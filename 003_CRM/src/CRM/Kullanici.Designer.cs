@@ -75,8 +75,8 @@ namespace CRM {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=203.0.113.10;Initial Catalog=OrnekCRM; User ID=sa;Passwor" +
-            "d=<password>;MultipleActiveResultSets=True")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=203.0.113.10;Initial Catalog=OrnekCRM;Integrated Security=True;" +
+            "MultipleActiveResultSets=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string MsSQL {
             get {
@@ -87,8 +87,8 @@ namespace CRM {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=203.0.113.10;Initial Catalog=logo_160709; User ID=sa;Password" +
-            "=<password>;MultipleActiveResultSets=True")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=203.0.113.10;Initial Catalog=logo_160709;Integrated Security=True;" +
+            "MultipleActiveResultSets=True")]
         public string MsSQLLogo {
             get {
                 return ((string)(this["MsSQLLogo"]));
