@@ -71,7 +71,7 @@ namespace CRM.Tests
         {
             long id = NextID("A3_SeOrderBillMain");
             string no = "A3SO" + id.ToString("0000");
-            Cn.Execute("insert into A3_SeOrderBillMain (HInterID, HBillNo, HDate, HCusID, HDeptID, HEmpID, HCurID, HExRate, HAddress, HInnerBillNo, HManager) values (@p0, @p1, getdate(), '01', '01', '01', '01', 1, N'上海', N'NB-7', N'王经理')", id, no);
+            Cn.Execute("insert into A3_SeOrderBillMain (HInterID, HBillNo, HDate, HCusID, HDeptID, HEmpID, HCurID, HExRate, HAddress, HInnerBillNo, HManager, HMaker) values (@p0, @p1, getdate(), '01', '01', '01', '01', 1, N'上海', N'NB-7', N'王经理', N'李会计')", id, no);
             Cn.Execute("insert into A3_SeOrderBillSub (HInterID, HEntryID, HMaterID, HUnitID, HQty, HPrice, HMoney, HColor) values (@p0, 1, '1.01', '02', 2, 100, 200, N'白'), (@p0, 2, '2.01', '01', 5, 10, 50, N'黑')", id);
             return no;
         }
@@ -283,6 +283,7 @@ namespace CRM.Tests
             {
                 Assert.Equal("上海华联机械有限公司", Get<TextBox>(form, "txtHCusID").Text);
                 Assert.Equal("王经理", Get<Label>(form, "txtHManager").Text);
+                Assert.Equal("李会计", Get<Control>(form, "txtHMaker").Text);
                 var grid = Get<DataGridView>(form, "grdMain");
                 Assert.Equal("空压机", grid.Rows[0].Cells[A3_SeOrderBill.HMaterNameCol].Value);
                 Assert.Equal("个", grid.Rows[1].Cells[A3_SeOrderBill.HUnitNameCol].Value);

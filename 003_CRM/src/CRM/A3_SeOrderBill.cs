@@ -794,6 +794,8 @@ namespace CRM
             this.txtHLstManager.Text = BillOld.omodel.HLstManager;
             this.txtHLstManagerNote.Text = BillOld.omodel.HLstManagerNote;
             txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
             
             ClsA3_Material_View oMaterial_View = new ClsA3_Material_View();
             ClsA3_Unit_View oUnit_View = new ClsA3_Unit_View();
