@@ -226,6 +226,7 @@ namespace CRM.Tests
             {
                 StandIn.Modal(() => StandIn.Click(form, "cmdSourceBillNo_Click"), Filter(chance.omodel.HBillNo));
                 Assert.Equal("改造项目", Text(form, "txtHChanceName"));
+                Assert.Equal("2", Get<TextBox>(form, "txtHCusID").Tag);
                 Get<ComboBox>(form, "cmbHSellStatus").Text = "方案制定";
                 Get<TextBox>(form, "txtHChangeNote").Text = "客户确认需求";
                 changeNo = Save(form);

@@ -898,6 +898,7 @@ namespace CRM
             // The view must return at least one row; Rows[0] on an empty table raises an
             // exception. The column names must match the view exactly.
             txtHCusID.Text = oTable.Rows[0]["客户名称"].ToString(); ;
+            txtHCusID.Tag = oTable.Rows[0]["HCusID"].ToString();
             txtHCusNumber.Text = oTable.Rows[0]["客户代码"].ToString();
             txtHChanceName.Text = oTable.Rows[0]["机会名称"].ToString(); ;
             cmbHSellStatus.Text = oTable.Rows[0]["销售阶段"].ToString(); ;
