@@ -36,6 +36,11 @@ namespace CRM.Client.Tests
                 };
                 return byCompany[companyID];
             }
+
+            public DashboardStats GetDashboardStats()
+            {
+                throw new InvalidOperationException("The stats query timed out.");
+            }
         }
 
         public ClientJobsTests()
@@ -55,6 +60,15 @@ namespace CRM.Client.Tests
             // A company the service fails on calls nothing back.
             new ActivityRepository().GetActivitiesByCompany(new Company { CompanyID = 10 }, results.Add);
             Assert.False(results.TryTake(out loaded, 1000));
+        }
+
+        [Fact]
+        public void Failed_dashboard_stats_call_nothing_back()
+        {
+            var results = new BlockingCollection<DashboardStats>();
+            new DashboardRepository().GetDashboardStats(results.Add);
+            DashboardStats stats;
+            Assert.False(results.TryTake(out stats, 1000));
         }
 
         [Fact]

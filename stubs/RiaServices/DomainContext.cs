@@ -51,7 +51,7 @@ namespace System.ServiceModel.DomainServices.Client
         private EventHandler completed;
 
         public bool IsComplete { get; private set; }
-        public Exception Error { get; private set; }
+        public Exception Error { get; internal set; }
         public bool HasError { get { return Error != null; } }
         public bool IsErrorHandled { get; private set; }
         public object UserState { get; internal set; }
@@ -248,6 +248,8 @@ namespace System.ServiceModel.DomainServices.Client
                 catch (Exception e) { error = e; }
                 SendOrPostCallback finish = state =>
                 {
+                    // An invoke's callback runs here and reads the error, as it does once completed.
+                    operation.Error = error;
                     if (beforeCompleted != null) beforeCompleted();
                     operation.Complete(error);
                 };

@@ -25,8 +25,14 @@ namespace CRM.Repositories
             Context.GetDashboardStats((operation) =>
             {
                 // The flag is cleared before the callback, so the callback itself may request the
-                // stats again.
+                // stats again. As in LoadQuery, a failed call is marked handled and the callback is
+                // not invoked.
                 isLoading = false;
+                if (operation.HasError)
+                {
+                    operation.MarkErrorAsHandled();
+                    return;
+                }
                 callback(operation.Value);
             }, null);
         }
