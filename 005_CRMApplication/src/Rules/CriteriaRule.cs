@@ -105,6 +105,11 @@ namespace CRM.Application.Rules
                         detailPoints = header.PointsCriteriaDetails.Find(x => x.TierID == tierId);
                     }
 
+                    // As for free entries, a header with no detail for the group or tier adds
+                    // nothing.
+                    if (detailPoints == null)
+                        continue;
+
                     qualifiedTx.EntryType = EntryDetailType.Points;
                     qualifiedTx.CriteriaReference = type.Name;
                     qualifiedTx.PointsTypeId = type.ID;
@@ -189,36 +194,39 @@ namespace CRM.Application.Rules
 
                 if (useGroup)
                 {
-                    // First throws when no visits detail matches the group or tier, unlike the
-                    // FirstOrDefault used for free entries.
                     critDetail = promoItem.VisitCriteriaDetail
-                        .Where(x => x.GroupID == groupId).First();
+                        .Where(x => x.GroupID == groupId).FirstOrDefault();
                 }
                 else if (useTier)
                 {
                     critDetail = promoItem.VisitCriteriaDetail
-                        .Where(x => x.TierID == tierId).First();
+                        .Where(x => x.TierID == tierId).FirstOrDefault();
                 }
 
-                PromotionTriggerQualifiedTxDto qualifiedTx = new(tx.Id)
+                // Visits stay unresolved when no detail matches the group or tier, as for free
+                // entries.
+                if (critDetail != null)
                 {
-                    QualifiedAmount = ((int)tx.TotalVisits / critDetail.VisitsRequired * (int)critDetail.EntryCount),
-                    EntryType = EntryDetailType.VisitsTxCount,
-                    IssuedAmount = transactions.Where(x => x.AccountNumber == tx.AccountNumber && x.EntryType == Incenti5.Core.Models.Enumerations.EntryDetailType.VisitsTxCount).Count()
-                };
+                    PromotionTriggerQualifiedTxDto qualifiedTx = new(tx.Id)
+                    {
+                        QualifiedAmount = ((int)tx.TotalVisits / critDetail.VisitsRequired * (int)critDetail.EntryCount),
+                        EntryType = EntryDetailType.VisitsTxCount,
+                        IssuedAmount = transactions.Where(x => x.AccountNumber == tx.AccountNumber && x.EntryType == Incenti5.Core.Models.Enumerations.EntryDetailType.VisitsTxCount).Count()
+                    };
 
-                if (participant.Limited)
-                {
-                    CheckLimits(tx, qualifiedTx, participantTransactions, participant.Limit.Value, qualifiedTx.QualifiedAmount);
-                }
-                else
-                {
-                    tx.TotalQualifiedTickets += qualifiedTx.QualifiedAmount;
-                    qualifiedTx.IsLimited = false;
-                }
+                    if (participant.Limited)
+                    {
+                        CheckLimits(tx, qualifiedTx, participantTransactions, participant.Limit.Value, qualifiedTx.QualifiedAmount);
+                    }
+                    else
+                    {
+                        tx.TotalQualifiedTickets += qualifiedTx.QualifiedAmount;
+                        qualifiedTx.IsLimited = false;
+                    }
 
-                // Added even when both amounts are zero, unlike the free and points records.
-                qualificationTxes.Add(qualifiedTx);
+                    // Added even when both amounts are zero, unlike the free and points records.
+                    qualificationTxes.Add(qualifiedTx);
+                }
             }
 
             if (detail.UseBonus)
