@@ -111,6 +111,24 @@ public class ApplicationTests
         Assert.Equal(tickets == 0 ? new int[0] : new[] { tickets }, qualified.Select(q => q.QualifiedAmount));
     }
 
+    [Fact]
+    public void CriteriaRule_TierWithoutPointsOrVisitsDetail_AddsNothing()
+    {
+        using var scope = _f.Services.CreateScope();
+        var item = new TmpPromotionItem
+        {
+            PromotionItemDetail = new PromotionItemDetail { UsePoints = true, UseVisits = true },
+            PointsCriteriaHeaders = new List<PointsCriteriaHeader> { new() { ID = 1, PointsTypeID = 1, PointsCriteriaDetails = new() { new() { TierID = 1, PointsRequired = 100, EntryCount = 2 } } } },
+            VisitCriteriaDetail = new List<VisitsCriteriaDetail> { new() { TierID = 1, VisitsRequired = 2, EntryCount = 1 } },
+        };
+        var tx = new PromotionTriggerTxDto { Id = 6, AccountNumber = "G2", SlotsPts = 300, TotalVisits = 4 };
+        var qualified = new List<PromotionTriggerQualifiedTxDto>();
+        Get<ICriteriaRule>(scope).EvaluateCrtieria(item, tx, qualified, new() { new PointsType { ID = 1, Code = "SLOTS", Name = "Slots" } },
+            new(), new PromotionItemParticipant { TierID = 2 }, true, false, 2, 0);
+        Assert.Equal(0, tx.TotalQualifiedTickets);
+        Assert.Empty(qualified);
+    }
+
     [Theory]
     [InlineData(8, 5, 2, true)]   // 8 won + 5 reach the voucher cap of 10: trimmed to the 2 left
     [InlineData(2, 5, 5, false)]  // under the cap
@@ -172,6 +190,32 @@ public class ApplicationTests
         var search = new RefreshSegmentationSearchDTO();
         Get<PromotionDependencyHelper>(scope).SetSignUpRequirements(search, item);
         Assert.Equal((10, 30), (search.minSignupAge, search.maxSignupAge));
+    }
+
+    [Fact]
+    public void Segmentation_BothGendersAllowed_WritesNoGenderFilter()
+    {
+        using var scope = _f.Services.CreateScope();
+        var item = new TmpPromotionItem { PromotionItemSpecialFilters = new List<PromotionItemSpecialFilter> { new() { UseGender = true, Male = true, Female = true } } };
+        var search = new RefreshSegmentationSearchDTO();
+        Get<PromotionDependencyHelper>(scope).SetGenderRequirements(search, item);
+        Assert.Equal(0, search.gender);
+    }
+
+    [Fact]
+    public void CreateTrigger_UnderAThaiCulture_StoresTodaysDate()
+    {
+        using var scope = _f.Services.CreateScope();
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+        try
+        {
+            Get<PromotionDependencyHelper>(scope).CreateTrigger(new PromotionItem { ID = 901, PromotionID = 90, PromotionItemDetails = new() { new() { Name = "Draw" } } }, new Promotion { ID = 90, Name = "Winter" });
+        }
+        finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+        using var crm = new SqlConnection(_f.Crm);
+        var created = crm.QuerySingle<DateTime>("SELECT CreatedOn FROM CRM.PromotionTrigger WHERE PromotionItemId = 901");
+        Assert.True(Math.Abs((DateTime.Now - created).TotalMinutes) < 5, created.ToString("O"));
     }
 
     [Fact]

@@ -234,14 +234,14 @@ namespace CRM.Application.Services
         public void SetGenderRequirements(RefreshSegmentationSearchDTO segmentationSearchDTO, TmpPromotionItem promoItem)
         {
             var gender = promoItem.PromotionItemSpecialFilters.First(x => x.UseGender);
-            if (gender.Male)
+            if (gender.Male && !gender.Female)
             {
                 segmentationSearchDTO.gender = 1;
             }
 
-            // Female is checked after Male, so when both flags are set gender ends up as 2. When
-            // neither is set, gender keeps its default and no gender filter value is written.
-            if (gender.Female)
+            // When both flags or neither are set, gender keeps its default and no gender filter
+            // value is written.
+            if (gender.Female && !gender.Male)
             {
                 segmentationSearchDTO.gender = 2;
             }
@@ -325,8 +325,10 @@ namespace CRM.Application.Services
             };
 
             var sql = $@"INSERT INTO CRM.PromotionTrigger (PromotionId, PromotionItemId, PromotionDisplayName, PromotionItemDisplayName, Authorised, CreatedOn)
-                              VALUES (@PromotionId, @PromotionItemId, @PromotionDisplayName, @PromotionItemDisplayName, @Authorised, '{DateTime.Now}')";
-            localCon.Execute(sql, trigger);
+                              VALUES (@PromotionId, @PromotionItemId, @PromotionDisplayName, @PromotionItemDisplayName, @Authorised, @CreatedOn)";
+            var parameters = new DynamicParameters(trigger);
+            parameters.Add("CreatedOn", DateTime.Now);
+            localCon.Execute(sql, parameters);
         }
 
         // Create or update if already executed. For reuse of trigger.
