@@ -51,7 +51,7 @@ namespace System.ServiceModel.DomainServices.Client
         private EventHandler completed;
 
         public bool IsComplete { get; private set; }
-        public Exception Error { get; internal set; }
+        public Exception Error { get; private set; }
         public bool HasError { get { return Error != null; } }
         public bool IsErrorHandled { get; private set; }
         public object UserState { get; internal set; }
@@ -77,12 +77,14 @@ namespace System.ServiceModel.DomainServices.Client
             IsErrorHandled = true;
         }
 
-        internal void Complete(Exception error)
+        /// <summary>Sets the error, runs beforeHandlers (an invoke's callback reads the error there), then the Completed handlers.</summary>
+        internal void Complete(Exception error, Action beforeHandlers)
         {
+            Error = error;
+            if (beforeHandlers != null) beforeHandlers();
             EventHandler handlers;
             lock (sync)
             {
-                Error = error;
                 IsComplete = true;
                 handlers = completed;
                 completed = null;
@@ -246,13 +248,7 @@ namespace System.ServiceModel.DomainServices.Client
                 try { work(); }
                 catch (TargetInvocationException e) { error = e.InnerException; }
                 catch (Exception e) { error = e; }
-                SendOrPostCallback finish = state =>
-                {
-                    // An invoke's callback runs here and reads the error, as it does once completed.
-                    operation.Error = error;
-                    if (beforeCompleted != null) beforeCompleted();
-                    operation.Complete(error);
-                };
+                SendOrPostCallback finish = state => operation.Complete(error, beforeCompleted);
                 if (context != null) context.Post(finish, null); else finish(null);
             });
         }
