@@ -324,7 +324,7 @@ namespace CRM.Application.Services
                 PromotionItemDisplayName = promotionItem.PromotionItemDetails.First().Name,
             };
 
-            var sql = $@"INSERT INTO CRM.PromotionTrigger (PromotionId, PromotionItemId, PromotionDisplayName, PromotionItemDisplayName, Authorised, CreatedOn)
+            var sql = @"INSERT INTO CRM.PromotionTrigger (PromotionId, PromotionItemId, PromotionDisplayName, PromotionItemDisplayName, Authorised, CreatedOn)
                               VALUES (@PromotionId, @PromotionItemId, @PromotionDisplayName, @PromotionItemDisplayName, @Authorised, @CreatedOn)";
             var parameters = new DynamicParameters(trigger);
             parameters.Add("CreatedOn", DateTime.Now);
